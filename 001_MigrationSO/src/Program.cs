@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Security.Principal;
+
+class Program
+{
+    static void Main()
+    {
+        try
+        {
+
+            // Despite the variable name, this is the per-user local application data folder, so
+            // the migration only covers the account running the helper.
+            string programData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+
+            string oldPath = Path.Combine(programData, "ZalmeraSolidOrgans", "Config", "App.Config");
+            string newFolder = Path.Combine(programData, "ZalmeraSolidOrgans","IVDR", "Config");
+            string newPath = Path.Combine(newFolder, "App.Config");
+
+            //The MoveAppConfigSafely method checks whether the file exists, 
+            //if it does not exist, it skips the copy operation. 
+            MoveAppConfigSafely(oldPath, newFolder, newPath);
+
+            // ExecuteUninstall always ends the process itself, so nothing after this call runs on
+            // any path.
+            MigrationSO.UninstallScheduler.ExecuteUninstall();
+
+            // Every path exits with code 0, so an installer running this helper never sees a
+            // failure.
+            Environment.Exit(0);
+        }
+        catch(Exception)
+        {
+            Environment.Exit(0);
+        }        
+    }
+
+    private static void MoveAppConfigSafely(string oldPath, string newFolder, string newPath)
+    {
+        try
+        {
+            // A missing source is not an error; there is simply nothing to migrate.
+            if (!File.Exists(oldPath))
+            {
+                Console.WriteLine("App.Config not found. Skipping move.");
+                return;
+            }
+
+            //If there's an App.Config in IVDR folder skip
+            if (File.Exists(newPath))
+            {
+                Console.WriteLine($"App.Config found in {newFolder}. Skipping move");
+                return;
+            }
+
+            if (!Directory.Exists(newFolder))
+            {
+                Directory.CreateDirectory(newFolder);
+                Console.WriteLine($"Created directory: {newFolder}");
+            }
+
+            // Overwrite is only reached when the target was absent a moment earlier.
+            File.Copy(oldPath, newPath, overwrite: true);
+            Console.WriteLine($"Config copied to: {newPath}");
+        }
+        catch (IOException ioEx)
+        {
+            Console.WriteLine($"File I/O error while moving config: {ioEx.Message}");
+        }
+        catch (UnauthorizedAccessException unauthorizedEx)
+        {
+            Console.WriteLine($"Permission error while moving config: {unauthorizedEx.Message}");
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine($"Unexpected error while moving config: {ex.Message}");
+        }
+    }
+}

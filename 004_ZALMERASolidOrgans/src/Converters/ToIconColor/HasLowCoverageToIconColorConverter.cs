@@ -1,0 +1,52 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+using ZALMERA.Model.Extensions;
+
+namespace ZALMERA.SolidOrgans.Converters.ToIconColor
+{
+    public class HasLowCoverageToIconColorConverter : IValueConverter
+    {
+        #region IValueConverter Members
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            object val = null;
+            try
+            {
+                double coverageValue = (double)value;
+
+                if (double.IsNaN(coverageValue))
+                {
+                    val = Application.Current.Resources["EvreraError"];
+                }
+                else if (coverageValue.IsCoverageAverageBelowErrorThreshold())
+                {
+                    val = Application.Current.Resources["EvreraError"];
+                }
+                else if (coverageValue.IsCoverageAverageWithinWarningThreshold())
+                {
+                    val = Application.Current.Resources["EvreraWarningForIcon"];
+                }
+                else
+                {
+                    val = Application.Current.Resources["EvreraCheckGreen"];
+                }
+
+            }
+            catch (Exception)
+            {
+                val = Application.Current.Resources["EvreraError"];
+            }
+            return val;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
+    }
+}

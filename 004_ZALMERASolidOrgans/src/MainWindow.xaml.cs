@@ -1,0 +1,108 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using ZALMERA.Common;
+using ZALMERA.DataServices;
+using ZALMERA.SolidOrgans.View.About;
+
+namespace ZALMERA.SolidOrgans
+{
+    public partial class MainWindow : Window
+    {
+        private MainWindowViewModel _viewModel;
+
+        private MainWindowViewModel viewModel
+        {
+            get { return _viewModel; }
+            set { _viewModel = value; }
+        }
+
+        public MainWindow()
+        {
+            // The view model comes from the container and is set as DataContext before
+            // InitializeComponent, so bindings resolve against it when the XAML loads.
+            viewModel = ContainerHelper.GetIt<MainWindowViewModel>();
+            DataContext = viewModel;
+            InitializeComponent();
+            // The handler stays subscribed for the window's lifetime; messages other than the two
+            // busy-state names are ignored.
+            MessageBroker.Instance.MessageReceived += new MessageBroker.MessageReceivedEventHandler(Instance_MessageReceived);
+        }
+
+        private void ViewHelpMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Process.Start(new ProcessStartInfo(ConfigurationProvider.GetApplicationConfguration().GuideURL) { UseShellExecute = true });
+                // Handled is set only on success; on failure the error is logged and shown
+                // instead.
+                e.Handled = true;
+            }
+            catch (Exception ex)
+            {
+                Logging.Exception(ex);
+                MessageBox.Show("Problem openning the web browser. Contact technical support.");
+            }
+        }
+
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            // The event args are sent with the message so receivers can read them before shutdown
+            // begins.
+            MessageBroker.Instance.SendMessage("ApplicationIsClosing", e);
+            Application.Current.Shutdown();
+        }
+
+        private void CloseButton_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            string[] args = Environment.GetCommandLineArgs();
+            if (args.Length > 1)
+            {
+                // Only the first argument after the executable path is used as the project file;
+                // any further arguments are ignored.
+                viewModel.FilePathForClickedProject = args[1];
+                MessageBroker.Instance.SendMessage("OpenProjectFromPath");
+            }
+            else
+            {
+                MessageBroker.Instance.SendMessage("ApplicationIsLoaded");
+            }
+        }
+
+        private void Instance_MessageReceived(object sender, MessageBrokerEventArgs e)
+        {
+            string messageName = e.MessageName;
+            if (messageName == "DisplayConverterBusy")
+            {
+                ShowBusyIndicator();
+            }
+            else if (messageName == "DisplayCOnverterFree")
+            {
+                HideBusyIndicator();
+            }
+        }
+
+        private void HideBusyIndicator()
+        {
+            ProgressBarHelper.Visibility = Visibility.Hidden;
+        }
+
+        private void ShowBusyIndicator()
+        {
+            ProgressBarHelper.Visibility = Visibility.Visible;
+        }
+
+        private void About_Click(object sender, RoutedEventArgs e)
+        {
+            IAboutWindow aboutWindow = ContainerHelper.GetIt<IAboutWindow>();
+            aboutWindow.Owner = this;
+            aboutWindow.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using ZALMERA.DataServices.Converter;
+using ZALMERA.FASTQConverter;
+using ZALMERA.FASTQConverter.Accept;
+using ZALMERA.Model;
+using ZALMERA.Model.ModelV3;
+using Ninject.Parameters;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace ZALMERA.SolidOrgans.View.Converter
+{
+    public class ConverterRepository
+    {
+        public async Task ConvertFastq(List<SampleInFastq> sampleNamesList,
+            string PathToDestination, CancellationToken token)
+        {
+            ApplicationConfiguration applicationConfguration = ConfigurationProvider.GetApplicationConfguration();
+            ApplicationSettingsSO applicationSettings = ConfigurationProvider.GetApplicationSettings();
+            KitObject currentKit = ConfigurationProvider.GetCurrentKit();
+            // Resolving the pipeline once here makes an unsupported PipelineName throw before any
+            // sample status changes.
+            GetPipeline(applicationConfguration, currentKit);
+
+            if (!applicationSettings.SoftwareSettings.MultiThreadConversion)
+            {
+                // The token is observed only before the task starts; once Convert runs, the
+                // sequential loop never checks it and processes every sample with status none.
+                await Task.Run(() => Convert(applicationConfguration, currentKit, sampleNamesList, PathToDestination, applicationSettings), token);
+            }
+            else
+            {
+                await ConvertInParallel(applicationConfguration, currentKit, sampleNamesList, PathToDestination, token, applicationSettings);
+            }
+        }
+
+        private IPipelineRepository GetPipeline(ApplicationConfiguration configuration, KitObject kittype)
+        {
+            return (configuration.PipelineName) switch
+            {
+                "Accept" => ContainerHelper.GetIt<PipelineRepository>(new ConstructorArgument("pipeline", ContainerHelper.GetIt<Accept>(new ConstructorArgument("kit", kittype)))),
+                _ => throw new System.Exception(),
+            };
+        }
+
+        private List<(ConversionResultsType1, SampleInFastq)> Convert(ApplicationConfiguration configuration, KitObject kittype, List<SampleInFastq> sampleNamesList, string pathToDestination, ApplicationSettingsSO applicationSettingsSO)
+        {
+            List<(ConversionResultsType1, SampleInFastq)> list = [];
+            VersionLine versionLine = new(
+                configuration.ApplicationVersion,
+                configuration.FASTQConverterVersion,
+                ((ApplicationSettingsBase)applicationSettingsSO).CultureSettings.SelectedDateFormat);
+            using IEnumerator<SampleInFastq> enumerator = sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.none).GetEnumerator();
+            while (enumerator.MoveNext())
+            {
+                SampleInFastq sampleInFastq = enumerator.Current;
+                IConversionReportRepository conversionReportRepository = ContainerHelper.GetIt<ConversionReportRepository>();
+                sampleInFastq.pathToDestination = pathToDestination;
+                sampleInFastq.ConversionStatus = ConversionStatus.pending;
+                try
+                {
+                    // A new pipeline is resolved for every sample, so no pipeline instance is
+                    // shared between samples or threads.
+                    IPipelineRepository pipeline = GetPipeline(configuration, kittype);
+                    // Blocking on .Result wraps pipeline errors in an AggregateException. The
+                    // catch below still marks the sample as failed, but the logged message is the
+                    // wrapper's, not the inner one.
+                    ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
+                    // The returned task is discarded, so the status is set to done before the
+                    // report is written, and report failures are not caught here.
+                    _ = conversionReportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.xml, versionLine);
+                    sampleInFastq.SetQCResults(conversionResultsType);
+                    sampleInFastq.ConversionStatus = ConversionStatus.done;
+                }
+                catch (Exception ex)
+                {
+                    Exception ex2 = ex;
+                    sampleInFastq.ConversionStatus = ConversionStatus.failed;
+                    Console.WriteLine("Conversion of sample file failed: " + ex2.Message);
+                }
+            }
+            // The result list is never filled, so callers always get an empty list.
+            return list;
+        }
+
+        private async Task<List<(ConversionResultsType1, SampleInFastq)>> ConvertInParallel(ApplicationConfiguration configuration, KitObject kittype, List<SampleInFastq> sampleNamesList, string pathToDestination, CancellationToken token, ApplicationSettingsSO applicationSettingsSO)
+        {
+            VersionLine versionLine = new(
+                configuration.ApplicationVersion,
+                configuration.FASTQConverterVersion,
+                ((ApplicationSettingsBase)applicationSettingsSO).CultureSettings.SelectedDateFormat);
+            List<(ConversionResultsType1, SampleInFastq)> list = [];
+            try
+            {
+                // Parallel.ForEach receives no ParallelOptions, so the token is checked only
+                // before the task starts and inside each item. Once the loop has begun, cancelling
+                // does not throw OperationCanceledException, and the catch below is reached only
+                // if cancellation comes before the task is scheduled.
+                await Task.Factory.StartNew(() => Parallel.ForEach(sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.none), sampleInFastq =>
+                {
+                    // Items here were already filtered to status none, so the cancelled check only
+                    // matters if another thread changes the status mid-loop; the token check skips
+                    // samples not yet started once cancellation is requested.
+                    if (sampleInFastq.ConversionStatus == ConversionStatus.cancelled || token.IsCancellationRequested)
+                    {
+                        Console.WriteLine("Cancellation requested.");
+                        return;
+                    }
+                    // Samples not flagged for conversion keep status none, so a later cancellation
+                    // marks them as cancelled.
+                    if (!sampleInFastq.sampleToBeConverted)
+                    {
+                        return;
+                    }
+                    IConversionReportRepository reportRepository = ContainerHelper.GetIt<ConversionReportRepository>();
+                    sampleInFastq.pathToDestination = pathToDestination;
+                    sampleInFastq.ConversionStatus = ConversionStatus.pending;
+                    try
+                    {
+                        IPipelineRepository pipeline = GetPipeline(configuration, kittype);
+                        ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
+                        _ = reportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.xml, versionLine);
+                        sampleInFastq.SetQCResults(conversionResultsType);
+                        sampleInFastq.ConversionStatus = ConversionStatus.done;
+                    }
+                    catch (Exception ex)
+                    {
+                        sampleInFastq.ConversionStatus = ConversionStatus.failed;
+                        Console.WriteLine("Conversion of sample file failed: " + ex.Message);
+                    }
+                }), token);
+                return list;
+            }
+            catch (OperationCanceledException)
+            {
+                MarkUnprocessedAsCancelled(sampleNamesList);
+                return list;
+            }
+        }
+
+        /// <summary>
+        /// Only samples still at none are changed; pending, done and failed keep their status. With
+        /// an empty list, nothing happens.
+        /// </summary>
+        private void MarkUnprocessedAsCancelled(List<SampleInFastq> sampleNamesList)
+        {
+            using List<SampleInFastq>.Enumerator enumerator = sampleNamesList.FindAll((SampleInFastq s) => s.ConversionStatus == ConversionStatus.none).ToList().GetEnumerator();
+            while (enumerator.MoveNext())
+            {
+                SampleInFastq sampleInFastq2 = enumerator.Current;
+                sampleInFastq2.ConversionStatus = ConversionStatus.cancelled;
+            }
+        }
+    }
+}

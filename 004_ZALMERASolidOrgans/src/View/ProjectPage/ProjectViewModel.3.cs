@@ -1,0 +1,203 @@
+using ZALMERA.Common;
+using ZALMERA.Model;
+using ZALMERA.Model.LogModels;
+using ZALMERA.Model.ModelSolidOrgans;
+using ZALMERA.SolidOrgans.Dialog;
+using ZALMERA.SolidOrgans.Dialog.ViewModel;
+using ZALMERA.SolidOrgans.Extensions;
+using ZALMERA.Traceability.Models.LogTypes;
+using System;
+using System.Windows;
+using LogAction = ZALMERA.Traceability.Models.Constants.ActionDetailTypes.LogAction;
+
+namespace ZALMERA.SolidOrgans.View.ProjectPage;
+
+public partial class ProjectViewModel : ViewModelBase, IPageViewModel
+{
+	private void EditSubject(SubjectTypes subject)
+	{
+		switch (subject)
+		{
+			case SubjectTypes.Recipient:
+				EditRecipient();
+				break;
+			case SubjectTypes.Lung1:
+				EditTransplant1();
+				break;
+			case SubjectTypes.Lung2:
+				EditTransplant2();
+				break;
+		}
+	}
+
+	private void DeleteSubject(SubjectTypes subject)
+	{
+		switch (subject)
+		{
+			case SubjectTypes.Recipient:
+				ShowMessageDeleteRecipient();
+				break;
+			case SubjectTypes.Lung1:
+				ShowMessageDeleteTransplant1();
+				break;
+			case SubjectTypes.Lung2:
+				ShowMessageDeleteTransplant2();
+				break;
+		}
+	}
+
+	private void EditRecipient()
+	{
+		// Without log user data the method returns before any dialog opens, so nothing is changed
+		// or logged.
+		if (!TryGetLogData(out LogUser logUser))
+			return;
+		Guid oldRecipientId = ProjectSO.Screening.ID;
+
+		Mapper.RecipientInputDTO oldData = Mapper.MapToRecipientInputDTO(ProjectSO.Screening.Recipient, GetFieldEditedByPersonType(PersonTypesSO.Recipient));
+		(RecipientSO newRecipient, bool overwriteAll) = _dialogService.AddEditRecipientFromWindow(oldData);
+
+		// A null result means the dialog produced no recipient, so the project is left untouched.
+		if (newRecipient == null) return;
+
+		// An overwrite-all choice needs a second confirmation. If that is declined, the edit is
+		// dropped even though the dialog returned data.
+		if (!ConfirmOverwrite(overwriteAll)) return;
+
+		ProjectSO.AddEditRecipient(newRecipient, overwriteAll);
+
+		// A changed Screening ID after the update is logged as a creation, and an unchanged one as
+		// a modification, so the ID must be captured before AddEditRecipient runs.
+		LogAction action = ProjectSO.Screening.ID != oldRecipientId ? LogAction.Created : LogAction.Modified;
+		AddLog(new ProjectLog(action), logUser);
+
+		// DataHasChanged runs last, only after the update and its log entry succeed.
+		DataHasChanged();
+	}
+
+	private void EditTransplant1()
+	{
+		if (!TryGetLogData(out LogUser logUser))
+			return;
+		Guid oldScreeningId = ProjectSO.Screening.ID;
+
+		// The other transplant's record is passed along so the dialog can see both transplant
+		// slots while editing this one.
+		Mapper.TransplantInputDTO oldData = Mapper.MapToTransplantInputDTO(PersonTypesSO.Transplant1, ProjectSO.Screening.Transplant1, GetFieldEditedByPersonType(PersonTypesSO.Transplant1), ProjectSO.Screening.Transplant2);
+		(TransplantSO newTransplant, bool overwriteAll) = _dialogService.AddEditTransplantFromWindow(oldData);
+
+		if (newTransplant == null) return;
+
+		if (!ConfirmOverwrite(overwriteAll)) return;
+
+		ProjectSO.AddEditTransplant1(newTransplant, overwriteAll);
+
+		// The ID was captured before AddEditTransplant1 so this comparison can tell a newly
+		// created screening from an edit of the existing one.
+		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.Created : LogAction.Modified;
+		AddLog(new ProjectLog(action), logUser);
+
+		DataHasChanged();
+	}
+
+	private void EditTransplant2()
+	{
+		if (!TryGetLogData(out LogUser logUser))
+			return;
+		Guid oldScreeningId = ProjectSO.Screening.ID;
+
+		Mapper.TransplantInputDTO oldData = Mapper.MapToTransplantInputDTO(PersonTypesSO.Transplant2, ProjectSO.Screening.Transplant2, GetFieldEditedByPersonType(PersonTypesSO.Transplant2), ProjectSO.Screening.Transplant1);
+		(TransplantSO newTransplant, bool overwriteAll) = _dialogService.AddEditTransplantFromWindow(oldData);
+
+		if (newTransplant == null) return;
+
+		if (!ConfirmOverwrite(overwriteAll)) return;
+
+		ProjectSO.AddEditTransplant2(newTransplant, overwriteAll);
+
+		// The ID was read before the update, so this compares the screening before and after
+		// AddEditTransplant2.
+		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.Created : LogAction.Modified;
+		AddLog(new ProjectLog(action), logUser);
+
+		// Transplant assignment is refreshed after the change is stored and logged, and before the
+		// change notification.
+		RefreshTransplantAssignment();
+
+		DataHasChanged();
+	}
+
+	private void ShowMessageDeleteRecipient()
+	{
+		if (!TryGetLogData(out LogUser logUser))
+			return;
+
+		string mess = "Delete the recipient?";
+		bool isProjectValid = ProjectHasMonitoringTimepoints;
+
+		// The extra note appears only when monitoring timepoints already exist for the project.
+		if (isProjectValid)
+			mess += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
+
+		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(mess);
+
+		// Any result other than OK, including closing the dialog, ends here without removing
+		// anything.
+		bool delete = result != MessageBoxResult.OK;
+
+		if (delete) return;
+
+		ProjectSO.RemoveRecipient();
+		AddLog(new ProjectLog(LogAction.Created), logUser);
+		DataHasChanged();
+	}
+
+	private void ShowMessageDeleteTransplant1()
+	{
+		if (!TryGetLogData(out LogUser logUser))
+			return;
+
+		string mess = "Delete transplant 1?";
+		bool isProjectValid = ProjectHasMonitoringTimepoints;
+
+		if (isProjectValid)
+			mess += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
+
+		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(mess);
+
+		bool delete = result != MessageBoxResult.OK;
+
+		if (delete) return;
+
+		ProjectSO.RemoveTransplant1();
+		AddLog(new ProjectLog(LogAction.Created), logUser);
+		DataHasChanged();
+	}
+
+	private void ShowMessageDeleteTransplant2()
+	{
+		if (!TryGetLogData(out LogUser logUser))
+			return;
+
+		string message = "Delete transplant 2?";
+		bool isProjectValid = ProjectHasMonitoringTimepoints;
+
+		if (isProjectValid)
+			message += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
+
+		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(message);
+
+		bool yes = result != MessageBoxResult.OK;
+
+		if (yes) return;
+
+		ProjectSO.RemoveTransplant2();
+
+		AddLog(new ProjectLog(LogAction.Created), logUser);
+
+		// The refresh follows the removal so the assignment reflects that transplant 2 is gone.
+		RefreshTransplantAssignment();
+
+		DataHasChanged();
+	}
+}
