@@ -1,5 +1,4 @@
 using System;
-using ZALMERA.Common.Interfaces;
 
 namespace ZALMERA.Common
 {

@@ -9,7 +9,7 @@ namespace GardaVia.SoS.Runtime
     {
         private static bool IsRuntimeCheckPositive()
         {
-            return f.a();
+            return ProcessChecker.IsBeingDebugged();
         }
 
         [DllImport("Kernel32.dll")]

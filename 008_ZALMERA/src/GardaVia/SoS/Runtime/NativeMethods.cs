@@ -11,6 +11,16 @@ namespace GardaVia.SoS.Runtime {
 		/// plus seed and rises by one per byte, then the two bytes swap places. The result is
 		/// interned, so equal results share one instance.
 		/// </summary>
+		/// <summary>
+		/// Stand-in for the protection runtime's hidden-string call: it decodes nothing. Each call
+		/// gives a token, Base64 of the first 16 bytes of SHA-256 over its three arguments, so the
+		/// callers get a 16-byte key and IV; files encrypted by another build don't open in this one.
+		/// </summary>
+		public static string b(string encoded, int seed, string context) {
+			var hash = System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(encoded + "\u0001" + seed + "\u0001" + context));
+			return Convert.ToBase64String(hash, 0, 16);
+		}
+
 		internal static string DecodeString(string encoded, int seed, string context) {
 			var bytes = encoded.ToCharArray();
 			int streamB = 475246498 + seed;
