@@ -50,7 +50,7 @@ namespace ZALMERA.Model
         /// Strips only "/", "-" and "."; other separators such as spaces stay, so "dd/MM/yyyy"
         /// becomes "ddMMyyyy". Throws on null.
         /// </summary>
-        public static string SelectedDateFormatWithoutSeparators(string selectedDateFormat)
+        public static string SelectedDateFormatWithoutSeparators(this string selectedDateFormat)
         {
             return selectedDateFormat.Replace("/", "").Replace("-", "").Replace(".", "");
         }
@@ -59,7 +59,7 @@ namespace ZALMERA.Model
         /// "dd/MM/yyyy" becomes "(DD/MM/YYYY)"; the upper-cased text is for display, not a usable
         /// format string.
         /// </summary>
-        public static string SelectedDateFormatInParenthesis(string selectedDateFormat)
+        public static string SelectedDateFormatInParenthesis(this string selectedDateFormat)
         {
             return string.Format("({0})", selectedDateFormat.ToUpperInvariant());
         }

@@ -214,17 +214,17 @@ namespace ZALMERA.Model
                     case InformativeFor.Recipient:
                         // Each table entry whose target is Recipient, Donor1 or Donor2 marks its
                         // marker as used and informative for that target. Any other value is
-                        // handed to SetMarkerFromInformativity instead.
-                        marker.SetMarkerInformativity(informativity.CombinedStat, InformativeFor.Recipient, true, true);
+                        // handed to SetUninformative instead.
+                        marker.SetInformative(informativity.CombinedStat, InformativeFor.Recipient, true, true);
                         break;
                     case InformativeFor.Donor1:
-                        marker.SetMarkerInformativity(informativity.CombinedStat, InformativeFor.Donor1, true, true);
+                        marker.SetInformative(informativity.CombinedStat, InformativeFor.Donor1, true, true);
                         break;
                     case InformativeFor.Donor2:
-                        marker.SetMarkerInformativity(informativity.CombinedStat, InformativeFor.Donor2, true, true);
+                        marker.SetInformative(informativity.CombinedStat, InformativeFor.Donor2, true, true);
                         break;
                     default:
-                        marker.SetMarkerFromInformativity(informativity);
+                        marker.SetUninformative(informativity);
                         break;
                 }
             }

@@ -1,5 +1,4 @@
 using ZALMERA.Common;
-using ZALMERA.Common.Enums;
 using System.ComponentModel.DataAnnotations;
 
 namespace ZALMERA.Model;

@@ -121,12 +121,12 @@ namespace ZALMERA.Model
 
         public bool HasSelectedMonitoringTimepoints()
         {
-            return this.Monitoring.CheckIfTimepointsSelected();
+            return this.Monitoring.HasSelectedTimePoints();
         }
 
         public List<ZALMERA.Model.ModelSolidOrgans.TimepointSO> GetSelectedTimepoints()
         {
-            return this.Monitoring.GetSelectedTimepoints();
+            return this.Monitoring.GetSelectedMonitoringTimepoints();
         }
 
         public void SetProjectId( string projectId)
@@ -149,13 +149,13 @@ namespace ZALMERA.Model
         {
             // Callers ignore the validity result. An edit that leaves the screening incomplete is
             // still stored; it just does not trigger a table rebuild.
-            this.Screening.AddEditRecipient(recipient, recipientSampleFileEdited);
+            this.Screening.SaveSet(recipient, recipientSampleFileEdited);
             this.InitializeProjectIfValid();
         }
 
         public void RemoveRecipient()
         {
-            this.Screening.RemoveRecipient();
+            this.Screening.NewRecipient();
             this.InitializeProjectIfValid();
         }
 
@@ -172,13 +172,13 @@ namespace ZALMERA.Model
                 // this falls through to the earlier date of the first transplant.
                 if (this.Screening.MultiTransplant && this.Screening.Transplant2 != null)
                 {
-                    return this.Screening.m_GetLaterTransplantationDate();
+                    return this.Screening.Get_TransplantationDate2();
                 }
                 if (this.Screening.Transplant1 == null)
                 {
                     return null;
                 }
-                return this.Screening.m_GetEarlierTransplantationDate();
+                return this.Screening.Get_TransplantationDate();
             }
             catch (Exception)
             {
@@ -198,47 +198,47 @@ namespace ZALMERA.Model
 
         public ZALMERA.Model.ModelSolidOrgans.TimepointSO FindTimepointBySampleID(Guid sampleID)
         {
-            return this.Monitoring.m_FindTimepointBySampleID(sampleID);
+            return this.Monitoring.GetMonitoringSampleByID(sampleID);
         }
 
         public void AddEditTransplant1(
             ZALMERA.Model.ModelSolidOrgans.TransplantSO transplant1, bool transplant1SampleFileEdited)
         {
-            this.Screening.AddEditTransplant1(transplant1, transplant1SampleFileEdited);
+            this.Screening.SaveSetTransplant1(transplant1, transplant1SampleFileEdited);
             this.InitializeProjectIfValid();
         }
 
         public void AddEditTransplant2(
             ZALMERA.Model.ModelSolidOrgans.TransplantSO transplant2, bool transplant2SampleFileEdited)
         {
-            this.Screening.AddEditTransplant2(transplant2, transplant2SampleFileEdited);
+            this.Screening.SaveSetTransplant2(transplant2, transplant2SampleFileEdited);
             this.InitializeProjectIfValid();
         }
 
         public void RemoveTransplant1()
         {
-            this.Screening.RemoveTransplant1();
+            this.Screening.NewTransplant1();
             this.InitializeProjectIfValid();
         }
 
         public void SelectDefaultTimepoint(ZALMERA.Model.ModelSolidOrgans.TimepointSO timepoint)
         {
-            this.Monitoring.SelectDefaultTimepoint(timepoint);
+            this.Monitoring.SelectMonitoringTimepoint(timepoint);
         }
 
         public ZALMERA.Model.ModelSolidOrgans.TimepointSO GetLatestTimepoint()
         {
-            return this.Monitoring.GetLatestTimepoint();
+            return this.Monitoring.GetMonitoringLastSelectedTimePoint();
         }
 
         public ZALMERA.Model.ModelSolidOrgans.TimepointSO GetFirstTimepoint()
         {
-            return this.Monitoring.GetFirstTimepoint();
+            return this.Monitoring.GetMonitoringFirstTimepoint();
         }
 
         public void RemoveTransplant2()
         {
-            this.Screening.RemoveTransplant2();
+            this.Screening.NewTransplant2();
             this.InitializeProjectIfValid();
         }
 
@@ -260,7 +260,7 @@ namespace ZALMERA.Model
 
         public void RemoveTimepoint(ZALMERA.Model.ModelSolidOrgans.TimepointSO timepoint)
         {
-            this.Monitoring.RemoveTimepoint(timepoint);
+            this.Monitoring.DeleteMonitoringTimepoint(timepoint);
         }
 
         public void AddSampleToTimepoint(
@@ -272,15 +272,15 @@ namespace ZALMERA.Model
 
         public void RemoveSample(ZALMERA.Model.ModelSolidOrgans.MonitoringSampleSO toBeRemovedSample)
         {
-            this.Monitoring.RemoveSample(toBeRemovedSample);
+            this.Monitoring.DeleteMonitoringSample(toBeRemovedSample);
         }
         public void InitializeTimepointSelection()
         {
-            this.Monitoring.InitializeTimepointSelection(); 
+            this.Monitoring.SelectLowestTimepoint(); 
         }
         public void UpdateTimepoint( ZALMERA.Model.ModelSolidOrgans.TimepointSO timepoint)
         {
-            this.Monitoring.UpdateTimepoint(timepoint);
+            this.Monitoring.EditMonitoringTimepoint(timepoint);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace ZALMERA.Model
         {
             try
             {
-                this.Monitoring.AddSampleAutomatically(sample);
+                this.Monitoring.AddSample(sample);
                 return true;
             }
 
@@ -333,7 +333,7 @@ namespace ZALMERA.Model
 
         public bool HasTimepointWithNameAndDnaSource(string timePointName, string dNASourceID)
         {
-            return this.Monitoring.m_CheckIfTimepointWithNameAndSourceDnaExisting(timePointName, dNASourceID);
+            return this.Monitoring.GetMonitoringTimepointsByNameAndDNASource(timePointName, dNASourceID);
 
         }
 
@@ -394,11 +394,11 @@ namespace ZALMERA.Model
                         return new DateTime();
                    
                     case TransplantationPropertiesEnum.SecondTransplantation:
-                        return this.Screening.m_GetEarlierTransplantationDate();
+                        return this.Screening.Get_TransplantationDate();
                         
                     case TransplantationPropertiesEnum.FirstTransplantation:
                         if( this.Screening.Transplant1 != null)
-                        return this.Screening.m_GetEarlierTransplantationDate();
+                        return this.Screening.Get_TransplantationDate();
                    
                 return new DateTime();
 
@@ -441,17 +441,17 @@ namespace ZALMERA.Model
 
         public List<string> GetTimepointNames()
         {
-            return this.Monitoring.GeConductedTimepointNames();
+            return this.Monitoring.GetMonitoringSampleCategories();
         }
 
         public List<ZALMERA.Model.ModelSolidOrgans.TimepointSO> GetTimepointByName( string timepointName)
         {
-            return this.Monitoring.GetTimepointsCollectionByName(timepointName);
+            return this.Monitoring.GetMonitoringTimepointsByName(timepointName);
         }
 
         public List<string> GetAvailableCategoriesPlusAll()
         {
-            return this.Monitoring.GetAvailableCategoriesWithAddition();
+            return this.Monitoring.GetMonitoringCategoryXAxis();
         }
 
         public int GetNumberOfSamples()

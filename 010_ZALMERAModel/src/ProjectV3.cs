@@ -67,12 +67,12 @@ namespace ZALMERA.Model
 
         public bool HasSelectedMonitoringTimepoints()
         {
-            return Monitoring.HasSelectedTimepoints();
+            return Monitoring.IsOtherTimepointsSelected();
         }
 
         public List<Timepoint> GetSelectedTimepoints()
         {
-            return Monitoring.GetSelectedTimepoints();
+            return Monitoring.GetTimepointsExceptSelected();
         }
 
         public void SetProjectId(string projectId)
@@ -91,7 +91,7 @@ namespace ZALMERA.Model
         /// </summary>
         public  void AddEditRecipient(Recipient recipient, bool recipientSampleFileEdited)
         {
-            Screening.AddEditRecipient(recipient, recipientSampleFileEdited);
+            Screening.AppendRecipient(recipient, recipientSampleFileEdited);
             InitializeProjectIfValid();
         }
 
@@ -108,18 +108,18 @@ namespace ZALMERA.Model
 
         public Timepoint FindTimepointBySampleID(Guid sampleID)
         {
-            return Monitoring.FindTimepointBySampleID(sampleID);
+            return Monitoring.GetTimepointBySampleID(sampleID);
         }
 
         public void AddEditDonor1(Donor donor1, bool donor1SampleFileEdited)
         {
-            Screening.AddEditDonor1(donor1, donor1SampleFileEdited);
+            Screening.AppendDonor1(donor1, donor1SampleFileEdited);
             InitializeProjectIfValid();
         }
 
         public void AddEditDonor2(Donor donor2, bool donor2SampleFileEdited)
         {
-            Screening.AddEditDonor2(donor2, donor2SampleFileEdited);
+            Screening.AppendDonor2(donor2, donor2SampleFileEdited);
             InitializeProjectIfValid();
         }
 
@@ -131,17 +131,17 @@ namespace ZALMERA.Model
 
         public void SelectDefaultTimepoint(Timepoint timepoint)
         {
-            Monitoring.SelectTimepointInTemplate(timepoint);
+            Monitoring.SetTimepointSelected(timepoint);
         }
 
         public Timepoint GetLatestTimepoint()
         {
-            return Monitoring.GetLatestPopulatedTimepoint();
+            return Monitoring.GetLatestTimepoint();
         }
 
         public Timepoint GetFirstTimepoint()
         {
-            return Monitoring.GetFirstPopluatedTimepoint();
+            return Monitoring.GetEarliestTimepoint();
         }
 
         public void RemoveDonor2()
@@ -174,27 +174,27 @@ namespace ZALMERA.Model
 
         public void AddSampleToTimepoint(Timepoint tp, MonitoringSampleV3 monitoringSampleV3)
         {
-            Monitoring.AddSampleTimepoint(tp, monitoringSampleV3);
+            Monitoring.AddSampleToTimepoint(tp, monitoringSampleV3);
         }
 
         public void RemoveSample(MonitoringSampleV3 toBeRemovedSample)
         {
-            Monitoring.RemoveMonitoringSample(toBeRemovedSample);
+            Monitoring.RemoveDeleted(toBeRemovedSample);
         }
 
         public void InitializeTimepointSelection()
         {
-            Monitoring.InitializeMonitoringTimepointSelection();
+            Monitoring.SetNewMonitoringTimepointSelected();
         }
 
         public void UpdateTimepoint(Timepoint timepoint)
         {
-            Monitoring.UpdateTimepoint(timepoint);
+            Monitoring.EditTimepoint(timepoint);
         }
 
         public void AddSampleAutomatically(SampleFileNameDetail sample)
         {
-            Monitoring.AddSampleAutomatically(sample);
+            Monitoring.AddSampleFromFileNameDetail(sample);
         }
         /// <summary>
         /// Builds a timepoint from the sample's file details, and the sample is attached only if
@@ -211,13 +211,13 @@ namespace ZALMERA.Model
 
             // The timepoint must be in the monitoring before its sample is attached to it.
             Monitoring.AddTimepoint(newTimepoint);
-            Monitoring.AddSampleTimepoint(newTimepoint, sample.MonitoringSample);
+            Monitoring.AddSampleToTimepoint(newTimepoint, sample.MonitoringSample);
 
         }
 
         public  bool HasTimepointWithNameAndDnaSource(string timePointName, string dNASourceID)
         {
-            return Monitoring.DoesTimepointExist(timePointName, dNASourceID);
+            return Monitoring.IsTimepointNameWithCellTypeExists(timePointName, dNASourceID);
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace ZALMERA.Model
             {
                 if (this.Screening.Donor1 != null)
                 {
-                    transplantDate = this.Screening.GetTransplantDate();
+                    transplantDate = this.Screening.GetTransplantationDate();
                 }
                 else
                 {
@@ -273,7 +273,7 @@ namespace ZALMERA.Model
 
         public List<string> GetTimepointNames()
         {
-            return Monitoring.GetTimepointNames();
+            return Monitoring.GetTimepointNamesList();
         }
 
         /// <summary>
@@ -281,12 +281,12 @@ namespace ZALMERA.Model
         /// </summary>
         public List<Timepoint> GetTimepointByName(string timepointName)
         {
-            return Monitoring.GetTimepointByName(timepointName);
+            return Monitoring.GetTimepointsByName(timepointName);
         }
 
         public List<String> GetAvailableCellTypesPlusAll()
         {
-            return Monitoring.GetAvailableCellTypesPlusAll();
+            return Monitoring.GetTimepointNameCellTypes();
         }
         public int GetNumberOfSamples()
         {

@@ -1,5 +1,3 @@
-using ZALMERA.Common.Enums;
-using ZALMERA.Common.Extensions;
 using System;
 using System.Linq;
 

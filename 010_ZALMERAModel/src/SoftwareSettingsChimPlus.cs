@@ -1,4 +1,3 @@
-using ZALMERA.Common.DataClasses.SoftwareSettings;
 
 namespace ZALMERA.Model
 {

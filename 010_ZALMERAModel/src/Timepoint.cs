@@ -138,7 +138,7 @@ public class Timepoint : CommonBase
     {
         // Results are processed before the sample is stored, so this needs InitializeTimepoint to
         // have run first; otherwise the table is empty and single donor is assumed.
-        sampleToBeAdded.ProcessHLAResults(InformativityTable, DualDonorTimepoint);
+        sampleToBeAdded.ComputeData(InformativityTable, DualDonorTimepoint);
         MonitoringSamples.Add(sampleToBeAdded);
     }
 

@@ -2,7 +2,7 @@ namespace ZALMERA.Model.Extensions;
 
 public static class DateExtension
 {
-    public static DateTime ParseTimepointDate(string selectedDateFormat, string dateString)
+    public static DateTime ParseTimepointDate(this string selectedDateFormat, string dateString)
     {
         // The strategy is chosen from the date string's own length without separators, so a
         // six-character input goes to the six-digit parser whatever format was selected.
@@ -16,7 +16,7 @@ public static class DateExtension
 
 
 
-    public static bool IsDateValid(string selectedDateFormat, string dateString)
+    public static bool IsDateValid(this string selectedDateFormat, string dateString)
     {
         IDateParsingStrategy parsingStrategy = CreateParsingStrategy(selectedDateFormat, dateString);
 

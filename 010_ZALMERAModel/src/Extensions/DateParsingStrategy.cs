@@ -1,6 +1,6 @@
 using System.Globalization;
 using System.Runtime.Versioning;
-using static ZALMERA.Model.Extensions.DateFormatExtension;
+using static ZALMERA.Model.DateFormatExtension;
 
 
 namespace ZALMERA.Model.Extensions
@@ -13,7 +13,7 @@ namespace ZALMERA.Model.Extensions
             {
                 // The format has its separators stripped, so the input must carry no separators,
                 // for example "ddMMyyyy" expects "25122023".
-                string format = SelectedDateFormatWithoutSeparators(selectedDateFormat);
+                string format = selectedDateFormat.SelectedDateFormatWithoutSeparators();
 
                 // Invariant culture and exact matching keep the result independent of machine
                 // locale settings.

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using ZALMERA.Common;
-using ZALMERA.Common.Models;
 using ZALMERA.Model.Extensions;
 using ZALMERA.Model.ModelChimPlus;
 
@@ -58,7 +57,7 @@ namespace ZALMERA.Model.Extensions
     /// <summary>
     /// Same pattern check as IsFileNameIsAcceptable but without the special-character test.
     /// </summary>
-    public static bool IsFileNameAcceptable(string filePath, Regex filePattern1, Regex filePattern2)
+    public static bool IsFileNameAcceptable(this string filePath, Regex filePattern1, Regex filePattern2)
         {
 
             string fileName = Path.GetFileName(filePath);
@@ -75,14 +74,14 @@ namespace ZALMERA.Model.Extensions
             }
         }
 
-        public static bool FileNameHasSpecialCharacters(string filePath)
+        public static bool FileNameHasSpecialCharacters(this string filePath)
         {
 
             string fileName = Path.GetFileName(filePath);
             return CheckChars.HasSpecialChars(Path.GetFileNameWithoutExtension(fileName));
         }
 
-        public static string[] SplitFileName(string filePath, Regex filePattern1)
+        public static string[] SplitFileName(this string filePath, Regex filePattern1)
         {
             string baseFileName = Path.GetFileNameWithoutExtension(filePath);
 

@@ -63,7 +63,7 @@ public static class SampleFileNameParserChimPlus
         
         var (projectId, timepointName, dnaSource, cellType, rawDate) = (parts[0], parts[1], parts[2], parts[3], parts[4]);
 
-        if (!DateExtension.IsDateValid(selectedDateFormat: selectedDateFormat, rawDate: rawDate))
+        if (!DateExtension.IsDateValid(selectedDateFormat: selectedDateFormat, dateString: rawDate))
             return CreateInvalidSampleFileNameDetailChimPlus(filePath, InvalidityReason.InvalidDate);
 
         // Parsing happens only after IsDateValid succeeds, so rawDate is known to fit

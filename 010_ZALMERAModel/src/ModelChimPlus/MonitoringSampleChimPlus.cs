@@ -237,7 +237,7 @@ namespace ZALMERA.Model.ModelChimPlus
                 if (informativity.InformativeFor == InformativeFor.Uninformative)
                     chimPlusMarker.SetUninformative(informativity);
                 else
-                    chimPlusMarker.SetInformativeFor(informativity);
+                    chimPlusMarker.SetInformative(informativity);
             }
         }
 

@@ -144,9 +144,9 @@ namespace ZALMERA.Model.ModelChimPlus
             // orange, otherwise no warning.
             uint hits = Convert.ToUInt32(ALT_HITS) + Convert.ToUInt32(REF_HITS);
             return hits < 1000
-                       ? WarningLevel.TrRed
+                       ? WarningLevel.Error
                        : hits < 10000
-                           ? WarningLevel.TrOrange
+                           ? WarningLevel.Warning
                            : (WarningLevel?)null;
         }
 
@@ -154,7 +154,7 @@ namespace ZALMERA.Model.ModelChimPlus
         {
             // Noise up to 1 or NaN gives no warning; above 1 orange, above 2 red.
             if (Noise <= 1 || float.IsNaN(Noise)) return null;
-            return Noise > 2 ? WarningLevel.TrRed : WarningLevel.TrOrange;
+            return Noise > 2 ? WarningLevel.Error : WarningLevel.Warning;
         }
 
         private bool CalculateHasUnexpectedVaf()

@@ -98,12 +98,12 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public Boolean HasSelectedMonitoringTimepoints()
         {
-            return this.Monitoring.HasSelectedMonitoringTimepoints();
+            return this.Monitoring.AreSelectedTimePoints();
         }
 
         public List<TimepointChimPlus> GetSelectedTimepoints()
         {
-            return this.Monitoring.GetSelectedTimepoints();
+            return this.Monitoring.GetAllUnselectedMonitoringTimepoints();
         }
 
         public void SetProjectId(string projectId)
@@ -122,7 +122,7 @@ namespace ZALMERA.Model.ModelChimPlus
         /// </summary>
         public void AddEditRecipient(RecipientChimPlus recipient, Boolean recipientSampleFileEdited)
         {
-            this.Screening.AddEditRecipient(recipient, recipientSampleFileEdited);
+            this.Screening.SetNewRecipient(recipient, recipientSampleFileEdited);
             // The result is ignored; an invalid screening just leaves the table as it was.
             InitializeProjectIfValid();
         }
@@ -145,18 +145,18 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public TimepointChimPlus FindTimepointBySampleID(Guid sampleID)
         {
-            return this.Monitoring.GetTimepointBySampleID(sampleID);
+            return this.Monitoring.GetTimepointWithGuidInAnySample(sampleID);
         }
 
         public void AddEditDonor1(DonorChimPlus donor1, Boolean donor1SampleFileEdited)
         {
-            this.Screening.AddEditDonor1(donor1, donor1SampleFileEdited);
+            this.Screening.SetNewDonor1(donor1, donor1SampleFileEdited);
             InitializeProjectIfValid();
         }
 
         public void AddEditDonor2(DonorChimPlus donor2, Boolean donor2SampleFileEdited)
         {
-            this.Screening.AddEditDonor2(donor2, donor2SampleFileEdited);
+            this.Screening.SetNewDonor2(donor2, donor2SampleFileEdited);
             InitializeProjectIfValid();
         }
 
@@ -168,12 +168,12 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public void SelectDefaultTimepoint(TimepointChimPlus timepoint)
         {
-            this.Monitoring.SetTimepointAsDefault(timepoint);
+            this.Monitoring.SelectFirstTimePoint(timepoint);
         }
 
         public TimepointChimPlus GetLatestTimepoint()
         {
-            return Monitoring.GetLatestTimepoint();
+            return Monitoring.GetSelectedTimepoint();
         }
 
         public TimepointChimPlus GetFirstTimepoint()
@@ -196,7 +196,7 @@ namespace ZALMERA.Model.ModelChimPlus
                 return false;
             }
 
-            this.Monitoring.AddTimepoint(timepoint);
+            this.Monitoring.AddMonitoringChimPlus(timepoint);
             return true;
         }
 
@@ -207,7 +207,7 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public void AddSampleToTimepoint(TimepointChimPlus tp, MonitoringSampleChimPlus monitoringSampleV3)
         {
-            this.Monitoring.AddSampleToTimepoint(tp, monitoringSampleV3);
+            this.Monitoring.AddSample(tp, monitoringSampleV3);
         }
 
         public void RemoveSample(MonitoringSampleChimPlus toBeRemovedSample)
@@ -217,7 +217,7 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public void InitializeTimepointSelection()
         {
-            this.Monitoring.InitializeTimepointIsSelected();
+            this.Monitoring.ReSelectFirstTP();
         }
 
         public void UpdateTimepoint(TimepointChimPlus timepoint)
@@ -227,7 +227,7 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public void AddSampleAutomatically(SampleFileNameDetailChimPlus sample)
         {
-            this.Monitoring.AddSampleToSuitableTimepointOrCreate(sample);
+            this.Monitoring.AddSampleFromFileNaming(sample);
         }
 
         public void CreateNewTimepointAddSample(SampleFileNameDetailChimPlus sample)
@@ -237,14 +237,14 @@ namespace ZALMERA.Model.ModelChimPlus
             // the sample is dropped without notice.
             if (tp.InitializeTimepoint(Screening))
             {
-                this.Monitoring.AddTimepoint(tp);
-                this.Monitoring.AddSampleToTimepoint(tp, sample.MonitoringSample);
+                this.Monitoring.AddMonitoringChimPlus(tp);
+                this.Monitoring.AddSample(tp, sample.MonitoringSample);
             }
         }
 
         public Boolean HasTimepointWithNameAndDnaSource(string timePointName, string dNASourceID)
         {
-            return this.Monitoring.HasTimepointWithDnaSource(timePointName, dNASourceID);
+            return this.Monitoring.IsSameDNASource(timePointName, dNASourceID);
         }
 
         public Boolean TransplantationDateHasBeenSet()
@@ -275,7 +275,7 @@ namespace ZALMERA.Model.ModelChimPlus
                 // default.
                 if (this.Screening.Donor1 != null)
                 {
-                    value = this.Screening.GetEarliestTransplantDate();
+                    value = this.Screening.TransplantDate1();
                 }
                 else
                 {
@@ -306,11 +306,11 @@ namespace ZALMERA.Model.ModelChimPlus
                 // otherwise it falls back to the Donor1 date.
                 if (this.Screening.DualDonor && null != Screening.Donor2)
                 {
-                    value = this.Screening.GetTransplantDateOf2DonorTransplants();
+                    value = this.Screening.TransplantDate2();
                 }
                 else if (null != Screening.Donor1)
                 {
-                    value = this.Screening.GetEarliestTransplantDate();
+                    value = this.Screening.TransplantDate1();
                 }
                 else
                 {
@@ -337,17 +337,17 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public List<string> GetTimepointNames()
         {
-            return this.Monitoring.GetTimepointNames();
+            return this.Monitoring.GetAllTimepointNames();
         }
 
         public List<TimepointChimPlus> GetTimepointByName(string timepointName)
         {
-            return this.Monitoring.GetTimepoints(timepointName);
+            return this.Monitoring.GetUnselectedTPsWithName(timepointName);
         }
 
         public List<string> GetAvailableCellTypesPlusAll()
         {
-            return Monitoring.GetAvailableCellTypesPlusAll();
+            return Monitoring.GetUniqueCellTypes();
         }
 
         public int GetNumberOfSamples()

@@ -191,9 +191,9 @@ namespace ZALMERA.Model.ModelChimPlus
             // A screening flagged dual donor but lacking Donor2 is treated as single donor here
             // and below.
             if (screening.DualDonor && screening.Donor2 is not null)
-                transplantationDate = screening.GetDualDonorTransplantationDate();
+                transplantationDate = screening.TransplantDate2();
             else
-                transplantationDate = screening.GetSingleDonorTransplantationDate();
+                transplantationDate = screening.TransplantDate1();
 
             if (Date.CompareDateTimesByDateOnly(transplantationDate))
                 return false;
@@ -253,7 +253,7 @@ namespace ZALMERA.Model.ModelChimPlus
         {
             // The sample is prepared against the current informativity table, so
             // InitializeTimepoint should run before samples are added.
-            sampleToBeAdded.CreateMonitoringSample(InformativityTable, DualDonorTimepoint);
+            sampleToBeAdded.RelinkInformativeily(InformativityTable, DualDonorTimepoint);
             MonitoringSamples.Add(sampleToBeAdded);
         }
 

@@ -1,8 +1,4 @@
 using System;
-using ZALMERA.Common.ViewModelBase;
-using ZALMERA.Model.CalibrationValues;
-using ZALMERA.Model.TemplateModel;
-using ZALMERA.Model.TransplantationModels;
 
 namespace ZALMERA.Model.ModelHLALoss
 {

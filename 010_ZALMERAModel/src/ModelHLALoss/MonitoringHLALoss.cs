@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using ZALMERA.Model.ModelCommon;
 using ZALMERA.Common;
 
 namespace ZALMERA.Model.ModelHLALoss

@@ -604,7 +604,7 @@ namespace ZALMERA.Model.ModelHLALoss
                     // The correction factor is looked up by MarkerID, so the dictionary must hold
                     // every recipient- and donor-informative marker, or the indexer throws
                     // KeyNotFoundException.
-                    marker.CalculateAndAddCets(infRow.CombinedStat, InformativeFor.Recipient, true, true, this.CorrectionArrayDictionary[infRow.MarkerID],
+                    marker.InitInformative(infRow.CombinedStat, InformativeFor.Recipient, true, true, this.CorrectionArrayDictionary[infRow.MarkerID],
                         infRow.MarkerType, infRow.MarkerIndex);
                     continue;
                 }
@@ -612,11 +612,11 @@ namespace ZALMERA.Model.ModelHLALoss
                 {
                     // Rows informative for neither recipient nor Donor1 go through the overload
                     // that takes the whole row, with no correction factor.
-                    marker.CalculateAndAddCets(infRow);
+                    marker.InitUninformative(infRow);
                     continue;
                 }
 
-                marker.CalculateAndAddCets(infRow.CombinedStat, InformativeFor.Donor1, true, true, this.CorrectionArrayDictionary[infRow.MarkerID],
+                marker.InitInformative(infRow.CombinedStat, InformativeFor.Donor1, true, true, this.CorrectionArrayDictionary[infRow.MarkerID],
                     infRow.MarkerType, infRow.MarkerIndex);
             }
 

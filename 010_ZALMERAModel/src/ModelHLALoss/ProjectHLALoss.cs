@@ -68,12 +68,12 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public bool HasSelectedMonitoringTimepoints()
         {
-            return Monitoring.HasSelectedMonitoringTimepoints();
+            return Monitoring.IsAnyTimepointSelected();
         }
 
         public List<TimepointHLALoss> GetSelectedTimepoints()
         {
-            return Monitoring.GetSelectedTimepoints();
+            return Monitoring.getSelectedTimepoints();
         }
 
         public void SetProjectId(string projectId)
@@ -88,7 +88,7 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public void AddEditRecipient(RecipientHLALoss recipient,bool recipientSampleFileEdited)
         {
-            Screening.AddEditRecipient(recipient,recipientSampleFileEdited);
+            Screening.AddRecipient(recipient,recipientSampleFileEdited);
             // Re-checks the screening after the change so the informativity table follows the new
             // recipient.
             InitializeProjectIfValid();
@@ -96,7 +96,7 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public void RemoveRecipient()
         {
-            Screening.RemoveRecipient();
+            Screening.DeleteRecipient();
             // With the recipient gone the screening may no longer be valid, in which case the
             // table is not rebuilt.
             InitializeProjectIfValid();
@@ -110,34 +110,34 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public TimepointHLALoss FindTimepointBySampleID(Guid sampleID)
         {
-            return Monitoring.FindTimepointBySampleID(sampleID);
+            return Monitoring.getTimepointByID(sampleID);
         }
 
         public void AddEditDonor(DonorHLALoss donor,bool donor1SampleFileEdited)
         {
-            Screening.AddEditDonor(donor, donor1SampleFileEdited);
+            Screening.AddDonor(donor, donor1SampleFileEdited);
             InitializeProjectIfValid();
         }
 
         public void RemoveDonor()
         {
-            Screening.RemoveDonor();
+            Screening.DeleteDonor();
             InitializeProjectIfValid();
         }
 
         public void SelectDefaultTimepoint(TimepointHLALoss timepoint)
         {
-            Monitoring.SelectDefaultTimepoint(timepoint);
+            Monitoring.SelectTimepoint(timepoint);
         }
 
         public TimepointHLALoss GetLatestTimepoint()
         {
-            return Monitoring.GetLatestTimepoint();
+            return Monitoring.getNewestTimepoint();
         }
 
         public TimepointHLALoss GetFirstTimepoint()
         {
-            return Monitoring.GetFirstTimepoint();
+            return Monitoring.getTimepointWasChanged();
         }
 
         public bool AddTimepoint(TimepointHLALoss timepoint)
@@ -146,7 +146,7 @@ namespace ZALMERA.Model.ModelHLALoss
             // that fails, nothing is added and false is returned.
             if (!timepoint.InitializeTimepoint(Screening))
                 return false;
-            Monitoring.AddTimepoint(timepoint);
+            Monitoring.AddNewTimepoint(timepoint);
             return true;
         }
 
@@ -157,17 +157,17 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public void AddSampleToTimepoint(TimepointHLALoss tp, MonitoringSampleHLALoss monitoringSample,bool useAutoSelect)
         {
-            Monitoring.AddSampleToTimepoint(tp, monitoringSample, useAutoSelect);
+            Monitoring.AddSample(tp, monitoringSample, useAutoSelect);
         }
 
         public void RemoveSample(MonitoringSampleHLALoss toBeRemovedSample)
         {
-            Monitoring.RemoveSample(toBeRemovedSample);
+            Monitoring.AddNewSample(toBeRemovedSample);
         }
 
         public void InitializeTimepointSelection()
         {
-            Monitoring.InitializeTimepointSelection();
+            Monitoring.RemoveSelectionFromAllTimepoints();
         }
 
         public void UpdateTimepoint(TimepointHLALoss timepoint)
@@ -177,7 +177,7 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public void AddSampleAutomatically(SampleFileNameDetailHLALoss sample,bool useAutoSelect)
         {
-            Monitoring.AddSampleAutomatically(sample, useAutoSelect);
+            Monitoring.AddSample(sample, useAutoSelect);
         }
 
         public void CreateNewTimepointAddSample(SampleFileNameDetailHLALoss sample, CorrectionArray selectedCorrectionArray,bool useAutoSelect)
@@ -189,10 +189,10 @@ namespace ZALMERA.Model.ModelHLALoss
             // caller gets no sign of it.
             if (tp.InitializeTimepoint(Screening))
             {
-                Monitoring.AddTimepoint(tp);
+                Monitoring.AddNewTimepoint(tp);
                 // The timepoint must be in the monitoring collection before the sample is attached
                 // to it.
-                Monitoring.AddSampleToTimepoint(tp, sample.MonitoringSample,useAutoSelect);
+                Monitoring.AddSample(tp, sample.MonitoringSample,useAutoSelect);
             }
         }
 
@@ -202,7 +202,7 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public bool HasTimepointWithNameAndDnaSource(string timePointName, string dNASourceID)
         {
-            return Monitoring.HasTimepointWithNameAndDnaSource(timePointName, dNASourceID);
+            return Monitoring.TimepointHasDNASource(timePointName, dNASourceID);
         }
 
         public bool TransplantationDateHasBeenSet()
@@ -230,7 +230,7 @@ namespace ZALMERA.Model.ModelHLALoss
             {
                 if (Screening.Donor != null)
                 {
-                    transplantdate = Screening.GetTransplantationDate();
+                    transplantdate = Screening.GetTransplantationDateTime();
                 }
                 else
                 {
@@ -257,17 +257,17 @@ namespace ZALMERA.Model.ModelHLALoss
         //==========================================================================================================================
         public List<string> GetTimepointNames()
         {
-            return Monitoring.GetTimepointNames();
+            return Monitoring.getDNAsources();
         }
 
         public List<TimepointHLALoss> GetTimepointByName(string timepointName)
         {
-            return Monitoring.GetTimepointByName(timepointName);
+            return Monitoring.getTimepointsByDNASource(timepointName);
         }
 
         public List<string> GetAvailableCellTypesPlusAll()
         {
-            return Monitoring.GetAvailableCellTypesPlusAll();
+            return Monitoring.getCellTypes();
         }
 
         public int GetNumberOfSamples()

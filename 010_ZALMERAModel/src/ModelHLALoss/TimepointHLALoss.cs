@@ -172,7 +172,7 @@ namespace ZALMERA.Model.ModelHLALoss
         /// </summary>
         public void AddSample(MonitoringSampleHLALoss sampleToBeAdded, bool useAutoSelect)
         {
-            sampleToBeAdded.CreateInformativityDataTable(InformativityTable, CorrectionArray.CorrectionArrayData, useAutoSelect);
+            sampleToBeAdded.CalculateWithChimHomHetPAlgorithm(InformativityTable, CorrectionArray.CorrectionArrayData, useAutoSelect);
             MonitoringSamples.Add(sampleToBeAdded);
         }
 

@@ -194,7 +194,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
                     // Values other than Recipient, Donor1 and Donor2 are passed to the marker as
                     // the whole entry.
                     default:
-                        marker.SetInformativeForn(information);
+                        marker.SetUninformative(information);
                         break;
                 }
             }

@@ -1,4 +1,3 @@
-using ZALMERA.Common.ChangeTracking;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 

@@ -191,6 +191,11 @@ namespace ZALMERA.Model.ModelSolidOrgans
             get { return MonitoringSamples.Count(); }            
         }
 
+        public bool hasSamples()
+        {
+            return NumberOfSamples > 0;
+        }
+
         #endregion
 
         #region Constructors
@@ -236,11 +241,11 @@ namespace ZALMERA.Model.ModelSolidOrgans
 
             if (screening.MultiTransplant && screening.Transplant2 != null)
             {
-                transplantDate = screening.CalculateSecondTransplantScreeningDate();
+                transplantDate = screening.Get_TransplantationDate2();
             }
             else
             {
-                transplantDate = screening.CalculateFirstTransplantScreeningDate();
+                transplantDate = screening.Get_TransplantationDate();
             }
 
             if (this.Date.CompareDateTimesByDateOnly(transplantDate))
@@ -279,7 +284,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
         {
             //this information is necessary for batch information,
             //to speed up the analysis
-            sampleToBeAdded.InitializeMonitoringSample(InformativityTable ,MultiTransplantTimepoint);
+            sampleToBeAdded.SetInformativity(InformativityTable ,MultiTransplantTimepoint);
             MonitoringSamples.Add(sampleToBeAdded);
         }
 
