@@ -11,5 +11,6 @@ public enum ConversionStatus
     Corrupted_Files,
     Converting,
     Stopped,
-    Converted
+    Converted,
+    Failed
 }

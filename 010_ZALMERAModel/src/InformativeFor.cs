@@ -1,13 +1,14 @@
  namespace ZALMERA.Model;
 
 /// <summary>
-/// Uninformative is last, so the member values line up with PersonTypes for Recipient, Donor1 and
-/// Donor2.
+/// Recipient, Donor1 and Donor2 come first, so their member values line up with PersonTypes; Any
+/// stands for every individual together.
 /// </summary>
 public enum InformativeFor
 {
     Recipient,
     Donor1,
     Donor2,
-    Uninformative
+    Uninformative,
+    Any
 }

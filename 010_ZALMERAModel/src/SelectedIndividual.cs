@@ -8,5 +8,7 @@ public enum SelectedIndividual
     Recipient = 0,
     Donor = 1,
     Donor1 = 2,
-    Donor2 = 3
+    Donor2 = 3,
+    Donor1AndDonor2 = 4,
+    All = 5
 }

@@ -191,11 +191,6 @@ namespace ZALMERA.Model.ModelSolidOrgans
             get { return MonitoringSamples.Count(); }            
         }
 
-        public bool hasSamples()
-        {
-            return NumberOfSamples > 0;
-        }
-
         #endregion
 
         #region Constructors
