@@ -3,29 +3,28 @@ using System.Collections.Generic;
 namespace ZALMERA.Model.Exports
 {
     /// <summary>
-    /// A sample's markers for export, split into the informative and the uninformative ones.
+    /// A sample's markers for export, split into the informative and the uninformative ones; each
+    /// product line names its own marker type.
     /// </summary>
-    public class MarkersInfo
+    public class MarkersInfo<TMarkerInformation>
     {
-        public List<MarkerInformation> InformativeMarkers { get; set; }
-        public List<MarkerInformation> UninformativeMarkers { get; set; }
+        public List<TMarkerInformation> InformativeMarkers { get; set; }
+        public List<TMarkerInformation> UninformativeMarkers { get; set; }
     }
 
-    public class MarkersInfoChimPlus
+    public class MarkersInfo : MarkersInfo<MarkerInformation>
     {
-        public List<MarkerInformation> InformativeMarkers { get; set; }
-        public List<MarkerInformation> UninformativeMarkers { get; set; }
     }
 
-    public class MarkersInfoHLALoss
+    public class MarkersInfoChimPlus : MarkersInfo<MarkerInformation>
     {
-        public List<MarkerInformationHLALoss> InformativeMarkers { get; set; }
-        public List<MarkerInformationHLALoss> UninformativeMarkers { get; set; }
     }
 
-    public class MarkersInfoSO
+    public class MarkersInfoHLALoss : MarkersInfo<MarkerInformationHLALoss>
     {
-        public List<MarkerInformationSO> InformativeMarkers { get; set; }
-        public List<MarkerInformationSO> UninformativeMarkers { get; set; }
+    }
+
+    public class MarkersInfoSO : MarkersInfo<MarkerInformationSO>
+    {
     }
 }
