@@ -21,13 +21,11 @@ using HybridAuth;
 using HybridAuth.Interfaces;
 using HybridAuth.Models;
 using HybridAuth.Provider;
-using HybridAuth.Registery.AuthProviders;
 using HybridAuth.Services;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Application = System.Windows.Application;
-using KeyOperationStatus = HybridAuth.Services.KeyOperationStatus;
 using MessageBox = System.Windows.MessageBox;
 using Path = System.IO.Path;
 namespace HybridAuth

@@ -42,7 +42,7 @@ public partial class HybridAuthControl : UserControl
     {
         // The attempt context is loaded before any view is built, so each view gets the same
         // shared instance.
-        CurrentLoginAttemptContext = await LoginAttemptService.GetLoginAttemptContext(_windowsSid);
+        CurrentLoginAttemptContext = await LoginAttemptService.CreateLoginAttemptContextAsync(_windowsSid);
         LoadInitialView();
     }
 

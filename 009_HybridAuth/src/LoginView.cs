@@ -86,9 +86,8 @@ public partial class LoginView : UserControl
         try
         {
             ErrorMessage = "Redirecting to the identity provider...";
-            // CloudProvider is assumed to be set; it is null when no cloud provider was
-            // registered.
-            var success = await CloudProvider!.LoginAsync();
+            // CloudProvider is null when no cloud provider was registered; that login fails.
+            var success = CloudProvider != null && await CloudProvider.LoginAsync();
 
             // An Auth0 provider's own message takes precedence over the generic text, including on
             // success.

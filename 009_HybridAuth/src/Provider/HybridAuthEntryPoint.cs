@@ -3,7 +3,6 @@ namespace HybridAuth.Provider;
 using HybridAuth.Interfaces;
 using HybridAuth.Models;
 using HybridAuth.Provider.Auth0;
-using HybridAuth.Provider.LocalAuthProvider;
 using HybridAuth.Registery;
 using System;
 using System.Windows;

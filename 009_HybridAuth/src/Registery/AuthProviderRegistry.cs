@@ -5,7 +5,6 @@ using System.Collections.Concurrent;
 using HybridAuth.Interfaces;
 using HybridAuth.Models;
 using HybridAuth.Provider.Auth0;
-using HybridAuth.Provider.LocalAuthProvider;
 
 /// <summary>
 /// Providers are keyed by their AuthenticationMethod name, matched case-insensitively.
