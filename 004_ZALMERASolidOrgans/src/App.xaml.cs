@@ -13,6 +13,7 @@ using ZALMERA.SolidOrgans.Configuration;
 using ZALMERA.SolidOrgans.Dialog;
 using ZALMERA.SolidOrgans.Dialog.ViewModel;
 using ZALMERA.SolidOrgans.Dialog.Views;
+using ZALMERA.SolidOrgans.Properties;
 using HybridAuth.Models;
 using Ninject;
 using GardaVia.SoS.Runtime;
@@ -132,7 +133,7 @@ namespace ZALMERA.SolidOrgans
 
         protected override void OnStartup(StartupEventArgs e)
         {
-            var verificationValues = MainWindowViewModel.GetVerificationValues();
+            var verificationValues = MainWindowViewModel.GetVerificationArguments();
 
             if (!Verifier.Verify(
                     Verifier.FindMyAddress(Assembly.GetAssembly(typeof(App))),
@@ -177,13 +178,13 @@ namespace ZALMERA.SolidOrgans
                     () => ContainerHelper.GetIt<MainWindow>(),
                     () => Current.Shutdown(),
                     null,
-                    registrar: AuthProviderRegistrar,
-                    appId: settingsRepository.GetApplicationID().ToString(),
-                    applicationKitsConfigPath: ApplicationDirectoryService.GetKitsFilePath(),
+                    registerProviders: AuthProviderRegistrar,
+                    applicationName: settingsRepository.GetApplicationID().ToString(),
+                    applicationPath: ApplicationDirectoryService.GetKitsFilePath(),
                     loginTimeout: timeouts.LoginTimeout,
                     sessionIdle: timeouts.SessionIdleTimeout,
-                    heartbeat: timeouts.HeartbeatInterval,
-                    mode: loginMode);
+                    sessionHeartbeat: timeouts.HeartbeatInterval,
+                    preferredMode: loginMode);
             }
             catch (Exception exception)
             {
@@ -225,11 +226,11 @@ namespace ZALMERA.SolidOrgans
             var useStandardDef = settings.GetLoginModeSelection();
 
             // Only the two bool values exist, so this switch is exhaustive. True selects the
-            // standard login and false selects direct login.
+            // standard (online) login and false selects direct (offline) login.
             var loginMode = useStandardDef switch
                             {
-                                false => LoginMode.DirectLogin,
-                                true => LoginMode.StandardLogin,
+                                false => LoginMode.Offline,
+                                true => LoginMode.Online,
                             };
 
             return loginMode;

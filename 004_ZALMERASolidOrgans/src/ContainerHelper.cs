@@ -12,6 +12,7 @@ using ZALMERA.SolidOrgans.Container.Editions;
 using ZALMERA.SolidOrgans.Converters.ToIconColor;
 using ZALMERA.SolidOrgans.Dialog;
 using ZALMERA.SolidOrgans.ProjectManagement;
+using ZALMERA.SolidOrgans.Services;
 using ZALMERA.SolidOrgans.View.Notices.Resources;
 using ZALMERA.Traceability.Services;
 using ALLETRO.UI.WPF.Notification;
@@ -57,7 +58,7 @@ public static class ContainerHelper
     {
         Kernel.Bind<IMainWindowViewModel>().To<MainWindowViewModel>();
         Kernel.Bind<IDialogService>().To<DialogService>();
-        Kernel.Bind<IProjectRepository>().To<DbProjectRepository>();
+        Kernel.Bind<IProjectRepository>().To<ProjectRepository>();
         Kernel.Bind<IProjectLockService>().To<ProjectLockService>();
         Kernel.Bind<IProjectManagementService>().To<ProjectManagementService>();
         Kernel.Bind<IKitRepository>().To<KitRepository>();

@@ -6,7 +6,6 @@ using ZALMERA.Common;
 using ZALMERA.Model.Interface;
 using ZALMERA.SolidOrgans.Activation;
 using ZALMERA.SolidOrgans.Converters.ToIconColor;
-using ZALMERA.SolidOrgans.MainWindows.MainWindowMenues;
 using ZALMERA.SolidOrgans.ProjectManagement;
 using ZALMERA.Traceability.Services;
 using HybridAuth;

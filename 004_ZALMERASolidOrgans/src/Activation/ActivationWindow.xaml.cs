@@ -50,6 +50,14 @@ public partial class ActivationWindow : ZalmeraDialogWindow
     }
 
     /// <summary>
+    /// Hidden-string call of the protection runtime.
+    /// </summary>
+    public static string DecodeValue(string encoded, int seed, string context)
+    {
+        return GardaVia.SoS.Runtime.NativeMethods.b(encoded, seed, context);
+    }
+
+    /// <summary>
     /// Enter anywhere in the window activates, even with the key box empty.
     /// </summary>
     private void Window_PreviewKeyDown(object sender, KeyEventArgs e)

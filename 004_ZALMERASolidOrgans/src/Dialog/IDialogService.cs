@@ -3,7 +3,7 @@ using ZALMERA.Model.LogModels;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Model.Interface;
 using ZALMERA.Model.OtherModels;
-using ZALMERA.SolidOrgans.Extensions.Mapper;
+using static ZALMERA.SolidOrgans.Extensions.Mapper;
 using ZALMERA.SolidOrgans.ProjectManagement;
 using ZALMERA.SolidOrgans.View.ProjectPage;
 using ZALMERA.Traceability.Services;

@@ -13,11 +13,11 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
         Task<(bool Succeeded, string ProjectPath)> SaveAs(ProjectSO project, string projectPath);
         Task<(bool Succeeded, string ProjectPath)> Save(ProjectSO project, string projectPath);
         /// <summary>
-        /// The flags tell apart why no project came back: a missing file, an unreadable file or a
-        /// file from another version.
+        /// SaveMode tells whether the project lock was taken (owner mode), IsValid whether the file
+        /// was read, IsMigratable whether it is in the legacy format.
         /// </summary>
-        Task<(ProjectSO Project, string FilePath, bool MissingFile, bool CorruptedProject, bool VersionNotMatch)> LoadFromPath(string filePath);
-        Task<(ProjectSO Project, string FilePath, bool MissingFile, bool CorruptedProject, bool VersionNotMatch)> LoadFromDialog();
+        Task<(ProjectSO Project, string FilePath, bool SaveMode, bool IsValid, bool IsMigratable)> LoadFromPath(string filePath);
+        Task<(ProjectSO Project, string FilePath, bool SaveMode, bool IsValid, bool IsMigratable)> LoadFromDialog();
         Task<MessageBoxResult> CloseWithoutSave(string projectPath);
         Task<MessageBoxResult> CloseAndSave(ProjectSO project, string projectPath);
         /// <summary>

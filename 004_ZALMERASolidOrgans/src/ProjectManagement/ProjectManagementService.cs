@@ -18,7 +18,7 @@ using ZALMERA.Traceability.Services;
 
 namespace ZALMERA.SolidOrgans.ProjectManagement
 {
-    public class ProjectManagementService : ApplicationModeControllerBase, global::ZALMERA.SolidOrgans.IProjectManagementService
+    public class ProjectManagementService : ApplicationModeControllerBase, IProjectManagementService
 
     {
 

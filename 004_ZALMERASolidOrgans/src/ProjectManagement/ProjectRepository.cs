@@ -28,7 +28,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
         /// An empty dialog result or a path without write permission returns (false, null) without
         /// writing anything.
         /// </summary>
-        public async Task<(bool success, string savedPath)> SaveAs(ProjectSO project, string projectPath)
+        public async Task<(bool Succeeded, string ProjectPath)> SaveAs(ProjectSO project, string projectPath)
         {
             string xmlProject = string.Empty;
             try
@@ -42,7 +42,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                 {
                     return (success: false, null);
                 }
-                xmlProject = _projectFileSerializer.a(project)!;
+                xmlProject = _projectFileSerializer.SerializeCurrentProject(project)!;
                 await FileService.WriteEncryptAtomic(xmlProject, projectFilePath, ZALMERA.SolidOrgans.ConfigurationProvider.GetApplicationConfguration());
                 // Handles on the previous path are released only after the new file is written, so
                 // a failed write leaves the old file still held.
@@ -68,7 +68,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
         /// A missing file falls through to SaveAs, so the user picks a new location. Every failure
         /// is logged and reported as (false, null), never thrown.
         /// </summary>
-        public async Task<(bool success, string savedPath)> Save(ProjectSO project, string projectPath)
+        public async Task<(bool Succeeded, string ProjectPath)> Save(ProjectSO project, string projectPath)
         {
             try
             {
@@ -80,7 +80,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                 {
                     return (success: false, null);
                 }
-                string projectFilePath = _projectFileSerializer.a(project);
+                string projectFilePath = _projectFileSerializer.SerializeCurrentProject(project);
                 // The lease held on this path is released before the atomic write replaces the
                 // file. It is then reacquired by the leased read below, so the project stays held
                 // after saving.
@@ -108,7 +108,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
         /// Takes the project lock for this application ID before reading. A null project in the
         /// result means the load failed, and no lock or handle is kept on that path.
         /// </summary>
-        public async Task<(ProjectSO project, string path, bool isReadonly, bool isLegacy, bool configChanged)> LoadFromPath(string filePath)
+        public async Task<(ProjectSO Project, string FilePath, bool SaveMode, bool IsValid, bool IsMigratable)> LoadFromPath(string filePath)
         {
             // A blank path returns no project before any lock or file access.
             if (string.IsNullOrWhiteSpace(filePath))
@@ -131,7 +131,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                     project = await FileService.ReadDecrypt(filePath);
                 if (string.IsNullOrWhiteSpace(project))
                     throw new IOException("Failed to read/decrypt project file.");
-                var (loadedProject, isProjectLegacy) = _projectFileSerializer.a(project);
+                var (loadedProject, isProjectLegacy) = _projectFileSerializer.ParseProjectContent(project);
                 return (loadedProject, filePath, storedLease, true, isProjectLegacy);
             }
             catch (Exception ex)
@@ -166,12 +166,12 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
 
         #region Project Options
 
-        public async Task<(ProjectSO project, string path, bool isReadonly, bool isLegacy, bool configChanged)> LoadFromDialog()
+        public async Task<(ProjectSO Project, string FilePath, bool SaveMode, bool IsValid, bool IsMigratable)> LoadFromDialog()
         {
             var file = _dialogService.GetProjectFilePathWithNameFromDialog();
             if (string.IsNullOrWhiteSpace(file))
             {
-                return (project: null, path: file, false, false, false);
+                return (null, file, false, false, false);
             }
             return await LoadFromPath(file);
         }

@@ -1,6 +1,7 @@
 using ZALMERA.Common;
 using ZALMERA.DataServices;
 using ZALMERA.Model.Extensions;
+using ZALMERA.SolidOrgans.Converters.ToIconColor;
 using System;
 using System.Windows;
 

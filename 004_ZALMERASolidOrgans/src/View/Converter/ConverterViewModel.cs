@@ -7,7 +7,6 @@ using ZALMERA.Model.LogModels;
 using ZALMERA.SolidOrgans.Dialog;
 using ZALMERA.SolidOrgans.Dialog.ViewModel;
 using ZALMERA.SolidOrgans.Session;
-using ZALMERA.SolidOrgans.View.FastqConverter.Converter.Conversion;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

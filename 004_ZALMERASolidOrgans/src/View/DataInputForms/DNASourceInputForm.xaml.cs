@@ -1,6 +1,5 @@
 using ZALMERA.Model.OtherModels;
 using ALLETRO.UI.WPF;
-using ZALMERA.SolidOrgans.Model;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -2,7 +2,7 @@ using System.Windows;
 using ZALMERA.DataServices;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.SolidOrgans.Container;
-using ZALMERA.SolidOrgans.Extensions.Mapper;
+using static ZALMERA.SolidOrgans.Extensions.Mapper;
 using ALLETRO.UI.WPF;
 
 namespace ZALMERA.SolidOrgans.View.DataInputForms;

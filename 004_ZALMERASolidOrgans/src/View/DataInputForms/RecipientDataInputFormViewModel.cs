@@ -4,7 +4,7 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms
     using ZALMERA.DataServices;
     using ZALMERA.Model.OtherModels;
     using ZALMERA.Model.ModelSolidOrgans;
-    using ZALMERA.SolidOrgans.Extensions.Mapper;
+    using static ZALMERA.SolidOrgans.Extensions.Mapper;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;

@@ -1,6 +1,6 @@
 using ZALMERA.DataServices;
 using ZALMERA.Model.ModelSolidOrgans;
-using ZALMERA.SolidOrgans.Extensions.Mapper;
+using static ZALMERA.SolidOrgans.Extensions.Mapper;
 using ALLETRO.UI.WPF;
 using System.Windows;
 using System.Windows.Controls;

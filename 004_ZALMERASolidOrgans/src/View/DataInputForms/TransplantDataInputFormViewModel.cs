@@ -3,7 +3,7 @@ using ZALMERA.DataServices;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Model.OtherModels;
-using ZALMERA.SolidOrgans.Extensions.Mapper;
+using static ZALMERA.SolidOrgans.Extensions.Mapper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

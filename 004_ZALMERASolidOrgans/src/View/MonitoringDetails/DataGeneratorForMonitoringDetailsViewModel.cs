@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
 
-using ZALMERA.Architecture;
 using ZALMERA.Common;
 using ZALMERA.DataServices;
 using ZALMERA.Model;
@@ -12,7 +11,6 @@ using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.SolidOrgans.Dialog;
 using ZALMERA.SolidOrgans.View.ProjectPage;
 
-using Utilities = ZALMERA.Common.Utilities;
 
 namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 {

@@ -7,8 +7,6 @@ using ZALMERA.SolidOrgans.Dialog;
 using ZALMERA.SolidOrgans.Dialog.ViewModel;
 using ZALMERA.SolidOrgans.Session;
 using ZALMERA.SolidOrgans.View.ProjectPage;
-using ZALMERA.SolidOrgans.View.QuantitationSession;
-using ALLETRO.UI.WPF.UserControls.Printing;
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
@@ -16,8 +14,6 @@ using System.Linq;
 using System.Windows;
 using ZALMERA.Common;
 using ZALMERA.DataServices.Csv;
-using ZALMERA.SolidOrgans.Navigation;
-using ZALMERA.SolidOrgans.ViewModelHomePage.DatabasePage.ViewDatabase;
 using DevExpress.Xpf.Editors.Internal;
 using DevExpress.XtraReports.UI;
 

@@ -54,27 +54,27 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             ProjectSO = ProjectManagementService.GetProject();
             // The selected individual must be set before any print command runs, since both
             // previews use it.
-            selectedIndividual = GetDefaultSelectedIndividual();
+            selectedIndividual = SetDonorRecipientCB();
             // Commands are wired only here, so each handler stays bound for the life of the screen
             // model.
-            AddSubject = new RelayCommand<SubjectTypes>(OnAddSubject);
-            AddTimepoint = new RelayCommand(OnAddTimepoint);
-            AddTransplant2 = new RelayCommand(OnAddTransplant2);
-            RemoveSubject = new RelayCommand<SubjectTypes>(OnRemoveSubject);
-            ImportAutomatically = new RelayCommand(OnImportAutomatically);
-            LockUnlockTimepoint = new RelayCommand<TimepointSO>(OnLockUnlockTimepoint);
-            RemoveTimepoint = new RelayCommand<TimepointSO>(OnRemoveTimepoint);
-            AddComment = new RelayCommand(OnAddComment);
+            AddSubject = new RelayCommand<SubjectTypes>(EditSubject);
+            AddTimepoint = new RelayCommand(OwnAddTimepoint);
+            AddTransplant2 = new RelayCommand(EditTransplant2);
+            RemoveSubject = new RelayCommand<SubjectTypes>(DeleteSubject);
+            ImportAutomatically = new RelayCommand(SaveProject);
+            LockUnlockTimepoint = new RelayCommand<TimepointSO>(LockUnlockTimepointExecute);
+            RemoveTimepoint = new RelayCommand<TimepointSO>(RemoveTimepointExecute);
+            AddComment = new RelayCommand(OwnChangeProjectComment);
             ExportXML = new RelayCommand<ReportNames>(OnExportReport);
-            EditTimepoint = new RelayCommand<TimepointSO>(OnEditTimepoint);
-            ExportTimepoint = new RelayCommand<TimepointSO>(OnExportTimepoint);
+            EditTimepoint = new RelayCommand<TimepointSO>(AddOrEditTimepointExecute);
+            ExportTimepoint = new RelayCommand<TimepointSO>(ExportTimepointExecute);
             Print = new RelayCommand(OnPrint);
-            PrintTimepoint = new RelayCommand<TimepointSO>(OnPrintTimepoint);
+            PrintTimepoint = new RelayCommand<TimepointSO>(TimepointReportExecute);
             PrintScreening = new RelayCommand(OnPrintScreening);
-            ViewLogDetails = new RelayCommand<LogItem>(OnViewLogDetails);
-            AddSample = new RelayCommand<TimepointSO>(OnAddSample);
-            RemoveSample = new RelayCommand<object>(OnRemoveSample);
-            EditSample = new RelayCommand<MonitoringSampleSO>(OnEditSample);
+            ViewLogDetails = new RelayCommand<LogItem>(ViewLogDetailsExecute);
+            AddSample = new RelayCommand<TimepointSO>(AddSampleToTimepoint);
+            RemoveSample = new RelayCommand<object>(RemoveSampleExecute);
+            EditSample = new RelayCommand<MonitoringSampleSO>(OnViewSampleExecute);
             PrintSample = new RelayCommand<MonitoringSampleSO>(OnPrintSample);
         }
 
@@ -101,7 +101,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             LogUser currentUser;
             // Printing needs a logged-in user whose name goes on the preview; if no user can be
             // resolved, the command does nothing and shows no message.
-            if (TryGetCurrentUser(out currentUser))
+            if (TryGetLogUser(out currentUser))
             {
                 if (currentUser != null)
                 {
@@ -128,7 +128,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             LogUser currentUser;
             // Same user rule as the final report: without a resolved user, no screening preview
             // opens.
-            if (TryGetCurrentUser(out currentUser))
+            if (TryGetLogUser(out currentUser))
             {
                 if (currentUser != null)
                 {

@@ -21,10 +21,10 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 			case SubjectTypes.Recipient:
 				EditRecipient();
 				break;
-			case SubjectTypes.Lung1:
+			case SubjectTypes.Transplant1:
 				EditTransplant1();
 				break;
-			case SubjectTypes.Lung2:
+			case SubjectTypes.Transplant2:
 				EditTransplant2();
 				break;
 		}
@@ -37,10 +37,10 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 			case SubjectTypes.Recipient:
 				ShowMessageDeleteRecipient();
 				break;
-			case SubjectTypes.Lung1:
+			case SubjectTypes.Transplant1:
 				ShowMessageDeleteTransplant1();
 				break;
-			case SubjectTypes.Lung2:
+			case SubjectTypes.Transplant2:
 				ShowMessageDeleteTransplant2();
 				break;
 		}
@@ -50,11 +50,11 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 	{
 		// Without log user data the method returns before any dialog opens, so nothing is changed
 		// or logged.
-		if (!TryGetLogData(out LogUser logUser))
+		if (!TryGetLogUser(out LogUser logUser))
 			return;
 		Guid oldRecipientId = ProjectSO.Screening.ID;
 
-		Mapper.RecipientInputDTO oldData = Mapper.MapToRecipientInputDTO(ProjectSO.Screening.Recipient, GetFieldEditedByPersonType(PersonTypesSO.Recipient));
+		Mapper.RecipientInputDTO oldData = Mapper.MapToRecipientInputDTO(ProjectSO.Screening.Recipient, GetSamplesPath(PersonTypesSO.Recipient));
 		(RecipientSO newRecipient, bool overwriteAll) = _dialogService.AddEditRecipientFromWindow(oldData);
 
 		// A null result means the dialog produced no recipient, so the project is left untouched.
@@ -62,74 +62,74 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 
 		// An overwrite-all choice needs a second confirmation. If that is declined, the edit is
 		// dropped even though the dialog returned data.
-		if (!ConfirmOverwrite(overwriteAll)) return;
+		if (!OwnChangeValidationSampleType(overwriteAll)) return;
 
 		ProjectSO.AddEditRecipient(newRecipient, overwriteAll);
 
 		// A changed Screening ID after the update is logged as a creation, and an unchanged one as
 		// a modification, so the ID must be captured before AddEditRecipient runs.
-		LogAction action = ProjectSO.Screening.ID != oldRecipientId ? LogAction.Created : LogAction.Modified;
-		AddLog(new ProjectLog(action), logUser);
+		LogAction action = ProjectSO.Screening.ID != oldRecipientId ? LogAction.ScreeningProfileUpdateIDChange : LogAction.ScreeningProfileUpdate;
+		TraceSampleRemovalsLog(new ProjectLog(action), logUser);
 
-		// DataHasChanged runs last, only after the update and its log entry succeed.
-		DataHasChanged();
+		// ScreeningChange runs last, only after the update and its log entry succeed.
+		ScreeningChange();
 	}
 
 	private void EditTransplant1()
 	{
-		if (!TryGetLogData(out LogUser logUser))
+		if (!TryGetLogUser(out LogUser logUser))
 			return;
 		Guid oldScreeningId = ProjectSO.Screening.ID;
 
 		// The other transplant's record is passed along so the dialog can see both transplant
 		// slots while editing this one.
-		Mapper.TransplantInputDTO oldData = Mapper.MapToTransplantInputDTO(PersonTypesSO.Transplant1, ProjectSO.Screening.Transplant1, GetFieldEditedByPersonType(PersonTypesSO.Transplant1), ProjectSO.Screening.Transplant2);
+		Mapper.TransplantInputDTO oldData = Mapper.MapToTransplantInputDTO(PersonTypesSO.Transplant1, ProjectSO.Screening.Transplant1, GetSamplesPath(PersonTypesSO.Transplant1), ProjectSO.Screening.Transplant2);
 		(TransplantSO newTransplant, bool overwriteAll) = _dialogService.AddEditTransplantFromWindow(oldData);
 
 		if (newTransplant == null) return;
 
-		if (!ConfirmOverwrite(overwriteAll)) return;
+		if (!OwnChangeValidationSampleType(overwriteAll)) return;
 
 		ProjectSO.AddEditTransplant1(newTransplant, overwriteAll);
 
 		// The ID was captured before AddEditTransplant1 so this comparison can tell a newly
 		// created screening from an edit of the existing one.
-		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.Created : LogAction.Modified;
-		AddLog(new ProjectLog(action), logUser);
+		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.ScreeningProfileUpdateIDChange : LogAction.ScreeningProfileUpdate;
+		TraceSampleRemovalsLog(new ProjectLog(action), logUser);
 
-		DataHasChanged();
+		ScreeningChange();
 	}
 
 	private void EditTransplant2()
 	{
-		if (!TryGetLogData(out LogUser logUser))
+		if (!TryGetLogUser(out LogUser logUser))
 			return;
 		Guid oldScreeningId = ProjectSO.Screening.ID;
 
-		Mapper.TransplantInputDTO oldData = Mapper.MapToTransplantInputDTO(PersonTypesSO.Transplant2, ProjectSO.Screening.Transplant2, GetFieldEditedByPersonType(PersonTypesSO.Transplant2), ProjectSO.Screening.Transplant1);
+		Mapper.TransplantInputDTO oldData = Mapper.MapToTransplantInputDTO(PersonTypesSO.Transplant2, ProjectSO.Screening.Transplant2, GetSamplesPath(PersonTypesSO.Transplant2), ProjectSO.Screening.Transplant1);
 		(TransplantSO newTransplant, bool overwriteAll) = _dialogService.AddEditTransplantFromWindow(oldData);
 
 		if (newTransplant == null) return;
 
-		if (!ConfirmOverwrite(overwriteAll)) return;
+		if (!OwnChangeValidationSampleType(overwriteAll)) return;
 
 		ProjectSO.AddEditTransplant2(newTransplant, overwriteAll);
 
 		// The ID was read before the update, so this compares the screening before and after
 		// AddEditTransplant2.
-		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.Created : LogAction.Modified;
-		AddLog(new ProjectLog(action), logUser);
+		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.ScreeningProfileUpdateIDChange : LogAction.ScreeningProfileUpdate;
+		TraceSampleRemovalsLog(new ProjectLog(action), logUser);
 
 		// Transplant assignment is refreshed after the change is stored and logged, and before the
 		// change notification.
-		RefreshTransplantAssignment();
+		OwnOrganChange();
 
-		DataHasChanged();
+		ScreeningChange();
 	}
 
 	private void ShowMessageDeleteRecipient()
 	{
-		if (!TryGetLogData(out LogUser logUser))
+		if (!TryGetLogUser(out LogUser logUser))
 			return;
 
 		string mess = "Delete the recipient?";
@@ -148,13 +148,13 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		if (delete) return;
 
 		ProjectSO.RemoveRecipient();
-		AddLog(new ProjectLog(LogAction.Created), logUser);
-		DataHasChanged();
+		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
+		ScreeningChange();
 	}
 
 	private void ShowMessageDeleteTransplant1()
 	{
-		if (!TryGetLogData(out LogUser logUser))
+		if (!TryGetLogUser(out LogUser logUser))
 			return;
 
 		string mess = "Delete transplant 1?";
@@ -170,13 +170,13 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		if (delete) return;
 
 		ProjectSO.RemoveTransplant1();
-		AddLog(new ProjectLog(LogAction.Created), logUser);
-		DataHasChanged();
+		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
+		ScreeningChange();
 	}
 
 	private void ShowMessageDeleteTransplant2()
 	{
-		if (!TryGetLogData(out LogUser logUser))
+		if (!TryGetLogUser(out LogUser logUser))
 			return;
 
 		string message = "Delete transplant 2?";
@@ -193,11 +193,11 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 
 		ProjectSO.RemoveTransplant2();
 
-		AddLog(new ProjectLog(LogAction.Created), logUser);
+		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
 
 		// The refresh follows the removal so the assignment reflects that transplant 2 is gone.
-		RefreshTransplantAssignment();
+		OwnOrganChange();
 
-		DataHasChanged();
+		ScreeningChange();
 	}
 }

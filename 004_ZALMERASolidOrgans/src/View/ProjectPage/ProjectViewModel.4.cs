@@ -6,7 +6,7 @@ using ZALMERA.Model.LogModels;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.SolidOrgans.Dialog;
 using ZALMERA.SolidOrgans.Dialog.ViewModel;
-using ZALMERA.Traceability.Models.Constants.ActionDetailTypes;
+using static ZALMERA.Traceability.Models.Constants.ActionDetailTypes;
 using ZALMERA.Traceability.Models.LogTypes;
 using System;
 using System.Collections.Generic;
@@ -99,6 +99,17 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
             MessageBroker.Instance.SendMessage("MONITORING_HAS_BEEN_MODIFIED");
         }
+
+        /// <summary>
+        /// Tells the project panes that depend on the selected individual to rebuild.
+        /// </summary>
+        private void SelectedIndividualChanged(bool refreshViews)
+        {
+            if (refreshViews)
+            {
+                MessageBroker.Instance.SendMessage("Selected individual has changed");
+            }
+        }
         #endregion
 
         #region Commands Methods
@@ -116,7 +127,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
                 ProjectSO.AddEditComment(result);
                 // The log entry is written only after the comment is stored on the project.
-                Log(new ProjectLog(LogAction.Modification), user);
+                TraceSampleRemovalsLog(new ProjectLog(LogAction.ProjectComment), user);
                 MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
                 MessageBroker.Instance.SendMessage("SCREENING_HAS_BEEN_MODIFIED");
             }
@@ -146,7 +157,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             }
             else
             {
-                return Log(out logUser);
+                return TryGetLogUser(out logUser);
             }
         }
 
@@ -197,7 +208,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 // Logging and save messages follow only when the project accepts the timepoint.
                 if (ProjectSO.AddTimepoint(infoTimepoint.Item1))
                 {
-                    Log(new TimepointLog(LogAction.Addition, infoTimepoint.Item1.Name), user);
+                    TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointCreated, infoTimepoint.Item1.Name), user);
                     // Unlike ScreeningChange, this does not raise IsProjectValid.
                     MonitoringChange();
                 }

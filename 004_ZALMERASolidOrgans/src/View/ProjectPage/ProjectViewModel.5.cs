@@ -21,7 +21,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         /// </summary>
         private void LockUnlockTimepointExecute(TimepointSO testObject)
         {
-            if (!GetAndSetLogUser(out LogUser LogbookUserName))
+            if (!TryGetLogUser(out LogUser LogbookUserName))
                 return;
 
             if (testObject is null || ProjectSO is null)
@@ -42,23 +42,23 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 // OPEN_TIMEPOINT.
                 if (testObject.IsOpenToEdit)
                 {
-                    WriteLogItem(new TimepointLog(LogAction.OPEN_TIMEPOINT, $"{testObject.Name}"),
+                    TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointUnlocked, $"{testObject.Name}"),
                         LogbookUserName);
                 }
                 else
                 {
-                    WriteLogItem(new TimepointLog(LogAction.LOCK_TIMEPOINT, $"{testObject.Name}"),
+                    TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointLocked, $"{testObject.Name}"),
                         LogbookUserName);
                 }
 
-                RaiseViewModelChanged();
+                MonitoringChange();
             }
 
         }
 
         private void RemoveTimepointExecute(TimepointSO testObject)
         {
-            if (!GetAndSetLogUser(out var LogbookUsername))
+            if (!TryGetLogUser(out var LogbookUsername))
                 return;
 
             if (testObject is null)
@@ -75,15 +75,15 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 System.Windows.MessageBoxResult.OK && ProjectSO != null)
             {
                 ProjectSO.RemoveTimepoint(testObject);
-                WriteLogItem(new TimepointLog(LogAction.DELETE_TIMEPOINT, testObject.Name), LogbookUsername);
-                RaiseViewModelChanged();
+                TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointDeleted, testObject.Name), LogbookUsername);
+                MonitoringChange();
             }
         }
 
         private void AddOrEditTimepointExecute(TimepointSO testObject)
         {
             bool conditionSucceeded;
-            if (!GetAndSetLogUser(out var LogbookUsername))
+            if (!TryGetLogUser(out var LogbookUsername))
                 return;
 
             if (testObject is null)
@@ -114,17 +114,17 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             bool equals = oldValue.Equals(returnTuple.Item1.Name);
             if (!equals)
             {
-                WriteLogItem(
-                    new TimepointLog(LogAction.EDIT_TIMEPOINT, returnTuple.Item1.Name,
+                TraceSampleRemovalsLog(
+                    new TimepointLog(LogAction.TimepointUpdatedIDChange, returnTuple.Item1.Name,
                         oldValue), LogbookUsername);
             }
             else
             {
-                WriteLogItem(new TimepointLog(LogAction.UPDATE_TIMEPOINT, returnTuple.Item1.Name),
+                TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointUpdated, returnTuple.Item1.Name),
                     LogbookUsername);
             }
 
-            RaiseViewModelChanged();
+            MonitoringChange();
         }
 
         private void ExportTimepointExecute(TimepointSO obj)
@@ -167,7 +167,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 return;
             }
 
-            if (!TimepointReportUsernameGet(out LogUser logbookUsername))
+            if (!TryGetLogUser(out LogUser logbookUsername))
                 return;
 
             if (logbookUsername is null)
@@ -190,7 +190,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
 
             _dialogService.TimepointReportPreview(ProjectSO, testObject, selectedInd,
-                ReportNames.HumanTransplantSheet, ConfigurationProvider.GetApplicationConfguration(),
+                ReportNames.TimepointReport, ConfigurationProvider.GetApplicationConfguration(),
                 username, earlierCommentString);
         }
 
@@ -212,7 +212,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         }
         /// <summary>
         /// Fits the selection to the timepoint kind: on a multi-transplant timepoint Donor1 becomes
-        /// Both12; on a single-transplant timepoint Both12 becomes Donor1. Every other selection is
+        /// Donor1AndDonor2; on a single-transplant timepoint Donor1AndDonor2 becomes Donor1. Every other selection is
         /// returned as it is.
         /// </summary>
         static SelectedIndividual GetSelectedInd(SelectedIndividual selectedInd, TimepointSO obj)
@@ -222,9 +222,9 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             var returnValue = selectedInd;
             if (flag)
             {
-                returnValue = SelectedIndividual.Both12;
+                returnValue = SelectedIndividual.Donor1AndDonor2;
             }
-            else if (!obj.MultiTransplantTimepoint && selectedInd == SelectedIndividual.Both12)
+            else if (!obj.MultiTransplantTimepoint && selectedInd == SelectedIndividual.Donor1AndDonor2)
             {
                 returnValue = SelectedIndividual.Donor1;
             }

@@ -54,10 +54,10 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 {
                     foreach (var log in logs)
                     {
-                        WriteLog(log, logUser);
+                        TraceSampleRemovalsLog(log, logUser);
                     }
 
-                    RefreshProject();
+                    MonitoringChange();
                 }
             }
         }
@@ -79,7 +79,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             {
                 try
                 {
-                    foreach (var sample in samples.Where(s => s.Status == 0))
+                    foreach (var sample in samples.Where(s => s.InvalidityReason == InvalidityReason.Valid))
                     {
                         var timepoint = ProjectSO.Monitoring.MonitoringTimepoints.FirstOrDefault(x => x.Name == sample.TimePointName);
 
@@ -97,7 +97,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                             // The timepoint is paired with the sample so cleanup knows where to
                             // remove the sample from.
                             createdMonitoringSamples.Add((timepoint, sample.MonitoringSample));
-                            logs.Add(new SampleLog(LogAction.AddSampleToTimepoint, sample.TimePointName, sample.SampleName));
+                            logs.Add(new SampleLog(LogAction.SampleAdded, sample.TimePointName, sample.SampleName));
                         }
                         else
                         {
@@ -112,16 +112,16 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                             createdTimepoints.Add(addedTimepoint);
                             // The timepoint log goes before its sample log, so the audit trail
                             // shows the creation before the addition.
-                            logs.Add(new TimepointLog(LogAction.Add, sample.TimePointName));
-                            logs.Add(new SampleLog(LogAction.AddSampleToTimepoint, sample.TimePointName, sample.SampleName));
+                            logs.Add(new TimepointLog(LogAction.TimepointCreated, sample.TimePointName));
+                            logs.Add(new SampleLog(LogAction.SampleAdded, sample.TimePointName, sample.SampleName));
                         }
                     }
                 }
                 catch (Exception)
                 {
                     // clean garbage from the process
-                    Clean(createdMonitoringSamples);
-                    Clean(createdTimepoints);
+                    RemoveSamples(createdMonitoringSamples);
+                    RemoveTimepoints(createdTimepoints);
                     // Logs are cleared so a failed run writes no audit entries for work that was
                     // rolled back.
                     logs.Clear();
@@ -143,7 +143,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             {
                 // Checks the user first, then the timepoint, so that no dialog opens for a null or
                 // locked timepoint.
-                if (timepoint == null || !IsTimepointEditable(timepoint))
+                if (timepoint == null || !RemoveTimepointPossibleFromTimepoint(timepoint))
                     return;
 
                 var samples = _dialogService.AddSamplesToTimepointInfoDialog();
@@ -157,10 +157,10 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                         {
                             foreach (var log in logs)
                             {
-                                WriteLog(log, logUser);
+                                TraceSampleRemovalsLog(log, logUser);
                             }
 
-                            RefreshProject();
+                            MonitoringChange();
                         }
                     }
                 }
@@ -195,13 +195,13 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
                     timepoint.AddSample(sample);
                     createdSamples.Add(sample);
-                    logs.Add(new SampleLog(LogAction.AddSampleToTimepoint, timepoint.Name, sample.Name));
+                    logs.Add(new SampleLog(LogAction.SampleAdded, timepoint.Name, sample.Name));
                 }
             }
             catch (Exception)
             {
                 // clean garbage from the process
-                Clean(timepoint, createdSamples);
+                RemoveSamplesFromTimepoint(timepoint, createdSamples);
                 logs.Clear();
 
                 return (false, logs);

@@ -1,19 +1,12 @@
 using ZALMERA.Common;
 using ZALMERA.Model;
-using ZALMERA.Model.CaseModels;
-using ZALMERA.Model.GlobalConstants;
 using ZALMERA.Model.LogModels;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.SolidOrgans.Dialog;
-using ZALMERA.SolidOrgans.Dialog.Constants;
-using ZALMERA.SolidOrgans.Dialog.DTO;
 using ZALMERA.SolidOrgans.Dialog.ViewModel;
 using ZALMERA.SolidOrgans.Extensions;
-using ZALMERA.SolidOrgans.Helpers;
-using ZALMERA.SolidOrgans.Reports.ViewModels;
-using ZALMERA.Traceability.Models.Constants.ActionDetailTypes;
+using static ZALMERA.Traceability.Models.Constants.ActionDetailTypes;
 using ZALMERA.Traceability.Models.LogTypes;
-using ZALMERA.Traceability.Models.LogTypes.TraceLogConversion;
 using ZALMERA.Traceability.Services;
 using HybridAuth;
 using Newtonsoft.Json;
@@ -38,7 +31,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             LogUser logUser;
             // The user is resolved before the arguments are checked, so a missing session can end
             // the application even when the arguments would have been rejected.
-            if (!TryGetActiveLogUser(out logUser))
+            if (!TryGetLogUser(out logUser))
             {
                 return;
             }
@@ -53,7 +46,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
             // Checked before the confirmation, so the user is never asked about a removal that
             // would be refused.
-            if (!CanRemoveSampleFromTimepoint(timepoint))
+            if (!RemoveTimepointPossibleFromTimepoint(timepoint))
             {
                 return;
             }
@@ -72,9 +65,9 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
             // The audit entry is written only after a confirmed removal, so cancelled deletions
             // leave no trace.
-            TraceSampleRemovalsLog(new SampleLog(LogAction.Removed, timepoint.Name, sample.Name), logUser);
+            TraceSampleRemovalsLog(new SampleLog(LogAction.SampleDeleted, timepoint.Name, sample.Name), logUser);
 
-            RefreshTabHeaders();
+            MonitoringChange();
         }
 
         /// <summary>

@@ -23,14 +23,14 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         public Model.ProjectSO ProjectSO { get; set; }
 
 
-        public readonly Dialog.IDialogService _dialogService = Dialog.DialogLocator.Service;
+        public readonly Dialog.IDialogService _dialogService;
 
-        public readonly ISettingsRepositorySO _settingsRepository = PolicyFactory.GetSettingsRepository();
-        public readonly INotificationService _notificationService = Model.Notification.NotificationLocator.Service;
+        public readonly ISettingsRepositorySO _settingsRepository;
+        public readonly INotificationService _notificationService;
 
         private bool isInOwnerMode = false;
-        public readonly ILoginManager _loginManager = new LoginManager();
-        public readonly ITraceLogService _traceLogService = new TraceLogService();
+        public readonly ILoginManager _loginManager;
+        public readonly ITraceLogService _traceLogService;
 
         /// <summary>
         /// All project checks read ProjectSO, Monitoring and Screening without null checks, so
@@ -42,7 +42,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             {
                 // An empty timepoint list gives false. This is computed on each read and raises no
                 // change notification, so bindings refresh only when something else announces it.
-                return ProjectSO.Monitoring.MonitoringTimepoints.Any(monitoringTimepoint => monitoringTimepoint.hasSamples());
+                return ProjectSO.Monitoring.MonitoringTimepoints.Any(monitoringTimepoint => monitoringTimepoint.NumberOfSamples > 0);
 
             }
         }
@@ -79,9 +79,9 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
         public ObservableCollection<string> ListOfIndividuals
         {
-            // This getter calls getListOfIndividuals on every read, so each binding read rebuilds
+            // This getter calls GetListOfIndividuals on every read, so each binding read rebuilds
             // or refetches the list.
-            get => getListOfIndividuals();
+            get => GetListOfIndividuals();
         }
 
         #region Individuals
@@ -106,7 +106,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         /// </summary>
         public SelectedIndividual selectedIndividualInTheSettings
         {
-            get { return GetSubjectWhichIsTargetSubject(); }
+            get { return SetDonorRecipientCB(); }
         }
 
         private SelectedIndividual gv;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ZALMERA.Model.ScreeningProfile;
 using DevExpress.Xpf.Core;
 using ZALMERA.Common;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Printing;
 using ZALMERA.Common;
-using ZALMERA.Model.ScreeningProfile;
 
 namespace ZALMERA.SolidOrgans.View.ScreeningProfile
 {

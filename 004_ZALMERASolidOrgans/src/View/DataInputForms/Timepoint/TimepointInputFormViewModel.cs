@@ -267,6 +267,11 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms.Timepoint
 
         public IEnumerable<string> InUseSampleFilePaths => Enumerable.Empty<string>();
 
+        /// <summary>
+        /// A timepoint takes no screening sample; the form neither reads nor sets one.
+        /// </summary>
+        public ScreeningSampleSO ScreeningSample { get; set; }
+
         public string GetFullName()
         {
             return "";
