@@ -262,10 +262,10 @@ namespace ZALMERA.SolidOrgans
 
         private void RemoveExpiredProjectLock()
         {
-            var projectPath = FileManager.GetProjectPath();
+            var projectPath = this.settingsRepositorySO.GetProjectPath();
             if (!string.IsNullOrEmpty(projectPath))
             {
-                ProjectLockFileManagement.RemoveInactiveLockIfExpired(projectPath);
+                this.projectRepository.RemoveInactiveLockIfExpired(projectPath);
             }
         }
 
@@ -388,7 +388,7 @@ namespace ZALMERA.SolidOrgans
         {
             if (this.HasUnSavedChanges)
             {
-                MessageBoxResult messageBoxResult = await this.ConfirmUnsavedChanges();
+                MessageBoxResult messageBoxResult = await this.OpenAnyway();
                 if (messageBoxResult == MessageBoxResult.Cancel)
                 {
                     return;
@@ -457,7 +457,7 @@ namespace ZALMERA.SolidOrgans
         {
             if (this.AppHasAnOpenProject)
             {
-                MessageBoxResult messageBoxResult = await this.ConfirmUnsavedChanges();
+                MessageBoxResult messageBoxResult = await this.OpenAnyway();
                 if (messageBoxResult == MessageBoxResult.Cancel)
                 {
                     CancelEventArgs cancelEventArgs = (CancelEventArgs)sender;

@@ -139,7 +139,7 @@ namespace ZALMERA.SolidOrgans
                 // Reassigned for every marker, so it only ever describes the current marker and
                 // carries nothing across iterations; a NotInformative marker goes to the
                 // uninformative list and every other InformativeFor value counts as informative.
-                adjustedChimerism = monitoringMarkerSO.InformativeFor == InformativeForSO.NotInformative;
+                adjustedChimerism = monitoringMarkerSO.InformativeFor == InformativeForSO.Uninformative;
 
                 if (!adjustedChimerism)
                 {
@@ -190,7 +190,7 @@ namespace ZALMERA.SolidOrgans
             // Uninformative markers export only their VAF and return early, so cfDNA values and
             // IsUsed stay unset for them; informative markers get cfDNA and IsUsed instead and
             // never a VAF.
-            if (monitoringMarkerSO.InformativeFor == InformativeForSO.NotInformative)
+            if (monitoringMarkerSO.InformativeFor == InformativeForSO.Uninformative)
             {
                 markerInformationSO.Vaf = monitoringMarkerSO.VAF.ToString().ToEvreraFloat(_exportDecimalPlacings);
                 return markerInformationSO;

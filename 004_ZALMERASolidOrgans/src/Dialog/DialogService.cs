@@ -6,7 +6,6 @@ using ZALMERA.Model.LogModels;
 using ZALMERA.Model.ModelReShapers;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Model.OtherModels;
-using ZALMERA.Reports.XML;
 using ZALMERA.SolidOrgans.Dialog.ViewModel;
 using ZALMERA.SolidOrgans.Dialog.Views;
 using ZALMERA.SolidOrgans.Export;

@@ -133,8 +133,8 @@ namespace ZALMERA.SolidOrgans.Export
 
       // Selected timepoints are mapped with the same settings, precision and selected individual
       // as the rest of this export, so all figures stay formatted consistently.
-      var mapper = new MonitoringSummaryMapper(_settings, _numberOfDecimalPoints, _selectedIndividual);
-      dataSource.SelectedTimepoints = mapper.Map(displayedTimepoints);
+      var mapper = new TimepointInformationService(_settings, _numberOfDecimalPoints, _selectedIndividual);
+      dataSource.SelectedTimepoints = mapper.GetTimepointInformations(displayedTimepoints);
       dataSource.MonitoringDetailsInformativeMarkers = informatives;
       dataSource.MonitoringDetailsUninformativeMarkers = uninformatives;
 

@@ -63,7 +63,7 @@ namespace ZALMERA.SolidOrgans.Extensions
         /// Snapshot of the signed-in session for audit logs; a null session throws
         /// ArgumentNullException rather than producing an anonymous entry.
         /// </summary>
-        public static LogUser MapSessionToLogUser(SessionContext session)
+        public static LogUser MapSessionToLogUser(this SessionContext session)
         {
             if (session == null)
                 throw new ArgumentNullException(nameof(session));

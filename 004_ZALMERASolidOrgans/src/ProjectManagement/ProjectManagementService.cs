@@ -387,7 +387,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                 migratedProject.UpdateApplicationVersion(GetApplicationVersion());
                 // The migrate log entry is written after the version update and before saving, so
                 // the saved file carries both.
-                traceLogService.CreateInitialProjectLog(new ProjectLog(ActionDetailTypes.LogAction.Migrate), migratedProject, logUser);
+                traceLogService.CreateInitialProjectLog(new ProjectLog(ActionDetailTypes.LogAction.ProjectMigratedFromV1ToV2), migratedProject, logUser);
 
                 var (result, projectFolderPath) = await projectRepository.Save(migratedProject, filePath);
                 // A failed save is turned into an exception so the catch below reports it and

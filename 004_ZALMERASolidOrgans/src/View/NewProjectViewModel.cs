@@ -162,7 +162,7 @@ namespace ZALMERA.SolidOrgans.View
         private void LogProjectAction(ProjectSO item, LogUser logUser)
         {
             traceLogService.CreateInitialProjectLog(
-                new ProjectLog(ActionDetailTypes.LogAction.Create), item, logUser);
+                new ProjectLog(ActionDetailTypes.LogAction.NewProject), item, logUser);
         }
 
         private static LogUser MapSessionToLogUser(SessionContext session)

@@ -35,20 +35,14 @@ namespace ZALMERA.SolidOrgans.Converters.ToChimerismValue
                 // case reads the opposite party's average.
                 switch (selectedIndividual)
                 {
-                    // Recipient and Recipient1 both map to donor 1.
+                    // Recipient maps to donor 1.
                     case SelectedIndividual.Recipient:
                         {
                             chimerism = monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(decimalPoints);
 
                             break;
                         }
-                    case SelectedIndividual.Recipient1:
-                        {
-                            chimerism = monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(decimalPoints);
-
-                            break;
-                        }
-                    case SelectedIndividual.Recipient2:
+                    case SelectedIndividual.Donor2:
                         {
                             // AVGChimerismForDonor2 is nullable here; .Value throws when it is
                             // null and the catch returns null.

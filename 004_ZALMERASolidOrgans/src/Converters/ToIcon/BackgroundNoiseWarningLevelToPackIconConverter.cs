@@ -13,7 +13,7 @@ namespace ZALMERA.SolidOrgans.Converters.ToIcon
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value is WarningLevel p_WarningLevel && p_WarningLevel == WarningLevel.Failed)
+            if (value is WarningLevel p_WarningLevel && p_WarningLevel == WarningLevel.Error)
             {
                 return PackIconKind.Close;
             }

@@ -52,11 +52,11 @@ namespace ZALMERA.SolidOrgans.Converters.ToIcon
 
                 // The error threshold is tested first so a value above both thresholds shows the
                 // error icon, not the warning.
-                bool isAverageNoisyReadsError = averageNoisyReads.IsNoiseAverageAboveErrorThreshold();
+                bool isAverageNoisyReadsError = Model.Extensions.ThresholdCheckHelperSO.IsNoiseAverageAboveErrorThreshold(averageNoisyReads);
 
                 if (isAverageNoisyReadsError) return PackIconKind.ErrorOutline;                
 
-                bool isAverageNoisyReadsWarning = averageNoisyReads.IsNoiseAverageAboveWarningThreshold();
+                bool isAverageNoisyReadsWarning = Model.Extensions.ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(averageNoisyReads);
 
                 if (isAverageNoisyReadsWarning) return PackIconKind.WarningOutline;
                 else return PackIconKind.CheckOutline;

@@ -48,10 +48,10 @@ namespace ZALMERA.SolidOrgans.Converters.ToIcon
                 if (isAverageCleanReadsNaN) return PackIconKind.ErrorOutline;
 
                 // Below the error threshold wins over the warning range, so this order must stay.
-                bool isAverageCleanReadsError = averageCleanReads.IsCoverageAverageBelowErrorThreshold();
+                bool isAverageCleanReadsError = Model.Extensions.ThresholdCheckHelperSO.IsCoverageAverageBelowErrorThreshold(averageCleanReads);
                 if (isAverageCleanReadsError) return PackIconKind.ErrorOutline;
 
-                bool isAverageCleanReadsWarning = averageCleanReads.IsCoverageAverageWithinWarningThreshold();
+                bool isAverageCleanReadsWarning = Model.Extensions.ThresholdCheckHelperSO.IsCoverageAverageWithinWarningThreshold(averageCleanReads);
                 if (isAverageCleanReadsWarning) return PackIconKind.WarningOutline;
                 else return PackIconKind.CheckOutline;
             }

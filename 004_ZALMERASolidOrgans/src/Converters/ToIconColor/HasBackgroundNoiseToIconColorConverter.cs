@@ -22,11 +22,11 @@ namespace ZALMERA.SolidOrgans.Converters.ToIconColor
                 {
                     val = Application.Current.Resources["EvreraError"];
                 }
-                else if (noiseValue.IsNoiseAverageAboveErrorThreshold())
+                else if (Model.Extensions.ThresholdCheckHelperSO.IsNoiseAverageAboveErrorThreshold(noiseValue))
                 {
                     val = Application.Current.Resources["EvreraError"];
                 }
-                else if (noiseValue.IsNoiseAverageAboveWarningThreshold())
+                else if (Model.Extensions.ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(noiseValue))
                 {
                     val = Application.Current.Resources["EvreraWarningForIcon"];
                 }

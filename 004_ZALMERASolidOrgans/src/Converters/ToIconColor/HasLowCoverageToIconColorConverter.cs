@@ -21,11 +21,11 @@ namespace ZALMERA.SolidOrgans.Converters.ToIconColor
                 {
                     val = Application.Current.Resources["EvreraError"];
                 }
-                else if (coverageValue.IsCoverageAverageBelowErrorThreshold())
+                else if (Model.Extensions.ThresholdCheckHelperSO.IsCoverageAverageBelowErrorThreshold(coverageValue))
                 {
                     val = Application.Current.Resources["EvreraError"];
                 }
-                else if (coverageValue.IsCoverageAverageWithinWarningThreshold())
+                else if (Model.Extensions.ThresholdCheckHelperSO.IsCoverageAverageWithinWarningThreshold(coverageValue))
                 {
                     val = Application.Current.Resources["EvreraWarningForIcon"];
                 }

@@ -39,14 +39,14 @@ namespace ZALMERA.SolidOrgans.Converters.ToIconColor
                 if (double.IsNaN(averageNoisyReads))
                     return Application.Current.Resources["EvreraError"];
 
-                bool isNoiseAverageAboveErrorThreshold = averageNoisyReads.IsNoiseAverageAboveErrorThreshold();
+                bool isNoiseAverageAboveErrorThreshold = Model.Extensions.ThresholdCheckHelperSO.IsNoiseAverageAboveErrorThreshold(averageNoisyReads);
 
                 // The error check must run before the warning check, since a value above the error
                 // threshold would also pass the warning one.
                 if (isNoiseAverageAboveErrorThreshold)
                     return Application.Current.Resources["EvreraError"];
 
-                bool isNoiseAverageAboveWarningThreshold = averageNoisyReads.IsNoiseAverageAboveWarningThreshold();
+                bool isNoiseAverageAboveWarningThreshold = Model.Extensions.ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(averageNoisyReads);
 
                 if (isNoiseAverageAboveWarningThreshold)
                     return Application.Current.Resources["EvreraWarningForIcon"];

@@ -39,14 +39,14 @@ namespace ZALMERA.SolidOrgans.Converters.ToIconColor
                 if (double.IsNaN(averageCleanReads))
                     return Application.Current.Resources["EvreraError"];
 
-                bool isCoverageAverageBelowErrorThreshold = averageCleanReads.IsCoverageAverageBelowErrorThreshold();
+                bool isCoverageAverageBelowErrorThreshold = Model.Extensions.ThresholdCheckHelperSO.IsCoverageAverageBelowErrorThreshold(averageCleanReads);
 
                 // The below-error check comes first; the warning band is only tested for values
                 // that passed it.
                 if (isCoverageAverageBelowErrorThreshold)
                     return Application.Current.Resources["EvreraError"];
 
-                bool isCoverageAverageWithinWarningThreshold = averageCleanReads.IsCoverageAverageWithinWarningThreshold();
+                bool isCoverageAverageWithinWarningThreshold = Model.Extensions.ThresholdCheckHelperSO.IsCoverageAverageWithinWarningThreshold(averageCleanReads);
 
                 if (isCoverageAverageWithinWarningThreshold)
                     return Application.Current.Resources["EvreraWarningForIcon"];

@@ -33,7 +33,7 @@ namespace ZALMERA.SolidOrgans.Dialog.ViewModel
 
         public String WindowTitle
         {
-            get { return ZALMERA.Common.ConfigurationProvider.GetApplicationConfguration().ApplicationName; }
+            get { return ConfigurationProvider.GetApplicationConfguration().ApplicationName; }
         }
 
         public bool ImpactConfirmed

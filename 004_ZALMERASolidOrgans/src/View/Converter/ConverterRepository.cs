@@ -52,13 +52,13 @@ namespace ZALMERA.SolidOrgans.View.Converter
                 configuration.ApplicationVersion,
                 configuration.FASTQConverterVersion,
                 ((ApplicationSettingsBase)applicationSettingsSO).CultureSettings.SelectedDateFormat);
-            using IEnumerator<SampleInFastq> enumerator = sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.none).GetEnumerator();
+            using IEnumerator<SampleInFastq> enumerator = sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.ToBeConverted).GetEnumerator();
             while (enumerator.MoveNext())
             {
                 SampleInFastq sampleInFastq = enumerator.Current;
                 IConversionReportRepository conversionReportRepository = ContainerHelper.GetIt<ConversionReportRepository>();
                 sampleInFastq.pathToDestination = pathToDestination;
-                sampleInFastq.ConversionStatus = ConversionStatus.pending;
+                sampleInFastq.ConversionStatus = ConversionStatus.Converting;
                 try
                 {
                     // A new pipeline is resolved for every sample, so no pipeline instance is
@@ -70,14 +70,14 @@ namespace ZALMERA.SolidOrgans.View.Converter
                     ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
                     // The returned task is discarded, so the status is set to done before the
                     // report is written, and report failures are not caught here.
-                    _ = conversionReportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.xml, versionLine);
+                    _ = conversionReportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine);
                     sampleInFastq.SetQCResults(conversionResultsType);
-                    sampleInFastq.ConversionStatus = ConversionStatus.done;
+                    sampleInFastq.ConversionStatus = ConversionStatus.Converted;
                 }
                 catch (Exception ex)
                 {
                     Exception ex2 = ex;
-                    sampleInFastq.ConversionStatus = ConversionStatus.failed;
+                    sampleInFastq.ConversionStatus = ConversionStatus.Failed;
                     Console.WriteLine("Conversion of sample file failed: " + ex2.Message);
                 }
             }
@@ -98,12 +98,12 @@ namespace ZALMERA.SolidOrgans.View.Converter
                 // before the task starts and inside each item. Once the loop has begun, cancelling
                 // does not throw OperationCanceledException, and the catch below is reached only
                 // if cancellation comes before the task is scheduled.
-                await Task.Factory.StartNew(() => Parallel.ForEach(sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.none), sampleInFastq =>
+                await Task.Factory.StartNew(() => Parallel.ForEach(sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.ToBeConverted), sampleInFastq =>
                 {
                     // Items here were already filtered to status none, so the cancelled check only
                     // matters if another thread changes the status mid-loop; the token check skips
                     // samples not yet started once cancellation is requested.
-                    if (sampleInFastq.ConversionStatus == ConversionStatus.cancelled || token.IsCancellationRequested)
+                    if (sampleInFastq.ConversionStatus == ConversionStatus.Stopped || token.IsCancellationRequested)
                     {
                         Console.WriteLine("Cancellation requested.");
                         return;
@@ -116,18 +116,18 @@ namespace ZALMERA.SolidOrgans.View.Converter
                     }
                     IConversionReportRepository reportRepository = ContainerHelper.GetIt<ConversionReportRepository>();
                     sampleInFastq.pathToDestination = pathToDestination;
-                    sampleInFastq.ConversionStatus = ConversionStatus.pending;
+                    sampleInFastq.ConversionStatus = ConversionStatus.Converting;
                     try
                     {
                         IPipelineRepository pipeline = GetPipeline(configuration, kittype);
                         ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
-                        _ = reportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.xml, versionLine);
+                        _ = reportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine);
                         sampleInFastq.SetQCResults(conversionResultsType);
-                        sampleInFastq.ConversionStatus = ConversionStatus.done;
+                        sampleInFastq.ConversionStatus = ConversionStatus.Converted;
                     }
                     catch (Exception ex)
                     {
-                        sampleInFastq.ConversionStatus = ConversionStatus.failed;
+                        sampleInFastq.ConversionStatus = ConversionStatus.Failed;
                         Console.WriteLine("Conversion of sample file failed: " + ex.Message);
                     }
                 }), token);
@@ -146,11 +146,11 @@ namespace ZALMERA.SolidOrgans.View.Converter
         /// </summary>
         private void MarkUnprocessedAsCancelled(List<SampleInFastq> sampleNamesList)
         {
-            using List<SampleInFastq>.Enumerator enumerator = sampleNamesList.FindAll((SampleInFastq s) => s.ConversionStatus == ConversionStatus.none).ToList().GetEnumerator();
+            using List<SampleInFastq>.Enumerator enumerator = sampleNamesList.FindAll((SampleInFastq s) => s.ConversionStatus == ConversionStatus.ToBeConverted).ToList().GetEnumerator();
             while (enumerator.MoveNext())
             {
                 SampleInFastq sampleInFastq2 = enumerator.Current;
-                sampleInFastq2.ConversionStatus = ConversionStatus.cancelled;
+                sampleInFastq2.ConversionStatus = ConversionStatus.Stopped;
             }
         }
     }

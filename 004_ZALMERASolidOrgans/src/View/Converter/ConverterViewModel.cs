@@ -366,7 +366,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
         {
             // FindAll returns a separate list, so setting statuses inside the loop does not modify
             // the collection being enumerated.
-            foreach (SampleInFastq sample in SampleNamesList.FindAll(sample => sample.ConversionStatus == ConversionStatus.Waiting).ToList())
+            foreach (SampleInFastq sample in SampleNamesList.FindAll(sample => sample.ConversionStatus == ConversionStatus.ToBeConverted).ToList())
             {
                 sample.ConversionStatus = ConversionStatus.Stopped;
             }

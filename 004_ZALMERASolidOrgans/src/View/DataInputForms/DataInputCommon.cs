@@ -95,7 +95,7 @@ public class DataInputCommon : IDataInputCommon
 
     /// <summary>
     /// On success the error message is left as it was, not cleared. The two branches differ only in
-    /// argument order: donor passes the previous date first, recipient the selected date first.
+    /// argument order: Transplant1 passes the previous date first, Transplant2 the selected date first.
     /// </summary>
     public bool VerifyTransplantationDates(TransplantSO previousTransplant, DateTime selectedDate, PersonTypesSO currentPersonType)
     {
@@ -104,7 +104,7 @@ public class DataInputCommon : IDataInputCommon
 
         switch (personType)
         {
-            case PersonTypesSO.Donor:
+            case PersonTypesSO.Transplant1:
             {
                 var isIncoherentDate = DateTimeComparisonHelper.CompareDateTimesByDateOnly(previousTransplant.TransplantationDate, selectedDate);
                 if (isIncoherentDate)
@@ -119,7 +119,7 @@ public class DataInputCommon : IDataInputCommon
                 break;
             }
 
-            case PersonTypesSO.Recipient:
+            case PersonTypesSO.Transplant2:
             {
                 var isIncoherentDate = DateTimeComparisonHelper.CompareDateTimesByDateOnly(selectedDate, previousTransplant.TransplantationDate);
                 if (isIncoherentDate)

@@ -18,9 +18,9 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
     {
         #region fields
 
-        readonly IDialogService dialogService;
+        protected readonly IDialogService dialogService;
         readonly ISettingsRepositorySO settingsRepository;
-        readonly ProjectViewModel projectViewModel;
+        protected readonly ProjectViewModel projectViewModel;
 
         internal const int maximumNumberOfTimepoints = 25;
         TimepointSO selectedTimepoint;
@@ -156,11 +156,11 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
             if (DisplayedTimepoints.Count > 0)
             {
                 CreateInformativeDataTable();
-                TimepointSelectionChanged(updateCollectionChildren: true);
+                TimepointSelectionChanged(true);
             }
             else
             {
-                AllTimepointsDeselected(updateCollectionChildren: true);
+                AllTimepointsDeselected(true);
             }
         }
 
@@ -308,19 +308,19 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
             switch (individual)
             {
                 case SelectedIndividual.Recipient:
-                    informativeFor = InformativeFor.RecipientOnly;
+                    informativeFor = InformativeFor.Recipient;
                     break;
                 case SelectedIndividual.Donor1:
-                    informativeFor = InformativeFor.Donor1Only;
+                    informativeFor = InformativeFor.Donor1;
                     break;
                 case SelectedIndividual.Donor2:
-                    informativeFor = InformativeFor.Donor1Only;
+                    informativeFor = InformativeFor.Donor1;
                     break;
                 case SelectedIndividual.All:
                     informativeFor = InformativeFor.Any;
                     break;
                 default:
-                    informativeFor = InformativeFor.Donor1Only;
+                    informativeFor = InformativeFor.Donor1;
                     break;
             }
 

@@ -13,7 +13,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using ZALMERA.Common;
-using ZALMERA.DataServices.Csv;
 using DevExpress.Xpf.Editors.Internal;
 using DevExpress.XtraReports.UI;
 
@@ -118,7 +117,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
         public int numberOfDecimalPoint
         {
-            get => project.NumberOfDecimalPoints;
+            get => projectViewModel.NumberOfDecimalPoints;
         }
 
         public bool DisplayCV
@@ -133,7 +132,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
         public bool MultiTransplantProject
         {
-            get => project.ProjectSO.Screening.MultiTransplant;
+            get => projectViewModel.ProjectSO.Screening.MultiTransplant;
         }
 
         public string SelectedDateFormat
@@ -253,10 +252,10 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
         {
             // Selection state is initialized before the timepoint list is read and before the
             // latest timepoint becomes the default, so the view starts from a known selection.
-            project.ProjectSO.InitializeTimepointSelection();
-            DefaultTimepoints = project.ProjectSO.GetAllTimepoints();
+            projectViewModel.ProjectSO.InitializeTimepointSelection();
+            DefaultTimepoints = projectViewModel.ProjectSO.GetAllTimepoints();
 
-            SetDefaultSearchTimepoint(project.ProjectSO.GetLatestTimepoint());
+            SetDefaultSearchTimepoint(projectViewModel.ProjectSO.GetLatestTimepoint());
 
             DisplayedTimepoints = new ObservableCollection<TimepointSO>();
             // The display starts with only the latest timepoint; this adds null when the project
@@ -269,7 +268,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
             UpdateDatePickerRange();
             UpdateCategoryList();
-            InitializeLists();
+            RegenerateLists();
         }
 
         private void SetDefaultSearchTimepoint(TimepointSO timepoint)
@@ -281,10 +280,10 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
         {
             // Both bounds use the date part, so the picker range spans whole days from the first
             // to the latest timepoint.
-            var earliestDate = project.ProjectSO.GetFirstTimepoint().Date;
+            var earliestDate = projectViewModel.ProjectSO.GetFirstTimepoint().Date;
             EarliestTimepoint = earliestDate;
             FromDate = earliestDate;
-            var latestDate = project.ProjectSO.GetLatestTimepoint().Date;
+            var latestDate = projectViewModel.ProjectSO.GetLatestTimepoint().Date;
             LatestTimepoint = latestDate;
             ToDate = latestDate;
         }
@@ -294,7 +293,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
             // The old list is cleared before a new collection is assigned, so the previous
             // instance does not keep old entries.
             AvailableCategories.Clear();
-            AvailableCategories = project.ProjectSO.GetAvailableCategoriesPlusAll();
+            AvailableCategories = projectViewModel.ProjectSO.GetAvailableCategoriesPlusAll();
             // Index 0 selects the first entry of the category list, which by its source name
             // includes "All".
             SelectedIndex = 0;
@@ -304,12 +303,12 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
         {
             // Unselects every monitoring timepoint and then selects only the latest one; nothing
             // is selected when the project has no timepoint.
-            foreach (TimepointSO t in project.ProjectSO.Monitoring.MonitoringTimepoints)
+            foreach (TimepointSO t in projectViewModel.ProjectSO.Monitoring.MonitoringTimepoints)
             {
                 t.IsSelected = false;
             }
 
-            SetDefaultSearchTimepoint(project.ProjectSO.GetLatestTimepoint());
+            SetDefaultSearchTimepoint(projectViewModel.ProjectSO.GetLatestTimepoint());
 
             if (DefaultSelectedTimepoint != null)
             {
@@ -394,8 +393,8 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
         }
 
         /// <summary>
-        /// A reference timepoint from a multi-transplant sample maps to OwnTimepointPicked and any
-        /// other reference to DefaultSelected; with no reference the state is NoTimepointSelected.
+        /// A reference timepoint from a multi-transplant sample maps to MultiTransplant and any
+        /// other reference to SingleTransplant; with no reference the state is None.
         /// </summary>
         private TimepointSelectionStatesSO GetTimepointSelectionState()
         {
@@ -405,16 +404,16 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
             {
                 if (DefaultSelectedTimepoint.MultiTransplantTimepoint)
                 {
-                    timepointSelectionState = TimepointSelectionStatesSO.OwnTimepointPicked;
+                    timepointSelectionState = TimepointSelectionStatesSO.MultiTransplant;
                 }
                 else
                 {
-                    timepointSelectionState = TimepointSelectionStatesSO.DefaultSelected;
+                    timepointSelectionState = TimepointSelectionStatesSO.SingleTransplant;
                 }
             }
             else
             {
-                timepointSelectionState = TimepointSelectionStatesSO.NoTimepointSelected;
+                timepointSelectionState = TimepointSelectionStatesSO.None;
             }
 
             return timepointSelectionState;
@@ -422,7 +421,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
         private void UpdateSelectedIndividual(TimepointSO timepoint)
         {
-            SelectedIndividual = project.selectedIndividual;
+            SelectedIndividual = projectViewModel.selectedIndividual;
         }
 
         private void OnTimepointSelectionChanged(TimepointSO timepoint)
@@ -457,14 +456,14 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
             // later selection must share its screening profile.
             if (DefaultSelectedTimepoint == null)
             {
-                SetDefaultSearchTimepoint(project.ProjectSO.GetLatestTimepoint());
+                SetDefaultSearchTimepoint(projectViewModel.ProjectSO.GetLatestTimepoint());
             }
 
             if (DefaultSelectedTimepoint != null)
             {
                 // Only the first 25 monitoring timepoints are considered, and those without
                 // monitoring samples are skipped, so "select all" can select fewer than 25.
-                foreach (TimepointSO t in project.ProjectSO.Monitoring.MonitoringTimepoints.Take(25))
+                foreach (TimepointSO t in projectViewModel.ProjectSO.Monitoring.MonitoringTimepoints.Take(25))
                 {
                     if (t.MonitoringSamples.Count == 0)
                     {
@@ -590,7 +589,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
             // Once the last timepoint is unselected, the reference is cleared so a timepoint of
             // another screening profile can be chosen next.
-            if (project.ProjectSO.GetSelectedTimepointsCount() == 0)
+            if (projectViewModel.ProjectSO.GetSelectedTimepointsCount() == 0)
             {
                 ResetDefaultSelectedTimepoint();
                 ClearDisplayedTimepoints();
@@ -630,7 +629,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
         /// </summary>
         private void UnselectTimepointsForAll()
         {
-            foreach (TimepointSO timepoint in project.ProjectSO.Monitoring.MonitoringTimepoints)
+            foreach (TimepointSO timepoint in projectViewModel.ProjectSO.Monitoring.MonitoringTimepoints)
             {
                 UnselectTimepoint(timepoint);
             }
@@ -665,13 +664,13 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
             string userName = ApplicationSessionContext.GetSessionUserName();
 
-            var currentQS = project.ProjectSO.GetLatestLogItem();
+            var currentQS = projectViewModel.ProjectSO.GetLatestLogItem();
             // The latest log item's display ID is used as the report comment; with no log item the
             // comment is empty.
             string comment = currentQS?.DisplayID ?? string.Empty;
 
             SelectedIndividual selectedIndividual = GetCorrectSelectedIndividual(SelectedIndividual, timepoint);
-            dialogService.TimepointReportPreview(project.ProjectSO, timepoint, selectedIndividual, ReportNames.TimePointReport, ConfigurationProvider.GetApplicationConfguration(), userName, comment);
+            dialogService.TimepointReportPreview(projectViewModel.ProjectSO, timepoint, selectedIndividual, ReportNames.TimepointReport, ConfigurationProvider.GetApplicationConfguration(), userName, comment);
         }
 
         private void OnExportMonitoringDetailsTable()
@@ -683,9 +682,9 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
 
             // Runs before the save call, which reads InformativeDataTableForExport and
             // UninformativeDataTableForExport.
-            ExportToFiles();
+            CreateDataTableForExport();
 
-            bool exportSuccessful = dialogService.SaveMonitoringDetailsAsXML(project,
+            bool exportSuccessful = dialogService.SaveMonitoringDetailsAsXML(projectViewModel,
                                                _settingsRepository.GetAllSettings(),
                                                ConfigurationProvider.GetApplicationConfguration(),
                                                DisplayedTimepoints,

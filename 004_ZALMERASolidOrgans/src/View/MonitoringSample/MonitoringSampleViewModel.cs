@@ -505,7 +505,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
 
             // The log records the marker's use after the toggle, together with the timepoint and
             // sample names.
-            AddTraceLog(new MarkerLog(ActionDetailTypes.LogAction.MarkerUsageChanged, this.CurrentTimepointName, CurrentSample.Name, markerSO.SNPID, markerSO.IsUsed), logUser);
+            AddTraceLog(new MarkerLog(ActionDetailTypes.LogAction.SampleUpdated, this.CurrentTimepointName, CurrentSample.Name, markerSO.SNPID, markerSO.IsUsed), logUser);
 
             // Asks the project side to save. This is sent only after the trace log entry has been
             // added.

@@ -1,6 +1,7 @@
 using System.Windows.Documents;
 using System.Windows.Controls;
 using System.Windows.Markup;
+using System.IO;
 using System.Xml;
 using ZALMERA.Common;
 using ZALMERA.SolidOrgans.View.Notices.Resources;

@@ -117,7 +117,7 @@ namespace ZALMERA.SolidOrgans.View.Report
         {
             // Shows a fixed report with no project data, useful to check the viewer without
             // building a real report.
-            documentViewerControl.DocumentSource = new MockReport();
+            documentViewerControl.DocumentSource = new ZALMERA.Reports.Mocks.ProjectInfoBand();
         }
         #endregion              
     }

@@ -75,7 +75,7 @@ public class AutomaticMonitoringSampleInputFormViewModel : CommonBase
 			else
 			{
 				sample.IsValid = false;
-				sample.InvalidityReason = InvalidityReason.FileNotReadable;
+				sample.InvalidityReason = InvalidityReason.InvalidContent;
 			}
 		}
 		// The same collection is returned after being changed in place, not a copy.

@@ -195,8 +195,8 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
                     // rather than throwing.
                     e.TotalValue = monitoringSample.AVGChimerismForDonor2.GetValueOrDefault(float.NaN).ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
-                // Others shows the Donor1 figures.
-                case SelectedIndividual.Others:
+                // Donor1AndDonor2 shows the Donor1 figures.
+                case SelectedIndividual.Donor1AndDonor2:
                     e.TotalValue = monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
                 default:
@@ -221,7 +221,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
                 case SelectedIndividual.Donor2:
                     e.TotalValue = monitoringSample.SDChimerismForDonor2.GetValueOrDefault(float.NaN).ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
-                case SelectedIndividual.Others:
+                case SelectedIndividual.Donor1AndDonor2:
                     e.TotalValue = monitoringSample.SDChimerismForDonor1.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
                 default:
@@ -246,7 +246,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
                 case SelectedIndividual.Donor2:
                     e.TotalValue = monitoringSample.CVChimerismForDonor2.GetValueOrDefault(float.NaN).ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
-                case SelectedIndividual.Others:
+                case SelectedIndividual.Donor1AndDonor2:
                     e.TotalValue = monitoringSample.CVChimerismForDonor1.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
                 default:

@@ -14,16 +14,16 @@ namespace ZALMERA.SolidOrgans.View.ProjectDetailsUC.Converters
             SelectedIndividual selIndiv = (SelectedIndividual)Enum.Parse(typeof(SelectedIndividual), value.ToString());
             switch (selIndiv)
             {
-                case SelectedIndividual.Recipient1:
+                case SelectedIndividual.Recipient:
                     result = 0;
                     break;
-                case SelectedIndividual.Recipient2:
+                case SelectedIndividual.Donor1:
                     result = 1;
                     break;
                 case SelectedIndividual.Donor:
                     result = 1;
                     break;
-                case SelectedIndividual.Recipient3:
+                case SelectedIndividual.Donor2:
                     result = 2;
                     break;
                 // Any other member leaves result null, so no tab index is supplied.
