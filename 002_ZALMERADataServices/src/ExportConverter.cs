@@ -2,7 +2,6 @@
 
 using ZALMERA.Common;
 using ZALMERA.Model;
-using ZALMERA.Model.Interfaces;
 using ZALMERA.Model.ModelV3;
 using Newtonsoft.Json;
 using System.Collections.Generic;
@@ -73,7 +72,7 @@ namespace ZALMERA.DataServices
         #region ProjectInfo
         /// <summary>
         /// Chooses which tables to fill for the requested report. Tables that are not listed for a
-        /// report stay unset on the result. Marker_Summary only carries SelectedIndividual. Any
+        /// report stay unset on the result. FinalReportGraph only carries SelectedIndividual. Any
         /// report name without a case here returns the same mostly empty object.
         /// </summary>
         private SerializeableProjectV3 Constructor(ProjectV3 projectV3,
@@ -86,9 +85,9 @@ namespace ZALMERA.DataServices
             SerializeableProjectV3.SelectedIndividual = isRecipientSelected;
             switch (reportName)
             {
-                case ReportNames.Marker_Summary:
+                case ReportNames.FinalReportGraph:
                     return SerializeableProjectV3;
-                case ReportNames.Monitoring_Summary:
+                case ReportNames.FinalReportMonitoring:
                     // Project info comes first in each report so that its header fields are
                     // present whatever the later converters do.
                     ComposeProjectInfo(projectV3);
@@ -98,12 +97,12 @@ namespace ZALMERA.DataServices
                     // timepoint.
                     ConvertMonitoringSummaryDetails(kit, isRecipientSelected);
                     return SerializeableProjectV3;
-                case ReportNames.Chimerism_Overview:
+                case ReportNames.FinalReportScreening:
                     ComposeProjectInfo(projectV3);
                     ConvertIndividuals(projectV3);
                     ConvertScreeningDetails(projectV3);
                     return SerializeableProjectV3;
-                case ReportNames.Report_Full:
+                case ReportNames.FinalReportFull:
                     ComposeProjectInfo(projectV3);
                     ConvertIndividuals(projectV3);
                     ConvertScreeningDetails(projectV3);

@@ -1,5 +1,4 @@
 using ZALMERA.Common;
-using ZALMERA.DataServices.Interface;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelV3;
 using ZALMERA.Model.OtherModels;

@@ -14,15 +14,15 @@ namespace ZALMERA.DataServices.Converter
             // Throws DirectoryNotFoundException when outputPath is missing, before any format
             // check, so the caller gets an exception rather than false.
             string fileName = Path(sample, outputPath, outputFormat);
-            if(outputFormat == OutputFormats.Text)
+            if(outputFormat == OutputFormats.txt)
             {
                 return await WriteTextReports(conversionResults, sample, outputPath, outputFormat, versionLine);          
             } 
-            else if (outputFormat == OutputFormats.Json)
+            else if (outputFormat == OutputFormats.json)
             {
                 return await FileService.ReportAsJson(conversionResults, fileName);
             }
-            // Any format other than Text or Json writes nothing and reports failure.
+            // Any format other than txt or json writes nothing and reports failure.
             return false;
         }
 
@@ -87,7 +87,7 @@ namespace ZALMERA.DataServices.Converter
             {
                 throw new DirectoryNotFoundException(outputPath);
             }
-            // The extension is the enum member name, e.g. sample "S1" with Text gives "S1.Text".
+            // The extension is the enum member name, e.g. sample "S1" with txt gives "S1.txt".
             return System.IO.Path.Combine(outputPath, $"{sample.SampleName}.{outputFormat}");
         }
 
@@ -97,7 +97,7 @@ namespace ZALMERA.DataServices.Converter
             {
                 throw new DirectoryNotFoundException(outputPath);
             }
-            // Same scheme with a suffix, e.g. "S1_stats.Text".
+            // Same scheme with a suffix, e.g. "S1_stats.txt".
             return System.IO.Path.Combine(outputPath, $"{sample.SampleName}_stats.{outputFormat}");
         }
     }

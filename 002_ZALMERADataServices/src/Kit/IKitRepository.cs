@@ -1,8 +1,6 @@
 using ZALMERA.Common;
-using ZALMERA.Common.LocalizationHelper;
 using ZALMERA.Model;
 using ZALMERA.Model.V2;
-using ZALMERA.Model.V2.Converters;
 using Newtonsoft.Json;
 
 namespace ZALMERA.DataServices.Kit

@@ -1,7 +1,3 @@
-using ZALMERA.Common.Reader;
-using ZALMERA.DataServices.Common;
-using ZALMERA.DataServices.KIT;
-using ZALMERA.DataServices.PickSettings;
 using ZALMERA.Model;
 using ZALMERA.Model.V2;
 using System;
@@ -36,6 +32,39 @@ namespace ZALMERA.DataServices.Kit
         public async Task<KitObject> GetDefaultKitConsole(string pathToKitObject)
         {
             return await FileService.LoadKitObject(pathToKitObject);
+        }
+
+        /// <summary>
+        /// Loads every encrypted kit file in the folder, as GetDefaultKitConsole loads one. Files
+        /// that do not load are left out.
+        /// </summary>
+        public Kits2 GetKits(string path)
+        {
+            Kits2 kits = new Kits2();
+
+            foreach (string kitFilePath in Directory.GetFiles(path))
+            {
+                KitObject kitObject = FileService.LoadKitObject(kitFilePath).GetAwaiter().GetResult();
+                if (kitObject != null) kits.Kits.Add(kitObject);
+            }
+
+            return kits;
+        }
+
+        /// <summary>
+        /// Loads one kit per ".bed" file in the folder, each through GetKitFromText with the file
+        /// name as its kit ID.
+        /// </summary>
+        public Kits2 GetKitsFromText(string path)
+        {
+            Kits2 kits = new Kits2();
+
+            foreach (string bedFilePath in Directory.GetFiles(path, "*.bed"))
+            {
+                kits.Kits.Add(GetKitFromText(path, System.IO.Path.GetFileNameWithoutExtension(bedFilePath)));
+            }
+
+            return kits;
         }
 
         public KitObject GetKitFromText(string path, string KitId)

@@ -1,9 +1,7 @@
 using ZALMERA.Common;
-using ZALMERA.Common.LocalizationHelper;
 using ZALMERA.Model;
 using ZALMERA.Model.OtherModels;
 using ZALMERA.Model.V2;
-using ZALMERA.Model.V2.Converters;
 namespace ZALMERA.DataServices.Settings
 {
     /// <summary>

@@ -10,8 +10,6 @@ using ZALMERA.DataServices.Helper;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelV3;
 using ZALMERA.Model.OtherModels;
-using ZALMERA.Model.Project.Data;
-using ZALMERA.Model.Project.Data.Cell_Populations;
 using Newtonsoft.Json;
 
 namespace ZALMERA.DataServices.Settings;

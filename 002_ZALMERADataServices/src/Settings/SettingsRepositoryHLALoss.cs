@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using ZALMERA.Common;
-using ZALMERA.DataServices.Encryption;
 using ZALMERA.DataServices.Helper;
 using ZALMERA.DataServices.IO;
 using ZALMERA.Model;
