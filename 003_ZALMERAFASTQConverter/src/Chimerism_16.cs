@@ -35,13 +35,13 @@ public class Chimerism_16 : PipelineBase, IPipeline
         ReadQualityCheckHandler chain = new ReadQualityCheckHandler();
 
         chain
-            .SetNext(new FindAmpliconHandler(ref maxAmpliconNameLen, ref maxHaplotypeNameLen, ref maxAmpliconLength, exceptionalPrimerLength))
+            .SetNext(new FindAmpliconHandler(ref KMERS, ref RKMERS, ref MARKER_LENGTH, KMER_LENGTH))
             .SetNext(new SequenceReverseHandler())
-            .SetNext(new ExceptionalReadsHandler(exceptionalHaplotypeIDs))
-            .SetNext(new SetAllowanceHandler(maxOutsideAmpliconMismatch, outsideAmpliconBoundaryLength))
-            .SetNext(new AlignCandidatePrimerOnReadHandler(ref candidatePrimers))
+            .SetNext(new ExceptionalReadsHandler(markerExceptionObject))
+            .SetNext(new SetAllowanceHandler(markerAllowances, STANDARD_ALLOWANCE))
+            .SetNext(new AlignCandidatePrimerOnReadHandler(ref BEDS))
             .SetNext(new PrimerFlagHandler())
-            .SetNext(new HapplotypeFlagHandler(haplotypes, normalHaplotypes, candidatePrimers, exceptionalHaplotypeIDs))
+            .SetNext(new HapplotypeFlagHandler(MARKER_WT, RMARKER_WT, BEDS, markerExceptionObject))
 
         // Send a read to the chain
         ;  chain.Handle(new ReadObject(

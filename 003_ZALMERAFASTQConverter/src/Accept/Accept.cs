@@ -37,21 +37,29 @@ namespace ZALMERA.FASTQConverter.Accept
                 // Step order matters: the read is checked for quality, matched to an amplicon,
                 // oriented, screened for exception patterns, given allowances, primer-aligned,
                 // primer-flagged, then haplotype-flagged.
-                handler0.SetNext(new AcceptFindAmpliconHandler(ref fowardPrimerEndPositions, ref reversePrimerEndPositions, 
-                    ref referenceAmplicons, targetMarkerIDSet))
+                handler0.SetNext(new AcceptFindAmpliconHandler(ref KMERS, ref RKMERS, 
+                    ref MARKER_LENGTH, KMER_LENGTH))
                        .SetNext(new SequenceReverseHandler( ))
-                       .SetNext(new ExceptionalReadsHandler(exceptionalPatternDictionary))
-                       .SetNext(new SetAllowanceHandler(currentReadDictionary, primer_shearching_sequence_lennght))
-                       .SetNext(new AlignCandidatePrimerOnReadHandler(ref convertParameter))
+                       .SetNext(new ExceptionalReadsHandler(markerExceptionObject))
+                       .SetNext(new SetAllowanceHandler(markerAllowances, STANDARD_ALLOWANCE))
+                       .SetNext(new AlignCandidatePrimerOnReadHandler(ref BEDS))
                        .SetNext(new PrimerFlagHandler())
-                       .SetNext(new AcceptHaplotypeFlagHandler(haplotypeHitTable, haplotypeAllelePrimerHitTable, 
-                       convertParameter, exceptionalPatternDictionary));
+                       .SetNext(new AcceptHaplotypeFlagHandler(MARKER_WT, RMARKER_WT, 
+                       BEDS, markerExceptionObject));
 
                 // Both mates and both index qualities travel through the chain as one ReadObject.
                 var read = new ReadObject(read1_header, read1_bases, read1_comment, read1_quality, read2_header, read2_bases, read2_comment, read2_quality, index1_quality, index2_quality);
 
                 // パイプライン開始
                 handler0.Handle(read, conversionResultsType1);
+            }
+
+            /// <summary>
+            /// Hidden-string call of the protection runtime; gives the verifier arguments.
+            /// </summary>
+            public static string DecryptString(string encoded, int seed, string key)
+            {
+                return GardaVia.SoS.Runtime.NativeMethods.b(encoded, seed, key);
             }
         }
 

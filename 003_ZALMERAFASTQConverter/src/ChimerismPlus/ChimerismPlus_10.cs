@@ -33,18 +33,18 @@ public class ChimerismPlus_10 : PipelineBase, IPipeline
         // Handlers run in the order they are chained, and each step relies on the one before.
         // Amplicon lookup has to fill markerName and haplotypeName before the exceptional-read and
         // flag handlers use them.
-        QC.SetNext(new FindAmpliconHandler(ref markerName, ref haplotypeName, ref ReadPairStatus, BedTable))
+        QC.SetNext(new FindAmpliconHandler(ref KMERS, ref RKMERS, ref MARKER_LENGTH, KMER_LENGTH))
 
             .SetNext(new SequenceReverseHandler())
 
-            .SetNext(new ExceptionalReadsHandler(haplotypeName))
+            .SetNext(new ExceptionalReadsHandler(markerExceptionObject))
 
-            .SetNext(new SetAllowanceHandler(messageHapplotypes, HPRows))
+            .SetNext(new SetAllowanceHandler(markerAllowances, STANDARD_ALLOWANCE))
 
-            .SetNext(new AlignCandidatePrimerOnReadHandler(ref QCMetrics))
+            .SetNext(new AlignCandidatePrimerOnReadHandler(ref BEDS))
 
             .SetNext(new PrimerFlagHandler())
-            .SetNext(new HapplotypeFlagHandler(Meanquality, Bscore, QCMetrics, haplotypeName));
+            .SetNext(new HapplotypeFlagHandler(MARKER_WT, RMARKER_WT, BEDS, markerExceptionObject));
 
         // The read pair and both index qualities are wrapped into one object and pushed through
         // the chain. Every outcome is written into conversionResult.

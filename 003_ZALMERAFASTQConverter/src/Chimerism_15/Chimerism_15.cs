@@ -187,7 +187,7 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
 
             conversionResultsV2.number_pe++;
 
-            if (!PipelineBase.QualityChecking(indef_qual, indef_qual2, read_qual, read_qual2))
+            if (!PipelineBase.evaluateString(indef_qual, indef_qual2, read_qual, read_qual2))
             {
                 conversionResultsV2.QC_discarded++;
                 return;
@@ -204,7 +204,7 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
 
             conversionResultsV2.PE_matched_on_amplicon++;
 
-            BestPrimer(read_seq, read_seq2, microsatellitePCR, out string hap_R1, out string hap_R2);
+            convertResultMapSAMtoModified(read_seq, read_seq2, microsatellitePCR, out string hap_R1, out string hap_R2);
 
             // Marker-specific exception rules run before primer location. A REF or ALT verdict
             // here bypasses primer counting and bumps the full-primer counter directly, as if all
@@ -350,7 +350,7 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
                     var kmerPrimer = referenceFasta.Substring(pos, MAXIMAL_KMER);
                     // The reverse complement of each k-mer goes into a separate table. This lets a
                     // read from the opposite strand be recognised and flagged as reversed.
-                    var kmerMarker = PipelineBase.ReverseComplement(kmerPrimer);
+                    var kmerMarker = PipelineBase.calculateReverseComplement(kmerPrimer);
 
                     // A k-mer shared by several markers maps to all of them, so one read k-mer can
                     // vote for more than one marker.
@@ -391,7 +391,7 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
                 var forwardPrimer = bedline.Forward_primer;
                 // The reverse primer is stored reverse-complemented, so it can be searched
                 // directly in the read sequence.
-                var reversePrimer = PipelineBase.ReverseComplement(bedline.Reverse_primer);
+                var reversePrimer = PipelineBase.calculateReverseComplement(bedline.Reverse_primer);
 
                 // If a SNP name repeats in the BED lines, only its first primer pair is kept.
                 if (!references2Primer.ContainsKey(reference))
@@ -419,10 +419,10 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
         {
             var result = "";
 
-            var kmersR1_primer = PipelineBase.ShredSequence(read1, MAXIMAL_KMER, kmers2referencesFwd);
-            var kmersR1_marker = PipelineBase.ShredSequence(read1, MAXIMAL_KMER, kmers2referencesRev);
-            var kmersR2_primer = PipelineBase.ShredSequence(read2, MAXIMAL_KMER, kmers2referencesFwd);
-            var kmersR2_marker = PipelineBase.ShredSequence(read2, MAXIMAL_KMER, kmers2referencesRev);
+            var kmersR1_primer = PipelineBase.convertTupleToDict(read1, MAXIMAL_KMER, kmers2referencesFwd);
+            var kmersR1_marker = PipelineBase.convertTupleToDict(read1, MAXIMAL_KMER, kmers2referencesRev);
+            var kmersR2_primer = PipelineBase.convertTupleToDict(read2, MAXIMAL_KMER, kmers2referencesFwd);
+            var kmersR2_marker = PipelineBase.convertTupleToDict(read2, MAXIMAL_KMER, kmers2referencesRev);
             int n_ref = 0;
             var R1_reversed = false;
 
@@ -551,13 +551,13 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
                 searchLength = read.Length;
             }
 
-            (fwd_start, fwd_end) = PipelineBase.FuzzySearch(forwardPrimer, read.Substring(0, searchLength), 5, 2);
+            (fwd_start, fwd_end) = PipelineBase.findPrimerPosition(forwardPrimer, read.Substring(0, searchLength), 5, 2);
 
             // When the fuzzy search fails, a global alignment is tried. It is accepted with at
             // most 3 mismatches and 2 gaps.
             if (fwd_start == 200)
             {
-                (alignedRead, alignedPrimer, mismatches, gaps, _) = PipelineBase.GlobalAlignment(read.Substring(0, searchLength), forwardPrimer);
+                (alignedRead, alignedPrimer, mismatches, gaps, _) = PipelineBase.pairwiseAlignment(read.Substring(0, searchLength), forwardPrimer);
 
                 if (mismatches > maxMismatches || gaps > maxGaps)
                 {
@@ -598,28 +598,28 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
                 revSearchStart = 0;
             }
 
-            (rev_start, rev_end) = PipelineBase.FuzzySearch(reversePrimer, read.Substring(revSearchStart), 5, 2);
+            (rev_start, rev_end) = PipelineBase.findPrimerPosition(reversePrimer, read.Substring(revSearchStart), 5, 2);
 
             if (rev_start == 200)
             {
-                (alignedRead, alignedPrimer, mismatches, gaps, _) = PipelineBase.GlobalAlignment(read.Substring(revSearchStart), reversePrimer);
+                (alignedRead, alignedPrimer, mismatches, gaps, _) = PipelineBase.pairwiseAlignment(read.Substring(revSearchStart), reversePrimer);
 
                 // If the direct alignment fails, the reverse complements of window and primer are
                 // aligned, and the result is turned back. The positions below then still refer to
                 // the forward read.
                 if (mismatches > maxMismatches || gaps > maxGaps)
                 {
-                    (alignedRead, alignedPrimer, mismatches, gaps, _) = PipelineBase.GlobalAlignment(
-                        PipelineBase.ReverseComplement(read.Substring(revSearchStart)),
-                        PipelineBase.ReverseComplement(reversePrimer));
+                    (alignedRead, alignedPrimer, mismatches, gaps, _) = PipelineBase.pairwiseAlignment(
+                        PipelineBase.calculateReverseComplement(read.Substring(revSearchStart)),
+                        PipelineBase.calculateReverseComplement(reversePrimer));
 
                     if (mismatches > maxMismatches || gaps > maxGaps)
                     {
                         return (fwd_start, fwd_end, 200, 200);
                     }
 
-                    alignedRead = PipelineBase.ReverseComplement(alignedRead);
-                    alignedPrimer = PipelineBase.ReverseComplement(alignedPrimer);
+                    alignedRead = PipelineBase.calculateReverseComplement(alignedRead);
+                    alignedPrimer = PipelineBase.calculateReverseComplement(alignedPrimer);
                 }
 
                 rev_start = 0;
@@ -788,8 +788,8 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             if (refLength == hap_R1.Length)
             {
                 var refHaplotype = refSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, refLength);
-                var match_R1 = PipelineBase.FuzzySearch(hap_R1, refHaplotype, 0, 2).Item1;
-                var match_R2 = PipelineBase.FuzzySearch(hap_R2, refHaplotype, 0, 2).Item1;
+                var match_R1 = PipelineBase.findPrimerPosition(hap_R1, refHaplotype, 0, 2).Item1;
+                var match_R2 = PipelineBase.findPrimerPosition(hap_R2, refHaplotype, 0, 2).Item1;
 
                 if (match_R1 != 200 || match_R2 != 200)
                 {
@@ -807,8 +807,8 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             if (altLength == hap_R1.Length)
             {
                 var altHaplotype = altSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, altLength);
-                var match_R1 = PipelineBase.FuzzySearch(hap_R1, altHaplotype, 0, 2).Item1;
-                var match_R2 = PipelineBase.FuzzySearch(hap_R2, altHaplotype, 0, 2).Item1;
+                var match_R1 = PipelineBase.findPrimerPosition(hap_R1, altHaplotype, 0, 2).Item1;
+                var match_R2 = PipelineBase.findPrimerPosition(hap_R2, altHaplotype, 0, 2).Item1;
 
                 if (match_R1 != 200 || match_R2 != 200)
                 {
@@ -823,13 +823,13 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
                 return;
             }
 
-            var (alignedRef, alignedRefRead, mismatchesRef, _, _) = PipelineBase.GlobalAlignment(
+            var (alignedRef, alignedRefRead, mismatchesRef, _, _) = PipelineBase.pairwiseAlignment(
                 refSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, refLength), hap_R1);
             // Splitting on '-' gives one more piece than there are dashes. This sums the gap
             // characters in both aligned strings.
             var gapsRef = alignedRef.Split('-').Length - 1 + alignedRefRead.Split('-').Length - 1;
 
-            var (alignedAlt, alignedAltRead, mismatchesAlt, _, _) = PipelineBase.GlobalAlignment(
+            var (alignedAlt, alignedAltRead, mismatchesAlt, _, _) = PipelineBase.pairwiseAlignment(
                 altSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, altLength), hap_R1);
             var gapsAlt = alignedAlt.Split('-').Length - 1 + alignedAltRead.Split('-').Length - 1;
 

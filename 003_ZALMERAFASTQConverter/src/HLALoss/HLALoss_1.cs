@@ -32,13 +32,13 @@ public class HLALoss_1 : PipelineBase, IPipeline
         ReadQualityCheckHandler nHandler = new ReadQualityCheckHandler();
         // Chain order matters: later handlers rely on earlier ones, e.g. primer flags follow
         // primer alignment, and the reverse step sits between amplicon search and primer matching.
-        nHandler.SetNext(new FindAmpliconHandler(ref min_alignLength, ref ambiguousMismatchFrag, ref mood, Identity))
+        nHandler.SetNext(new FindAmpliconHandler(ref KMERS, ref RKMERS, ref MARKER_LENGTH, KMER_LENGTH))
                 .SetNext(new SequenceReverseHandler())
-                .SetNext(new ExceptionalReadsHandler(totalReads))
-                .SetNext(new SetAllowanceHandler(identityScore, IdentityThreshold))
-                .SetNext(new AlignCandidatePrimerOnReadHandler(ref alignedPrimer))
+                .SetNext(new ExceptionalReadsHandler(markerExceptionObject))
+                .SetNext(new SetAllowanceHandler(markerAllowances, STANDARD_ALLOWANCE))
+                .SetNext(new AlignCandidatePrimerOnReadHandler(ref BEDS))
                 .SetNext(new PrimerFlagHandler())
-                .SetNext(new HLALossHaplotypeFlagHandler(haplotypeOnlyMode, mapq, alignedPrimer, totalReads));
+                .SetNext(new HLALossHaplotypeFlagHandler(MARKER_WT, RMARKER_WT, BEDS, markerExceptionObject));
 
         // A new chain is built per read pair, but the results object r is shared, so counts
         // accumulate across the whole run.

@@ -5,7 +5,6 @@ using ZALMERA.Model.V2;
 using ZALMERA.Model;
 using System.Collections.Generic;
 
-using Utility;
 
 /// <summary>
 /// Assigns a read pair to one amplicon marker by k-mer hits. Only pairs that agree on marker and
@@ -70,16 +69,16 @@ public class AcceptFindAmpliconHandler: Handler<ReadObject, ConversionResultsTyp
         var max_markers_ref1 = "";
 
         Dictionary<string, int> ref1_markers = [];
-        ref1_markers = GetMarkersFromKmers(ref1, this.kmer_length, kmer_table_fw);
+        ref1_markers = CountKmers(ref1, this.kmer_length, kmer_table_fw);
 
         Dictionary<string, int> ref1_markers_revcomp = [];
-        ref1_markers_revcomp = GetMarkersFromKmers(ref1, this.kmer_length, kmer_table_rv);
+        ref1_markers_revcomp = CountKmers(ref1, this.kmer_length, kmer_table_rv);
 
         Dictionary<string, int> ref2_markers = [];
-        ref2_markers = GetMarkersFromKmers(ref2, this.kmer_length, kmer_table_fw);
+        ref2_markers = CountKmers(ref2, this.kmer_length, kmer_table_fw);
 
         Dictionary<string, int> ref2_markers_revcomp = [];
-        ref2_markers_revcomp = GetMarkersFromKmers(ref2, this.kmer_length, kmer_table_rv);
+        ref2_markers_revcomp = CountKmers(ref2, this.kmer_length, kmer_table_rv);
 
         var max_count_ref1 = 0;
         var is_reverse_ref1 = false;

@@ -113,8 +113,8 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
                 string ref_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen);
                 // Only the first tuple item is used; 200 marks "no match", the same sentinel used
                 // for missing primer positions.
-                int read1RefMatch = Handler<ReadObject, ConversionResultsType1>.RC_find_match(readlen_P1P2, ref_region, 0, 2).Item1;
-                int read2RefMatch = Handler<ReadObject, ConversionResultsType1>.RC_find_match(readlen_P3P4, ref_region, 0, 2).Item1;
+                int read1RefMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P1P2, ref_region, 0, 2).Item1;
+                int read2RefMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P3P4, ref_region, 0, 2).Item1;
                 // The first read decides when it matches; the second read is checked only when the
                 // first one does not.
                 if (read1RefMatch != 200)
@@ -140,8 +140,8 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             if (readlen_P1P2.Length == read2_rsIDlen)
             {
                 string alt_region = fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read2_rsIDlen);
-                int read1AltMatch = Handler<ReadObject, ConversionResultsType1>.RC_find_match(readlen_P1P2, alt_region, 0, 2).Item1;
-                int read2AltMatch = Handler<ReadObject, ConversionResultsType1>.RC_find_match(readlen_P3P4, alt_region, 0, 2).Item1;
+                int read1AltMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P1P2, alt_region, 0, 2).Item1;
+                int read2AltMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P3P4, alt_region, 0, 2).Item1;
                 if (read1AltMatch != 200)
                 {
                     conversionResult.PE_alt++;
@@ -162,14 +162,14 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             // Neither length matched exactly; fall back to scoring the first read's insert against
             // both alleles by repeat differences.
             string ref_read_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen);
-            var (read1BaseCounts, read1_rest, read1_repeatPatternCounter, read1Counter, _) = Handler<ReadObject, ConversionResultsType1>.RC_count_repeats_new(ref_read_region, readlen_P1P2);
+            var (read1BaseCounts, read1_rest, read1_repeatPatternCounter, read1Counter, _) = Handler<ReadObject, ConversionResultsType1>.NEEDLEMANWUNSCH(ref_read_region, readlen_P1P2);
             // Count simple repeat patterns
             read1Counter = read1BaseCounts.Split('-').Length - 1 + read1_rest.Split('-').Length - 1;
 
             string alt_read_region = fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read2_rsIDlen);
             // The alt region is also compared against the first read's insert; the second read is
             // not scored here.
-            var (read2BaseCounts, read2_rest, read2_repeatPatternCounter, read2Counter, _) = Handler<ReadObject, ConversionResultsType1>.RC_count_repeats_new(alt_read_region, readlen_P1P2);
+            var (read2BaseCounts, read2_rest, read2_repeatPatternCounter, read2Counter, _) = Handler<ReadObject, ConversionResultsType1>.NEEDLEMANWUNSCH(alt_read_region, readlen_P1P2);
             // Count simple repeat patterns
             read2Counter = read2BaseCounts.Split('-').Length - 1 + read2_rest.Split('-').Length - 1;
 

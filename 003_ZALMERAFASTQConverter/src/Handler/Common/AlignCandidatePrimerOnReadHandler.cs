@@ -19,11 +19,11 @@ public class AlignCandidatePrimerOnReadHandler : Handler<ReadObject, ConversionR
         int start2_1 = 200;  int end2_1 = 200; int start2_2 = 200; int end2_2 = 200;
 
         // Both reads are aligned against the same primer pair with the same allowance.
-        var obj1a = Align_Read_Primer(request.Allowance, request.Sequence1, primer_sequences[request.Read_rsID_Max][0], primer_sequences[request.Read_rsID_Max][1]);
-        start1_1 = obj1a.start1; end1_1 = obj1a.end1; start1_2 = obj1a.start2; end1_2 = obj1a.end2;
+        var obj1a = FindSequenceAlignment(request.Allowance, request.Sequence1, primer_sequences[request.Read_rsID_Max][0], primer_sequences[request.Read_rsID_Max][1]);
+        start1_1 = obj1a.Item1; end1_1 = obj1a.Item2; start1_2 = obj1a.Item3; end1_2 = obj1a.Item4;
 
-        var obj2a = Align_Read_Primer(request.Allowance, request.Sequence2, primer_sequences[request.Read_rsID_Max][0], primer_sequences[request.Read_rsID_Max][1]);
-        start2_1 = obj2a.start1; end2_1 = obj2a.end1; start2_2 = obj2a.start2; end2_2 = obj2a.end2;
+        var obj2a = FindSequenceAlignment(request.Allowance, request.Sequence2, primer_sequences[request.Read_rsID_Max][0], primer_sequences[request.Read_rsID_Max][1]);
+        start2_1 = obj2a.Item1; end2_1 = obj2a.Item2; start2_2 = obj2a.Item3; end2_2 = obj2a.Item4;
 
         request.Start_P1_R1 = start1_1; request.End_P1_R1 = end1_1; request.Start_P2_R1 = start1_2; request.End_P2_R1 = end1_2;
         request.Start_P1_R2 = start2_1; request.End_P1_R2 = end2_1; request.Start_P2_R2 = start2_2; request.End_P2_R2 = end2_2;

@@ -69,11 +69,11 @@ namespace ZALMERA.FASTQConverter.Handler.Common
             float matching_read_onho_length;
 
             // Get forward and reverse marker kmers found in the read 1.
-            Dictionary<string, int> Read1_FW_markers = GetKmersMaps(read1_bases, kmer_length, kmer_table_fw);
-            Dictionary<string, int> Read1_RV_markers = GetKmersMaps(read1_bases, kmer_length, kmer_table_rv);
+            Dictionary<string, int> Read1_FW_markers = CountKmers(read1_bases, kmer_length, kmer_table_fw);
+            Dictionary<string, int> Read1_RV_markers = CountKmers(read1_bases, kmer_length, kmer_table_rv);
             // Get forward and reverse marker kmers found in the read 2.
-            Dictionary<string, int> Read2_FW_markers = GetKmersMaps(read2_bases, kmer_length, kmer_table_fw);
-            Dictionary<string, int> Read2_RV_markers = GetKmersMaps(read2_bases, kmer_length, kmer_table_rv);
+            Dictionary<string, int> Read2_FW_markers = CountKmers(read2_bases, kmer_length, kmer_table_fw);
+            Dictionary<string, int> Read2_RV_markers = CountKmers(read2_bases, kmer_length, kmer_table_rv);
 
             // A read with no k-mer hits on either reference ends the pair early. R2 is then never
             // examined, and the pair is counted once as not matched.

@@ -94,8 +94,8 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
         if(length_between_ref == rev_sequence1.Length) // same length as REF
         {
             var sequence_between_fw_R1 = fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref);
-            var position1 = Find_approximate(rev_sequence1, sequence_between_fw_R1, 0, 2).Item1;
-            var position2 = Find_approximate(rev_sequence2, sequence_between_fw_R1, 0, 2).Item1;
+            var position1 = SMITHWATERMAN(rev_sequence1, sequence_between_fw_R1, 0, 2).Item1;
+            var position2 = SMITHWATERMAN(rev_sequence2, sequence_between_fw_R1, 0, 2).Item1;
             // Find_approximate returning 200 for both reads means neither read matches within the
             // allowed 2 mismatches; one matching read is enough to accept REF.
             if(position1 == 200 && position2 == 200)
@@ -112,8 +112,8 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
         if(length_between_alt == rev_sequence1.Length) // same length as ALT
         {
             var sequence_between_fw_R2 = fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt);
-            var position1 = Find_approximate(rev_sequence1, sequence_between_fw_R2, 0, 2).Item1;
-            var position2 = Find_approximate(rev_sequence2, sequence_between_fw_R2, 0, 2).Item1;
+            var position1 = SMITHWATERMAN(rev_sequence1, sequence_between_fw_R2, 0, 2).Item1;
+            var position2 = SMITHWATERMAN(rev_sequence2, sequence_between_fw_R2, 0, 2).Item1;
             if(position1 == 200 && position2 == 200)
             {
                 conversionResult.PE_conflicting++;
@@ -130,7 +130,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             rev_sequence1_notdash_ref,
             diff_count_ref,
             dash_count_ref,
-            check1) = Convert_to_notdash(fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref), rev_sequence1);
+            check1) = NEEDLEMANWUNSCH(fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref), rev_sequence1);
         // The dash count returned by Convert_to_notdash is replaced by counting '-' in both
         // aligned strings; Split yields one more piece than separators, hence the -1 on each.
         dash_count_ref = ref_sequence_notdash.Split('-').Length-1 + rev_sequence1_notdash_ref.Split('-').Length-1;
@@ -139,7 +139,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             rev_sequence1_notdash_alt,
             diff_count_alt,
             dash_count_alt,
-            check2) = Convert_to_notdash(fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt), rev_sequence1);
+            check2) = NEEDLEMANWUNSCH(fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt), rev_sequence1);
         dash_count_alt = alt_sequence_notdash.Split('-').Length-1 + rev_sequence1_notdash_alt.Split('-').Length-1;
         
         bool conflict_exception_check = false;

@@ -13,7 +13,7 @@ namespace ZALMERA.FASTQConverter.Handler.Common
         {
 
             results.number_pe += 1;
-            if (!CheckQualityTreshold(request.Index1_quality, request.Index2_quality, request.Read1_quality, request.Read2_quality))
+            if (!MaskedCheckFilter(request.Index1_quality, request.Index2_quality, request.Read1_quality, request.Read2_quality))
             {
                 // If reads base sequence at least once go under desirable quality,
                 // the entire read is discarded

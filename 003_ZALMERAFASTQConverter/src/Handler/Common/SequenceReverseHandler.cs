@@ -10,7 +10,7 @@ namespace ZALMERA.FASTQConverter.Handler.Common
             string sequence1;
             string sequence2;
             // Orientation uses only the read 1 strand flag for both reads.
-            ConvertHandler(request.Read1_bases, request.Read2_bases, request.Read1_is_reverse,out sequence1,out sequence2);
+            GetRCNucletoideSequence(request.Read1_bases, request.Read2_bases, request.Read1_is_reverse,out sequence1,out sequence2);
 
             // Sequence fields are overwritten before forwarding, so later steps read the oriented
             // bases.

@@ -6,7 +6,6 @@ using ZALMERA.FASTQConverter.Model;
 using ZALMERA.Model.V2;
 using ZALMERA.Model;
 
-using Utility;
 
 /// <summary>
 /// Sets the per-read allowance from the matched marker's configured value and then passes the read

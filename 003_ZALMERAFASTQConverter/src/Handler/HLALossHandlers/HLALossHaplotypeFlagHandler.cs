@@ -107,8 +107,8 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
         if (P1R1_count == len_P1R1)
         {
             string P_ref = A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count);
-            int R1_ref_start = Find_Approximate_Match(P1R1, P_ref, 0, 2).Item1;
-            int R2_ref_start = Find_Approximate_Match(P1R2, P_ref, 0, 2).Item1;
+            int R1_ref_start = SMITHWATERMAN(P1R1, P_ref, 0, 2).Item1;
+            int R2_ref_start = SMITHWATERMAN(P1R2, P_ref, 0, 2).Item1;
             // Item1 is 200 on no match; one matching read is enough to count the pair.
             if (R1_ref_start == 200 & R2_ref_start == 200)
             {
@@ -127,8 +127,8 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
         if (P1R2_count == len_P1R1)
         {
             string P_alt = A_13[A_8].Substring(A_14[A_8][0].Length, P1R2_count);
-            int R1_alt_start = Find_Approximate_Match(P1R1, P_alt, 0, 2).Item1;
-            int R2_alt_start = Find_Approximate_Match(P1R2, P_alt, 0, 2).Item1;
+            int R1_alt_start = SMITHWATERMAN(P1R1, P_alt, 0, 2).Item1;
+            int R2_alt_start = SMITHWATERMAN(P1R2, P_alt, 0, 2).Item1;
             if (R1_alt_start == 200 & R2_alt_start == 200)
             {
                 A_16.PE_conflicting++;
@@ -145,10 +145,10 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
         // reference against read1
         string P1R1_temp = A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count);
 
-        var P1R1_obj = Parse_Primer_Reads(P1R1_temp, P1R1);
-        string P1R1_primer = P1R1_obj.primer;
-        string P1R1_read = P1R1_obj.read;
-        int P1R1_primer_start = P1R1_obj.primer_start;
+        var P1R1_obj = NEEDLEMANWUNSCH(P1R1_temp, P1R1);
+        string P1R1_primer = P1R1_obj.Item1;
+        string P1R1_read = P1R1_obj.Item2;
+        int P1R1_primer_start = P1R1_obj.Item3;
         // Gap count is the number of '-' characters in both aligned strings, e.g. "AC-G" and
         // "A-CG" give 2.
         int P1R1_extra_indel = P1R1_primer.Split('-').Length - 1 + P1R1_read.Split('-').Length - 1;
@@ -156,10 +156,10 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
         // alternative against read1
         string P2R1_temp = A_13[A_8].Substring(A_14[A_8][0].Length, P1R2_count);
 
-        var P2R1_obj = Parse_Primer_Reads(P2R1_temp, P1R1);
-        string P2R1_primer = P2R1_obj.primer;
-        string P2R1_read = P2R1_obj.read;
-        int P2R1_primer_start = P2R1_obj.primer_start;
+        var P2R1_obj = NEEDLEMANWUNSCH(P2R1_temp, P1R1);
+        string P2R1_primer = P2R1_obj.Item1;
+        string P2R1_read = P2R1_obj.Item2;
+        int P2R1_primer_start = P2R1_obj.Item3;
         int P2R1_extra_indel = P2R1_primer.Split('-').Length - 1 + P2R1_read.Split('-').Length - 1;
 
         bool exception = false;
@@ -169,8 +169,8 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
         if (A_8 == "Marker4" || A_8 == "Marker17" || A_8 == "Marker23")
         {
             var exception_result1 = ZALMERA.FASTQConverter.Model.ExceptionalReads.CheckExceptionsType2(A_15, A_8, A_10, A_11);
-            exception = exception_result1.reads_available;
-            R1_found = exception_result1.R1_found;
+            exception = exception_result1.Item1;
+            R1_found = exception_result1.Item2;
         }
 
         Fill_Haps_Conflict(A_8, A_9,
