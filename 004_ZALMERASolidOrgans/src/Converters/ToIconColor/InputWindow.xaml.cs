@@ -10,8 +10,7 @@ namespace ZALMERA.SolidOrgans.Converters.ToIconColor
         private InputViewModel vm;
 
         /// <summary>
-        /// Reads the view model's OutputCode, which the shown view model never sets, so it stays
-        /// null unless set elsewhere.
+        /// The activation key typed into the window, read by the caller after the dialog closes.
         /// </summary>
         public string outputCode { get { return vm.OutputCode; } }
 
