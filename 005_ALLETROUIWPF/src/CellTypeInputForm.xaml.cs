@@ -1,7 +1,4 @@
 using ZALMERA.Model.OtherModels;
-using ZALMERA.Model.TreatmentModels;
-using ZALMERA.UI.InputForms;
-using ZALMERA.UI.WPF.CustomControls;
 using System.Windows;
 using System.Windows.Controls;
 

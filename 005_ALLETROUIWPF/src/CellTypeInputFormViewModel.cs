@@ -1,8 +1,5 @@
 using ZALMERA.Common;
 using ZALMERA.Model.OtherModels;
-using ZALMERA.Model.TreatmentModels;
-using ZALMERA.UI.MVVM.ViewModels.InputFormViewModels.OtherModelsViewModels;
-using ZALMERA.UI.Stores;
 using System.Text.RegularExpressions;
 using System.Windows;
 

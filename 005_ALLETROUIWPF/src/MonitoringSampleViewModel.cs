@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using ZALMERA.Model;
 using ZALMERA.Common;
-using Text = ZALMERA.Common.Text;
-using ZALMERA.UI.WPF;
 using ZALMERA.Model.OtherModels;
 
 namespace ALLETRO.UI.WPF

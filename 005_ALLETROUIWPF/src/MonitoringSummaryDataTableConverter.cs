@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Data;
 using ZALMERA.Model;
+using ModelV3 = ZALMERA.Model.ModelV3;
 
 namespace ALLETRO.UI.WPF
 {

@@ -1,4 +1,3 @@
-using ZALMERA.Locale;
 using ZALMERA.Model;
 using System;
 using System.Collections.Generic;

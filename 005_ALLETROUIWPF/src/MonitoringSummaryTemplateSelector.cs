@@ -1,4 +1,3 @@
-using ZALMERA.Locale;
 using ZALMERA.Model;
 using System.Windows;
 using System.Windows.Controls;

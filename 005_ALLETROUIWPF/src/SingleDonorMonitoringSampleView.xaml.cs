@@ -96,8 +96,8 @@ public class WarningTypeConverter : IValueConverter
 
         WarningLevel warningType = (WarningLevel)value;
 
-        bool low = (warningType == WarningLevel.LowWarning);
-        bool minimal = (warningType == WarningLevel.Uninformative);
+        bool low = (warningType == WarningLevel.Warning);
+        bool minimal = (warningType == WarningLevel.Error);
 
         object? obj;
 

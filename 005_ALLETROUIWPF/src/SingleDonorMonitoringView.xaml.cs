@@ -75,7 +75,7 @@ namespace ALLETRO.UI.WPF
                 // Each call receives its own copy of the informativity table as a List, so the
                 // generator works on a snapshot rather than the observable collection.
                 ListOfInformativeMarkersRecipient = ALLETRO.UI.WPF.Reporting.Reports.MonitoringMarkerRowGenerator.SingleDonor.GenerateItemsSourceFor(selectedTimepoints, kit, InformativeFor.Recipient, InformativityTable.ToList());
-                ListOfInformativeMarkersDonor = ALLETRO.UI.WPF.Reporting.Reports.MonitoringMarkerRowGenerator.SingleDonor.GenerateItemsSourceFor(selectedTimepoints, kit, InformativeFor.Donor, InformativityTable.ToList());
+                ListOfInformativeMarkersDonor = ALLETRO.UI.WPF.Reporting.Reports.MonitoringMarkerRowGenerator.SingleDonor.GenerateItemsSourceFor(selectedTimepoints, kit, InformativeFor.Donor1, InformativityTable.ToList());
             }
             // The uninformative list is always generated, even when no marker is informative.
             ListOfUninformativeMarkers = ALLETRO.UI.WPF.Reporting.Reports.MonitoringMarkerRowGenerator.SingleDonor.GenerateUnindormativeItemsSource(selectedTimepoints, kit, InformativityTable.ToList());

@@ -1,4 +1,3 @@
-using ZALMERA.Locale;
 using ZALMERA.Model;
 using ZALMERA.Model.OtherModels;
 using System.Collections.Generic;

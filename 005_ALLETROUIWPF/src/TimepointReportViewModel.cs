@@ -170,11 +170,11 @@ namespace ALLETRO.UI.WPF
                 row.Donor = informativity.Donor1Stat;
                 row.Donor2 = informativity.Donor2Stat;
                 // The two assignments below overwrite these, so every row here ends with
-                // IsInformative false and InformativeFor None.
+                // IsInformative false and InformativeFor Uninformative.
                 row.IsInformative = true;
                 row.InformativeFor = GetInformativeFor(informativity);
                 row.IsInformative = false;
-                row.InformativeFor = InformativeFor.None;
+                row.InformativeFor = InformativeFor.Uninformative;
                 // Without samples, Cells stays unassigned, matching the informative rows.
                 bool hasMsaples = CurrentTimepoint.MonitoringSamples.Count != 0;
 
