@@ -43,7 +43,7 @@ namespace ZALMERA.Traceability.Services
                 case true:
                     project.Logging.SetLogsValidationState(false);
                     project.Logging.ProjectLogs = [];
-                    CreateInitialProjectLog(new(Constants.ActionDetailTypes.LogAction.NewProject), project, logUser);
+                    CreateInitialProjectLog(new(Models.Constants.ActionDetailTypes.LogAction.NewProject), project, logUser);
                     break;
             }
 

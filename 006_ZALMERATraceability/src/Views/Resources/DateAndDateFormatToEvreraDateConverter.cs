@@ -27,7 +27,7 @@ namespace ZALMERA.Traceability.Views.Resources
             catch (Exception)
             {
                 var dateValue = (DateTime)values[0];
-                return dateValue.ToEvreraDate();
+                return dateValue.ToEvreraDate(null);
             }
         }
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
