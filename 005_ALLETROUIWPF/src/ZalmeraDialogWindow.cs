@@ -10,9 +10,21 @@ namespace ALLETRO.UI.WPF
     {
         public ZalmeraDialogWindow()
         {
-            // Most dialogs give no size in their XAML, so they take the size of their content.
-            SizeToContent = SizeToContent.WidthAndHeight;
             ShowInTaskbar = false;
+        }
+
+        /// <summary>
+        /// Runs once the XAML is loaded: a dialog whose XAML gives no size takes the size of its
+        /// content.
+        /// </summary>
+        protected override void OnInitialized(EventArgs e)
+        {
+            if (double.IsNaN(Width) && double.IsNaN(Height) && SizeToContent == SizeToContent.Manual)
+            {
+                SizeToContent = SizeToContent.WidthAndHeight;
+            }
+
+            base.OnInitialized(e);
         }
     }
 }
