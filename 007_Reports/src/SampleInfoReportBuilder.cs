@@ -3,7 +3,6 @@ using System.Drawing;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Reports.BuildersSO;
-using ZALMERA.Reports.BuildersSO.Converters;
 using DevExpress.Utils;
 using DevExpress.XtraReports.UI;
 

@@ -10,13 +10,13 @@ namespace ZALMERA.Reports;
 public class TimepointDualDonorReportBuilder : ReportBuilderBase, IReportHelper
 {
     private SelectedIndividual _selectedIndividual;
-    private Timepoint _timepoint;
+    private Model.Timepoint _timepoint;
     private ProjectV3 _projectV3;
 
     /// <summary>
     /// Constructor for the <see cref="TimepointDualDonorReportBuilder"/> class.
     /// </summary>
-    public TimepointDualDonorReportBuilder(ProjectV3 projectV3, Timepoint timepoint, SelectedIndividual selectedIndividual, ApplicationSettingsV3 settings, ApplicationConfiguration appConfig)
+    public TimepointDualDonorReportBuilder(ProjectV3 projectV3, Model.Timepoint timepoint, SelectedIndividual selectedIndividual, ApplicationSettingsV3 settings, ApplicationConfiguration appConfig)
         : base(settings, appConfig)
     {
         _selectedIndividual = selectedIndividual;

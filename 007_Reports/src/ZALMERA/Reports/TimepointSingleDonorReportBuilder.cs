@@ -1,4 +1,3 @@
-using ZALMERA.Logic;
 using ZALMERA.Model;
 using ZALMERA.Reports.Builders;
 
@@ -11,11 +10,11 @@ public class TimepointSingleDonorReportBuilder : ReportBuilderBase, IReportHelpe
 
 	private SelectedIndividual _selectedIndividual { get; set; }
 
-	private Timepoint _timepoint { get; set; }
+	private Model.Timepoint _timepoint { get; set; }
 
 	private ProjectV3 _projectV3 { get; set; }
 
-	public TimepointSingleDonorReportBuilder(ProjectV3 projectV3, Timepoint timepoint, SelectedIndividual selectedIndividual, ApplicationSettingsV3 settings, ApplicationConfiguration appConfig) : base(settings, appConfig) {
+	public TimepointSingleDonorReportBuilder(ProjectV3 projectV3, Model.Timepoint timepoint, SelectedIndividual selectedIndividual, ApplicationSettingsV3 settings, ApplicationConfiguration appConfig) : base(settings, appConfig) {
 
 		_selectedIndividual = selectedIndividual;
 
@@ -64,7 +63,7 @@ public class TimepointSingleDonorReportBuilder : ReportBuilderBase, IReportHelpe
 
 		// The display name is built from the project id and the timepoint name, so it differs per
 		// project and timepoint.
-		Report.DisplayName = Logic.ReportNameGenerator.GetReportFileName("Timepoint report", _projectV3.GetProjectId(), _timepoint.Name);
+		Report.DisplayName = ReportNameGenerator.GetReportFileName("Timepoint report", _projectV3.GetProjectId(), _timepoint.Name);
 
 		return Report;
 	}

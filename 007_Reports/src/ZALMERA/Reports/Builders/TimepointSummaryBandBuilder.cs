@@ -13,7 +13,7 @@ namespace ZALMERA.Reports.Builders;
 /// </summary>
 public class TimepointSummaryBandBuilder
 {
-    public static DetailReportBand GetTimepointSummaryTableBand(Timepoint timepoint, ApplicationSettingsV3 settings, SelectedIndividual selectedIndividual, float tableSize)
+    public static DetailReportBand GetTimepointSummaryTableBand(Model.Timepoint timepoint, ApplicationSettingsV3 settings, SelectedIndividual selectedIndividual, float tableSize)
     {
         var groupHeader = new GroupHeaderBand()
         {
@@ -38,7 +38,7 @@ public class TimepointSummaryBandBuilder
         return detailReport;
     }
 
-    private static XRTable GetTable(Timepoint timepoint, ApplicationSettingsV3 applicationSettings, SelectedIndividual selectedIndividual, float tableSize)
+    private static XRTable GetTable(Model.Timepoint timepoint, ApplicationSettingsV3 applicationSettings, SelectedIndividual selectedIndividual, float tableSize)
     {
         var headers = ReportStrings.GetTimepointSummaryTableHeaders(selectedIndividual);
         // The column count is fixed at five to match the five cells added to each sample row.

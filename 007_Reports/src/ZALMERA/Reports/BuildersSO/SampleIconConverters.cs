@@ -1,6 +1,5 @@
 using ZALMERA.Model.Extensions;
 using ZALMERA.Model.ModelSolidOrgans;
-using ZALMERA.Model.Statistics;
 using DevExpress.XtraReports.UI;
 using System;
 

@@ -1,7 +1,6 @@
 using DevExpress.XtraReports.UI;
 
 using ZALMERA.Model;
-using ZALMERA.Reports.Builders.Utils;
 using ZALMERA.Model.Enums;
 
 namespace ZALMERA.Reports.Builders.MonitoringSample

@@ -1,6 +1,5 @@
 using ZALMERA.Model;
 using ZALMERA.Model.ModelChimPlus;
-using ZALMERA.Reports.BuildersChimPlus.ChimPlusGeneralBuilders;
 using ZALMERA.Reports.BuildersChimPlus.GeneralBuilders;
 using DevExpress.XtraReports.UI;
 using System.Linq;

@@ -1,6 +1,5 @@
 using ZALMERA.Model;
 using ZALMERA.Model.ModelChimPlus;
-using ZALMERA.Reports.BuildersChimPlus.ChimPlusGeneralBuilders;
 using ZALMERA.Reports.BuildersChimPlus.GeneralBuilders;
 using DevExpress.XtraReports.UI;
 
@@ -41,7 +40,7 @@ public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? s
 
         PageHeaderBand titleBand = ReportHeaderBuilder.CreateReportHeaderForProject(_settingsChimPlus, _appConfig, "Project report", _project);
 
-        DetailReportBand projectComment = CommentBandBuilder.GetCommentBand("Project comment",
+        DetailReportBand projectComment = DetailReportFactory.BuildDetailReport("Project comment",
             _project.ProjectDetails.Comment);
 
         DetailReportBand monitoringOverviewReport = ProjectMonitoringOverviewBandBuilder.GetMonitoringOverviewTableBand(_project,

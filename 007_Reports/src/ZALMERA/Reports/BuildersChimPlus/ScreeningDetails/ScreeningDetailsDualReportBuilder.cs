@@ -4,7 +4,6 @@ using ZALMERA.Model;
 using ZALMERA.Model.ModelChimPlus;
 using ZALMERA.Model.ModelReShapers;
 using ZALMERA.Reports.BuildersChimPlus.GeneralBuilders;
-using ZALMERA.Reports.HelpersChimPlus;
 
 namespace ZALMERA.Reports.BuildersChimPlus.ScreeningDetails;
 

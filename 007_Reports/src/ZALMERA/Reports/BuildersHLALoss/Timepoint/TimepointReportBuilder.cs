@@ -1,7 +1,5 @@
 using ZALMERA.Model.ModelHLALoss;
-using ZALMERA.Model.ReportTable;
 using ZALMERA.Model;
-using ZALMERA.Reports.Helpers;
 using System.Collections.Generic;
 using DevExpress.XtraReports.UI;
 using ZALMERA.Reports.BuildersHLALoss.GeneralBuilders;

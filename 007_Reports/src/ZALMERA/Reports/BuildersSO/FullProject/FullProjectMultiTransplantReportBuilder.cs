@@ -1,5 +1,4 @@
 using ZALMERA.Model;
-using ZALMERA.Model.VariablesListSO;
 using DevExpress.XtraReports.UI;
 
 namespace ZALMERA.Reports.BuildersSO.FullProject;

@@ -1,6 +1,5 @@
 using ZALMERA.Model;
 using ZALMERA.Model.ModelSolidOrgans;
-using ZALMERA.Model.VariablesListSO;
 using DevExpress.XtraReports.UI;
 
 namespace ZALMERA.Reports.BuildersSO.MonitoringSample;

@@ -3,8 +3,6 @@ using ZALMERA.Model.ModelReShapers;
 using ZALMERA.Model.ModelSolidOrgans;
 using DevExpress.XtraReports.UI;
 using System.Collections.Generic;
-using static ZALMERA.Model.Helpers.ReportHelper.CoBrandedFooterHelper;
-using static ZALMERA.Reports.BuildersSO.SharedBand;
 
 namespace ZALMERA.Reports.BuildersSO.ScreeningDetails
 {
