@@ -216,16 +216,16 @@ internal class
                                                                                                  // branch and return early. They share one formatted
                                                                                                  // value.
                                                                                                  case SelectedIndividual.Donor1:
-                                                                                                 case SelectedIndividual.Donor2:
+                                                                                                 case SelectedIndividual.Donor:
                                                                                                      // This returns directly, without using the local
                                                                                                      // average, so the shared formatting call at the end
-                                                                                                     // only runs for the Donor3 case.
+                                                                                                     // only runs for the Donor2 case.
                                                                                                      return A_Sample.AVGChimerismForDonor1.ToEvreraFloat ( A_Settings.SelectedNumberOfDecimalPoints );
             
                                                                                                  // This is the only case that assigns average and
                                                                                                  // breaks out of the switch to reach the final
                                                                                                  // return.
-                                                                                                 case SelectedIndividual.Donor3:
+                                                                                                 case SelectedIndividual.Donor2:
                                                                                                      // A missing value becomes NaN. That way the nullable
                                                                                                      // is turned into a plain float before the shared
                                                                                                      // ToEvreraFloat call, instead of being passed on

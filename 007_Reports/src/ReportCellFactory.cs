@@ -123,6 +123,14 @@ internal class ReportCellFactory
         };
     }
 
+    /// <summary>
+    /// A text cell with the default font, alignment and height and the given borders.
+    /// </summary>
+    internal static XRTableCell CreateTextCell(string text, float width, BorderSides borders)
+    {
+        return CreateTextCell(text, width, "AvenirNext LT Pro Regular", borders: borders);
+    }
+
     internal static XRTableCell CreateTitleCell(string text, float width)
     {
         // Title cells always use a bottom border at the fixed 16-unit height, whatever border
@@ -204,34 +212,24 @@ internal class ReportCellFactory
 
     /// <summary>
     /// Maps the model's border choice onto the printing border flags. Default means a bottom border
-    /// only. Any value not listed falls through to no border.
+    /// only; every other value draws each side it holds, so the corner pairs, All and values
+    /// combined with | get all their sides.
     /// </summary>
     private static DevExpress.XtraPrinting.BorderSide ToBorderSide(BorderSides borders = BorderSides.Default)
     {
-        switch (borders)
-        {
-            case BorderSides.TopAndRight:
-                return DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right;
-            case BorderSides.None:
-                return DevExpress.XtraPrinting.BorderSide.None;
-            case BorderSides.Default:
-                return DevExpress.XtraPrinting.BorderSide.Bottom;
-            case BorderSides.BottomAndLeft:
-                return DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Bottom;
-            case BorderSides.BottomAndRight:
-                return DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
-            case BorderSides.TopAndLeft:
-                return DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Top;
-            case BorderSides.Left:
-                return DevExpress.XtraPrinting.BorderSide.Left;
-            case BorderSides.Right:
-                return DevExpress.XtraPrinting.BorderSide.Right;
-            case BorderSides.Top:
-                return DevExpress.XtraPrinting.BorderSide.Top;
-            // Unmapped enum values draw no border rather than throwing.
-            default:
-                return DevExpress.XtraPrinting.BorderSide.None;
-        }
+        if (borders == BorderSides.Default)
+            return DevExpress.XtraPrinting.BorderSide.Bottom;
+
+        var sides = DevExpress.XtraPrinting.BorderSide.None;
+        if (borders.HasFlag(BorderSides.Left))
+            sides |= DevExpress.XtraPrinting.BorderSide.Left;
+        if (borders.HasFlag(BorderSides.Top))
+            sides |= DevExpress.XtraPrinting.BorderSide.Top;
+        if (borders.HasFlag(BorderSides.Right))
+            sides |= DevExpress.XtraPrinting.BorderSide.Right;
+        if (borders.HasFlag(BorderSides.Bottom))
+            sides |= DevExpress.XtraPrinting.BorderSide.Bottom;
+        return sides;
     }
 
     internal static XRLabel CreateLabel(

@@ -181,7 +181,7 @@ internal class SampleInfoReportBuilder
     }
 
     /// <summary>
-    /// Recipient_Donor1 reports the Donor1 value. Donor2 has no value for single-donor samples, so
+    /// Donor (the one donor of a single transplant) reports the Donor1 value. Donor2 has no value for single-donor samples, so
     /// null becomes NaN and the formatting of NaN decides what appears. Any other selection falls
     /// back to the recipient value.
     /// </summary>
@@ -193,7 +193,7 @@ internal class SampleInfoReportBuilder
             case SelectedIndividual.Recipient:
                 return cVChimerismForRecipient;
             case SelectedIndividual.Donor1:
-            case SelectedIndividual.Recipient_Donor1:
+            case SelectedIndividual.Donor:
                 return cVChimerismForDonor1;
             case SelectedIndividual.Donor2:
                 return cVChimerismForDonor2 ?? float.NaN;

@@ -9,6 +9,7 @@ using System.Linq;
 using ZALMERA.Model.ModelReShapers;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Reports.BuildersSO;
+using ScreeningDetails = ZALMERA.Reports.BuildersSO.ScreeningDetails;
 
 /// <summary>
 /// Builds the screening section of the printed report: one header band that repeats on every page,

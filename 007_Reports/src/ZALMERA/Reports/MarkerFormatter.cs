@@ -100,6 +100,16 @@ internal class MarkerFormatter
         return pictureIcon;
     }
 
+    /// <summary>
+    /// The screening flags as text, written as the exports write them: the flag's code when it is
+    /// set, "None" when it is clear.
+    /// </summary>
+    public static string GetUVAsString(ScreeningSampleMarkerV3 marker) => marker.HasUnexpectedVaf ? "UV" : "None";
+
+    public static string GetBNAsString(ScreeningSampleMarkerV3 marker) => marker.HasBackgroundNoise ? "BN" : "None";
+
+    public static string GetCoverageAsString(ScreeningSampleMarkerV3 marker) => marker.HasLowCoverage ? "LC" : "None";
+
     [ExcludeFromCodeCoverage] // remove to include in coverage measurements.
     internal static XRCheckBox CreateUsedCheckBox(MonitoringSampleMarkerV3 marker)
     {

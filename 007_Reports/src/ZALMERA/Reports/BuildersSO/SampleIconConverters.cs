@@ -5,14 +5,14 @@ using System;
 
 namespace ZALMERA.Reports.BuildersSO
 {
-    public class SampleIconConverters
+    public static class SampleIconConverters
     {
         /// <summary>
         /// Maps the sample's average noisy reads to a 16x16 icon: missing or above the error
         /// threshold gives the third image, above the warning threshold the second, otherwise the
         /// first.
         /// </summary>
-        public static XRPictureBox ConvertAverageNoisyReadsToIcon(MonitoringSampleSO sample, Model.SelectedIndividual selectedIndividual)
+        public static XRPictureBox ConvertAverageNoisyReadsToIcon(this MonitoringSampleSO sample, Model.SelectedIndividual selectedIndividual)
         {
 
             XRPictureBox averageNoisyReadsIcon;
@@ -58,7 +58,7 @@ namespace ZALMERA.Reports.BuildersSO
         /// Only an explicit false gives the first image; an unknown mix-up state is shown the same
         /// as a detected one.
         /// </summary>
-        public static XRPictureBox ConvertSampleHasMixupToIcon(MonitoringSampleSO sample)
+        public static XRPictureBox ConvertSampleHasMixupToIcon(this MonitoringSampleSO sample)
         {
             XRPictureBox? ConversionBasedOnExistingMixupExists = null;
             try
@@ -95,10 +95,18 @@ namespace ZALMERA.Reports.BuildersSO
         }
 
         /// <summary>
+        /// Text beside the mix-up icon: only an explicit true gives "Yes".
+        /// </summary>
+        public static string ConvertSampleHasMixupToString(this MonitoringSampleSO sample)
+        {
+            return sample.HasPossibleMixup == true ? "Yes" : "No";
+        }
+
+        /// <summary>
         /// Same cascade as the noise converters but inverted: low clean reads are the problem, so
         /// the checks are "below error" then "within warning".
         /// </summary>
-        public static XRPictureBox ConvertTotalAverageReadsToIcon(MonitoringSampleSO sample, Model.SelectedIndividual selectedIndividual)
+        public static XRPictureBox ConvertTotalAverageReadsToIcon(this MonitoringSampleSO sample, Model.SelectedIndividual selectedIndividual)
         {
             XRPictureBox averageReadsIcon;
             double sampleAverageCleanReads = (double)sample.GetSampleAverageCleanReads(selectedIndividual);

@@ -364,15 +364,15 @@ public class MonitoringSampleBandBuilder
 
             // SMU, noise and coverage are shown as picture cells holding symbols from
             // MarkerFormatter, not as text.
-            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetSmuSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateMixupMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(SMU);
-            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetNoiseSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateNoiseMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Noise);
-            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetCoverageSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateLowCoverageMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Coverage);
             // Only informative rows get a "Used" checkbox. The uninformative tables put an empty
             // text cell of the same width here, so the columns stay aligned.
-            XRTableCell Used = ReportCellFactory.CreateCheckBoxCell(MarkerFormatter.GetUsedCheckBox(marker), dim5.Width, BorderSides.All);
+            XRTableCell Used = ReportCellFactory.CreateCheckBoxCell(MarkerFormatter.CreateUsedCheckBox(marker), dim5.Width, BorderSides.All);
             row.Cells.Add(Used);
             table.Rows.Add(row);
         }
@@ -433,11 +433,11 @@ public class MonitoringSampleBandBuilder
             XRTableCell Total = ReportCellFactory.CreateTextCell(marker.TOT_HITS, dim1.Width, tableRow.Name, fontSize, fontStyle, textAlignment, rowHeight, BorderSides.All, 0);
             row.Cells.Add(Total);
 
-            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetSmuSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateMixupMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(SMU);
-            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetNoiseSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateNoiseMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Noise);
-            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetCoverageSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateLowCoverageMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Coverage);
             // This empty cell keeps the 60-unit "Used" column, so the row width stays at 720.
             XRTableCell Used = ReportCellFactory.CreateTextCell(string.Empty, dim5.Width, tableRow.Name, fontSize, fontStyle, textAlignment, rowHeight, BorderSides.All, 0);
@@ -508,14 +508,14 @@ public class MonitoringSampleBandBuilder
             XRTableCell Total = ReportCellFactory.CreateTextCell(marker.TOT_HITS, dim1.Width, tableRow.Name, fontSize, fontStyle, textAlignment, rowHeight, BorderSides.All, 0);
             row.Cells.Add(Total);
 
-            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetSmuSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateMixupMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(SMU);
-            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetNoiseSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateNoiseMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Noise);
-            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetCoverageSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateLowCoverageMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Coverage);
             // The "Used" column is 40 wide in the dual layout, against 60 in the single layout.
-            XRTableCell Used = ReportCellFactory.CreateCheckBoxCell(MarkerFormatter.GetUsedCheckBox(marker), dim4.Width, BorderSides.All);
+            XRTableCell Used = ReportCellFactory.CreateCheckBoxCell(MarkerFormatter.CreateUsedCheckBox(marker), dim4.Width, BorderSides.All);
             row.Cells.Add(Used);
             table.Rows.Add(row);
         }
@@ -576,11 +576,11 @@ public class MonitoringSampleBandBuilder
             XRTableCell Total = ReportCellFactory.CreateTextCell(marker.TOT_HITS, dim1.Width, tableRow.Name, fontSize, fontStyle, textAlignment, rowHeight, BorderSides.All, 0);
             row.Cells.Add(Total);
 
-            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetSmuSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell SMU = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateMixupMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(SMU);
-            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetNoiseSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Noise = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateNoiseMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Noise);
-            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.GetCoverageSymbol(marker), dim1.Width, BorderSides.All);
+            XRTableCell Coverage = ReportCellFactory.CreatePictureCell(MarkerFormatter.CreateLowCoverageMarker(marker), dim1.Width, BorderSides.All);
             row.Cells.Add(Coverage);
             // This empty cell takes the place of the "Used" checkbox and keeps the 40-unit width.
             XRTableCell Used = ReportCellFactory.CreateTextCell(string.Empty, dim4.Width, tableRow.Name, fontSize, fontStyle, textAlignment, rowHeight, BorderSides.All, 0);

@@ -321,17 +321,17 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
 
                 // UV, BN and coverage use the short CreateTextCell overload, taking its default
                 // font and alignment.
-                var rec_uv = ReportCellFactory.CreateTextCell(result.RecipientMarker.GetU(),
+                var rec_uv = ReportCellFactory.CreateTextCell(MarkerFormatter.GetUVAsString(result.RecipientMarker),
                         Columns.ColumnWidth(3),
                         BorderSides.Left);
                 row.Cells.Add(rec_uv);
 
-                var rec_bn = ReportCellFactory.CreateTextCell(result.RecipientMarker.GetB(),
+                var rec_bn = ReportCellFactory.CreateTextCell(MarkerFormatter.GetBNAsString(result.RecipientMarker),
                         Columns.ColumnWidth(4),
                         BorderSides.Left);
                 row.Cells.Add(rec_bn);
 
-                var reciptient_coverage = ReportCellFactory.CreateTextCell(result.RecipientMarker.GetCoverage(),
+                var reciptient_coverage = ReportCellFactory.CreateTextCell(MarkerFormatter.GetCoverageAsString(result.RecipientMarker),
                         Columns.ColumnWidth(5),
                         BorderSides.Left | BorderSides.Right);//borders = across recipient columns
                 row.Cells.Add(reciptient_coverage);
@@ -357,19 +357,19 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
                 row.Cells.Add(Don1VAFcell);
 
                 //don1 uv
-                var don1_uv = ReportCellFactory.CreateTextCell(result.Donor1Marker.GetU(),
+                var don1_uv = ReportCellFactory.CreateTextCell(MarkerFormatter.GetUVAsString(result.Donor1Marker),
                         Columns.ColumnWidth(8),
                         BorderSides.Left);
                 row.Cells.Add(don1_uv);
 
                 //don1 bn
-                var don1_bn = ReportCellFactory.CreateTextCell(result.Donor1Marker.GetB(),
+                var don1_bn = ReportCellFactory.CreateTextCell(MarkerFormatter.GetBNAsString(result.Donor1Marker),
                         Columns.ColumnWidth(9),
                         BorderSides.Left);
                 row.Cells.Add(don1_bn);
 
                 //don1 coverage
-                var don1_coverage = ReportCellFactory.CreateTextCell(result.Donor1Marker.GetCoverage(),
+                var don1_coverage = ReportCellFactory.CreateTextCell(MarkerFormatter.GetCoverageAsString(result.Donor1Marker),
                         Columns.ColumnWidth(10),
                     BorderSides.Left | BorderSides.Right);//borders = across don1 columns
                 row.Cells.Add(don1_coverage);
@@ -393,17 +393,17 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
                         5);
                 row.Cells.Add(Don2VAFcell);
 
-                var don2_uv = ReportCellFactory.CreateTextCell(result.Donor2Marker.GetU(),
+                var don2_uv = ReportCellFactory.CreateTextCell(MarkerFormatter.GetUVAsString(result.Donor2Marker),
                         Columns.ColumnWidth(13),
                         BorderSides.Left);
                 row.Cells.Add(don2_uv);
 
-                var don2_bn = ReportCellFactory.CreateTextCell(result.Donor2Marker.GetB(),
+                var don2_bn = ReportCellFactory.CreateTextCell(MarkerFormatter.GetBNAsString(result.Donor2Marker),
                         Columns.ColumnWidth(14),
                         BorderSides.Left);
                 row.Cells.Add(don2_bn);
 
-                var don2_coverage = ReportCellFactory.CreateTextCell(result.Donor2Marker.GetCoverage(),
+                var don2_coverage = ReportCellFactory.CreateTextCell(MarkerFormatter.GetCoverageAsString(result.Donor2Marker),
                         Columns.ColumnWidth(15),
                         BorderSides.Left);
 

@@ -219,14 +219,14 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
 
                 tableRow.Cells.Add(cellRecVAF);
 
-                var cellRecUV = ReportCellFactory.CreateBorderedCell(
+                var cellRecUV = ReportCellFactory.CreateTextCell(
                     MarkerFormatter.GetUVAsString(row.RecipientMarker),
                     Columns.CompactColumnWidth(3),
                     BorderSides.Top | BorderSides.Bottom);
 
                 tableRow.Cells.Add(cellRecUV);
 
-                var cellRecBN = ReportCellFactory.CreateBorderedCell(
+                var cellRecBN = ReportCellFactory.CreateTextCell(
                       MarkerFormatter.GetBNAsString(row.RecipientMarker),
                       Columns.CompactColumnWidth(4),
                       BorderSides.Top | BorderSides.Bottom);
@@ -235,7 +235,7 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
 
                 // Only the recipient coverage cell gets a right border, closing the recipient
                 // block before the donor columns.
-                var cellRecCoverage = ReportCellFactory.CreateBorderedCell(
+                var cellRecCoverage = ReportCellFactory.CreateTextCell(
                       MarkerFormatter.GetCoverageAsString(row.RecipientMarker),
                       Columns.CompactColumnWidth(5),
                       BorderSides.Top | BorderSides.Bottom | BorderSides.Right);
@@ -260,21 +260,21 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
 
                 tableRow.Cells.Add(cellDonVAF);
 
-                var cellDonUV = ReportCellFactory.CreateBorderedCell(
+                var cellDonUV = ReportCellFactory.CreateTextCell(
                     MarkerFormatter.GetUVAsString(row.Donor1Marker),
                     Columns.CompactColumnWidth(8),
                     BorderSides.Top | BorderSides.Bottom);
 
                 tableRow.Cells.Add(cellDonUV);
 
-                var cellDonBN = ReportCellFactory.CreateBorderedCell(
+                var cellDonBN = ReportCellFactory.CreateTextCell(
                      MarkerFormatter.GetBNAsString(row.Donor1Marker),
                      Columns.CompactColumnWidth(9),
                      BorderSides.Top | BorderSides.Bottom);
 
                 tableRow.Cells.Add(cellDonBN);
 
-                var cellDonCoverage = ReportCellFactory.CreateBorderedCell(
+                var cellDonCoverage = ReportCellFactory.CreateTextCell(
                      MarkerFormatter.GetCoverageAsString(row.Donor1Marker),
                      Columns.CompactColumnWidth(10),
                      BorderSides.Top | BorderSides.Bottom);

@@ -43,7 +43,7 @@ public class FastqConverterReportBuilderSO : ReportBuilderBase, IReportHelper
 
         var reportHeader =
             PageHeaderBuilder.BuildPageHeader(_settingsSO, _appConfig, "FASTQ converter report");
-        var reportFooter = PageFooterBuilder.BuildPageFooter(_appConfig, _userName);
+        var reportFooter = PageFooterBuilder.CreateCompactPageFooter(_appConfig, _userName);
 
         var groupHeaderFromXRDesignerBase = new GroupHeaderBand { HeightF = 40.125f, Name = "GroupHeader1" };
 

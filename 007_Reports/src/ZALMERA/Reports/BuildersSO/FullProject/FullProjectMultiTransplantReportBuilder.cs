@@ -38,8 +38,8 @@ public class FullProjectMultiTransplantReportBuilder : ReportBuilderBase, IRepor
         // The monitoring tables always start on a new page, after the screening rules and the
         // project comment.
         transplantedOrgansTableBand.PageBreak = PageBreak.BeforeBand;
-        var pageFooterBand = PageFooterBuilder.BuildPageFooter(_appConfig, _userName, _latestLogId);
-        var reportFooterBand = ReportFooterBuilder.BuildReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Standard);
+        var pageFooterBand = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
+        var reportFooterBand = ReportFooterBuilder.CreateReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Standard);
 
         // This passes no sample name, unlike the sample reports, so the file name carries only the
         // title and the project id.

@@ -57,8 +57,8 @@ public class FullProjectSingleTransplantReportBuilder : ReportBuilderBase, IRepo
         var transplantedOrgansTableBand = MonitoringReportBuilder2.CreateMonitoringDetailReport(_projectSO, _settingsSO, _selectedIndividual, TableSize);
         // The organ tables begin on a new page whatever is placed before them.
         transplantedOrgansTableBand.PageBreak = PageBreak.BeforeBand;
-        var pageFooterBand = PageFooterBuilder.BuildPageFooter(_appConfig, _userName, _latestLogId);
-        var reportFooterBand = ReportFooterBuilder.BuildReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Standard);
+        var pageFooterBand = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
+        var reportFooterBand = ReportFooterBuilder.CreateReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Standard);
 
         Report.DisplayName = ReportNameGenerator.GetReportFileName("Project report", _projectSO.GetProjectId());
         // In this list the page footer is added before the organ table band, while the

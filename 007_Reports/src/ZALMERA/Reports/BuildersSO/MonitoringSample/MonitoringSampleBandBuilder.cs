@@ -176,9 +176,9 @@ namespace ZALMERA.Reports.BuildersSO.MonitoringSample
         }
 
         /// <summary>
-        /// Two-donor version of the single-table band. ReDo selects the markers that are not
+        /// Two-donor version of the single-table band. Uninformative selects the markers that are not
         /// informative, and every other value selects the markers whose InformativeFor equals it. A
-        /// marker can therefore show up in the ReDo group and also in a named group.
+        /// marker can therefore show up in the Uninformative group and also in a named group.
         /// </summary>
         public static DetailReportBand GetMonitoringSampleMultiTableBand(ProjectSO projectSO, MonitoringSampleSO sample, ApplicationSettingsSO settings, SelectedIndividual selectedIndividual, float tableSize, InformativeForSO informativeFor)
         {
@@ -186,7 +186,7 @@ namespace ZALMERA.Reports.BuildersSO.MonitoringSample
 
             // Filters the markers once, and both the count shown in the header and the data source
             // use this same list.
-            var markers = sample.Markers.Where(m => informativeFor == InformativeForSO.ReDo ? !m.IsInformative : m.InformativeFor == informativeFor).ToList();
+            var markers = sample.Markers.Where(m => informativeFor == InformativeForSO.Uninformative ? !m.IsInformative : m.InformativeFor == informativeFor).ToList();
             int markersCnt = markers.Count;
             if (markersCnt == 0)
                 return band;
@@ -463,12 +463,12 @@ namespace ZALMERA.Reports.BuildersSO.MonitoringSample
             return table;
         }
         /// <summary>
-        /// ReDo uses the uninformative two-donor layout, and every other value uses the informative
+        /// Uninformative uses the uninformative two-donor layout, and every other value uses the informative
         /// one.
         /// </summary>
         private static XRTable GetTable(ProjectSO projectSO, MonitoringSampleSO sample, ApplicationSettingsSO settings, SelectedIndividual selectedIndividual, float tableSize, InformativeForSO informativeFor, IEnumerable<MonitoringSampleMarkerSO> markers)
         {
-            if (informativeFor == InformativeForSO.ReDo)
+            if (informativeFor == InformativeForSO.Uninformative)
                 return GetTableMulti(projectSO, sample, settings, selectedIndividual, tableSize, markers);
 
             return GetTableMulti(projectSO, sample, settings, selectedIndividual, tableSize, informativeFor, markers);
@@ -549,7 +549,7 @@ namespace ZALMERA.Reports.BuildersSO.MonitoringSample
             return table;
         }
         /// <summary>
-        /// Two-donor rows for the ReDo group. These rows show VAF, and the percentage and Used
+        /// Two-donor rows for the Uninformative group. These rows show VAF, and the percentage and Used
         /// columns are blank. The second and third cells are 60 and 40 wide, which still add up to
         /// the 100 that the informative layout uses for those two columns (65 + 35).
         /// </summary>

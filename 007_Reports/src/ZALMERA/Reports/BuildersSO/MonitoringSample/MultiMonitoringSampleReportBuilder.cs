@@ -56,12 +56,12 @@ public class MultiMonitoringSampleReportBuilder : ReportBuilderBase, IReportHelp
         organHeaderMultiBand.PageBreak = PageBreak.BeforeBand;
         // All four organ tables use the same sample, individual and TableSize. Only the
         // InformativeForSO value differs, and that value picks the organ.
-        var headerKidneyBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize,InformativeForSO.Kidney);
-        var headerLiverBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize,InformativeForSO.Liver);
-        var headerLungparsedBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize, InformativeForSO.Lung);
-        var headerHeartBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize,InformativeForSO.Heart);
-        var pageFooterBand = PageFooterBuilder.BuildPageFooter(_appConfig, _userName, _latestLogId);
-        var reportFooterBand = ReportFooterBuilder.BuildReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Detailed);
+        var headerKidneyBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize,InformativeForSO.Recipient);
+        var headerLiverBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize,InformativeForSO.Donor1);
+        var headerLungparsedBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize, InformativeForSO.Donor2);
+        var headerHeartBand = MonitoringSampleBandBuilder.GetMonitoringSampleMultiTableBand(_projectSO, _sample, _settingsSO, _selectedIndividual, TableSize,InformativeForSO.Uninformative);
+        var pageFooterBand = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
+        var reportFooterBand = ReportFooterBuilder.CreateReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Detailed);
 
         // Bands are added in this order. The DetailBand goes first, even though the page header is
         // built earlier.

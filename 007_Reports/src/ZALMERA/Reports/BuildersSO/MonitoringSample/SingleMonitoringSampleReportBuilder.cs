@@ -58,8 +58,8 @@ public class SingleMonitoringSampleReportBuilder : ReportBuilderBase, IReportHel
         // first table and false for the second.
         var tableKidneyBand = MonitoringSampleBandBuilder.GetMonitoringSampleSingleTableBand(_projectSO, _sampleSO, _settingsSO, _selectedIndividual, TableSize, true);
         var tableHeartBand = MonitoringSampleBandBuilder.GetMonitoringSampleSingleTableBand(_projectSO, _sampleSO, _settingsSO, _selectedIndividual, TableSize, false);
-        var pageFooterBand = PageFooterBuilder.BuildPageFooter(_appConfig, _userName, _latestLogId);
-        var reportFooterBand = ReportFooterBuilder.BuildReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Summary);
+        var pageFooterBand = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
+        var reportFooterBand = ReportFooterBuilder.CreateReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Summary);
 
         Report.Bands.AddRange(new Band[] { detail
             , reportHeaderBand

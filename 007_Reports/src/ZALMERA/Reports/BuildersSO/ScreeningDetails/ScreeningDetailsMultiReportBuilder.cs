@@ -52,11 +52,11 @@ namespace ZALMERA.Reports.BuildersSO.ScreeningDetails
             // All four organ tables are always built and added, whether or not the project uses
             // that many organs. Each one filters the same reshaped list by its InformativeForSO
             // value.
-            var informativeForOrgan1Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Organ1);
-            var informativeForOrgan2Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Organ2);
-            var informativeForOrgan3Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Organ3);
-            var informativeForOrgan4Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Organ4);
-            var pageFooterReport3 = PageFooterBuilder.GetPageFooter(_appConfig, _userName, _latestLogId);
+            var informativeForOrgan1Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Recipient);
+            var informativeForOrgan2Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Donor1);
+            var informativeForOrgan3Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Donor2);
+            var informativeForOrgan4Table = ScreeningReportFactory.BuildScreeningReport(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, InformativeForSO.Uninformative);
+            var pageFooterReport3 = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
             // The page footer is left off any page that prints the report header.
             pageFooterReport3.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
 

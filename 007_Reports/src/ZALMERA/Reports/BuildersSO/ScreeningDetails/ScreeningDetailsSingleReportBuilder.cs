@@ -51,7 +51,7 @@ namespace ZALMERA.Reports.BuildersSO.ScreeningDetails
             // (false) from the same reshaped list.
             var baselineTable = SingleTransplantScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, true);
             var followupTable = SingleTransplantScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectSO, _settingsSO, _selectedIndividual, TableSize, _reshapedScreeningList, false);
-            var pageFooter = PageFooterBuilder.GetPageFooter(_appConfig, _userName, _latestLogId);
+            var pageFooter = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
             // Suppresses the page footer on any page that carries the report header.
             pageFooter.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
 

@@ -61,7 +61,7 @@ namespace ZALMERA.Reports.BuildersSO.Timepoint
             InitializeReport();
             DetailBand detail = new DetailBand();
             var topBand = PageHeaderBuilder.BuildProjectPageHeader(_projectSO, _settingsSO, _appConfig, "Timepoint report", null);
-            var projApplicationBand = TimepointDetailBuilder.GetReportBand(TimepointSO, _settingsSO);
+            var projApplicationBand = TimepointDetailBuilder.BuildTimepointReport(TimepointSO, _settingsSO);
             // Uses the two-donor transplant and donor screening bands, where the single-donor
             // builder uses its one-donor versions.
             DetailReportBand screeningResultBand = TransplantReportBuilder.CreateTwoDonorReport(_projectSO, _settingsSO);
@@ -73,8 +73,8 @@ namespace ZALMERA.Reports.BuildersSO.Timepoint
             timepointInfoBand.PageBreak = PageBreak.BeforeBand;
             DetailReportBand rec_don_band = MonitoringReportBuilder.BuildMonitoringDetailsReport(TimepointSO, _settingsSO, SelectedIndividual, TableSize);
 
-            var footerDisclaimer = PageFooterBuilder.GetReportBand(_appConfig, _userName, _latestLogId);
-            var bottomDisclaimer = ReportFooterBuilder.GetReportBand(_appConfig, _userName, _latestLogId, ReportKind.Detailed);
+            var footerDisclaimer = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
+            var bottomDisclaimer = ReportFooterBuilder.CreateReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Detailed);
 
             // The order of this list sets the order of bands. The page footer is placed after the
             // monitoring bands here, while the single-donor builder lists it before them.

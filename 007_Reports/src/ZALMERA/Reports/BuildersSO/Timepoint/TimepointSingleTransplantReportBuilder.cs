@@ -61,7 +61,7 @@ namespace ZALMERA.Reports.BuildersSO.Timepoint
 
             DetailBand detail = new DetailBand();
             var topBand = PageHeaderBuilder.BuildProjectPageHeader(_projectSO, _settingsSO, _appConfig, "Timepoint report", null);
-            var projApplicationBand = TimepointDetailBuilder.GetReportBand(Timepoint, _settingsSO);
+            var projApplicationBand = TimepointDetailBuilder.BuildTimepointReport(Timepoint, _settingsSO);
             // Uses the one-donor transplant band and the plain screening band; the dual-donor
             // builder calls CreateTwoDonorReport and CreateDonorScreeningBand instead.
             var reportDetails = TransplantReportBuilder.CreateOneDonorReport(_projectSO, _settingsSO);
@@ -73,10 +73,10 @@ namespace ZALMERA.Reports.BuildersSO.Timepoint
             timepointInfoBand.PageBreak = PageBreak.BeforeBand;
             DetailReportBand rec_don_band = MonitoringReportBuilder.BuildMonitoringDetailsReport(Timepoint, _settingsSO, SelectedIndividual, TableSize);
 
-            var footerDisclaimer = PageFooterBuilder.GetReportBand(_appConfig, _userName, _latestLogId);
+            var footerDisclaimer = PageFooterBuilder.CreatePageFooter(_appConfig, _userName, _latestLogId);
             // The report footer is built with ReportKind.Summary, whereas the dual-donor builder
             // uses ReportKind.Detailed.
-            var bottomDisclaimer = ReportFooterBuilder.GetReportBand(_appConfig, _userName, _latestLogId, ReportKind.Summary);
+            var bottomDisclaimer = ReportFooterBuilder.CreateReportFooter(_appConfig, _userName, _latestLogId, ReportKind.Summary);
 
             // The page footer band is listed between the comment band and the monitoring bands,
             // unlike in the dual-donor builder.
