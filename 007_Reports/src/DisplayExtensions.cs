@@ -35,11 +35,11 @@ internal static class DisplayExtensions
     {
         switch (conversionStatus)
         {
-            case ConversionStatus.Ready:
+            case ConversionStatus.ToBeConverted:
                 return "Ready for conversion";
-            case ConversionStatus.Invalid:
+            case ConversionStatus.Not_Valid:
                 return "Not valid";
-            case ConversionStatus.Corrupted:
+            case ConversionStatus.Corrupted_Files:
                 return "Files are corrupted";
             default:
                 return conversionStatus.ToString();

@@ -31,10 +31,10 @@ internal class MarkerIconFactory
 				warningLevel = monitoringSampleMarker.BNType;
                 switch (warningLevel)
                 {
-                    case WarningLevel.Red:
+                    case WarningLevel.Error:
                         pb = Resources.CreatePictureBox3(16f, 16f);
                         break;
-                    // Every flagged level other than Red, including a null level, falls through to
+                    // Every flagged level other than Error, including a null level, falls through to
                     // the CreatePictureBox2 icon.
                     default:
                         pb = Resources.CreatePictureBox2(16f, 16f);
@@ -71,7 +71,7 @@ internal class MarkerIconFactory
 		        warningLevel = monitoringSampleMarker.LCType;
 		        switch (warningLevel)
 		        {
-			        case WarningLevel.Red:
+			        case WarningLevel.Error:
 				        pb = Resources.CreatePictureBox3(16f, 16f);
 				        break;
 			        default:

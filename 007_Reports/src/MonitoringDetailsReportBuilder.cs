@@ -319,7 +319,7 @@ internal class MonitoringDetailsReportBuilder
         }
         // On a single-donor timepoint, either donor selection shows ChimerismDonor, and a
         // recipient selection shows Chimerism.
-        if (selectedIndividual == SelectedIndividual.DonorTwo || selectedIndividual == SelectedIndividual.DonorOne)
+        if (selectedIndividual == SelectedIndividual.Donor2 || selectedIndividual == SelectedIndividual.Donor1)
         {
             var ChimDonorOneFloat = monitoringSample.Markers.Find(x => ((SampleMarkerChimPlus)x).SNPID == informativityChimPlus.MarkerID).ChimerismDonor;
 

@@ -231,8 +231,8 @@ internal class MonitoringReport
                 return monitoringSample.AVGChimerismForRecipient.ToEvreraFloat(decimalPlaces);
             case SelectedIndividual.Donor1:
                 return monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(decimalPlaces);
-            // With no individual selected, the Donor1 value is shown, matching the Donor1 case.
-            case SelectedIndividual.None:
+            // The one donor of a single transplant shows the Donor1 value, matching the Donor1 case.
+            case SelectedIndividual.Donor:
                 return monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(decimalPlaces);
             case SelectedIndividual.Donor2:
                 // Donor2 is nullable here and .Value is taken without a check, so a sample without

@@ -181,9 +181,9 @@ internal class SampleInfoReportBuilder
     }
 
     /// <summary>
-    /// Donor (the one donor of a single transplant) reports the Donor1 value. Donor2 has no value for single-donor samples, so
-    /// null becomes NaN and the formatting of NaN decides what appears. Any other selection falls
-    /// back to the recipient value.
+    /// Donor (the one donor of a single transplant) reports the Donor1 value. Donor2 has no value
+    /// for single-donor samples, so null becomes NaN and the formatting of NaN decides what
+    /// appears. Any other selection falls back to the recipient value.
     /// </summary>
     private static float GetChimerism(SelectedIndividual selectedIndividual, float cVChimerismForRecipient, float cVChimerismForDonor1,
         float? cVChimerismForDonor2)

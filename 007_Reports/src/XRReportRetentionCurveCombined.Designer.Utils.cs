@@ -57,7 +57,7 @@ internal class SampleMarkerIconFactory
     }
 	
     /// <summary>
-    /// Severity picks the icon: HIGH gives 3, any other level gives 2, and no flag gives null.
+    /// Severity picks the icon: Error gives 3, any other level gives 2, and no flag gives null.
     /// </summary>
     public static XRPictureBox GetBackgroundNoiseIcon(MonitoringSampleMarkerSO sample)
     {
@@ -67,7 +67,7 @@ internal class SampleMarkerIconFactory
             {
                     // BNType is only read when HasBackgroundNoise is set, so its value is ignored
                     // for clear samples.
-                    if (sample.BNType == WarningLevel.HIGH)
+                    if (sample.BNType == WarningLevel.Error)
                         return Resources.CreatePictureBox3(16, 16);
                     else
                         return Resources.CreatePictureBox2(16, 16);
@@ -87,7 +87,7 @@ internal class SampleMarkerIconFactory
         {
             if (sample.HasLowCoverage)
             {
-                if (sample.LCType == WarningLevel.HIGH)
+                if (sample.LCType == WarningLevel.Error)
                     return Resources.CreatePictureBox3(16, 16);
                 else
                     return Resources.CreatePictureBox2(16, 16);

@@ -40,7 +40,7 @@ public class TimepointDualDonorReportBuilder : ReportBuilderBase, IReportHelper
 
         // 1. Create dynamic controls
         var pageHeaderBand = PageHeaderBuilder2.CreatePageHeaderWithProject(_settings, _appConfig, "Timepoint report", _projectV3);
-        var detailsBand = TimepointInfoBandBuilder.GetTimepointDetailsBand(_timepoint, _settings);
+        var detailsBand = TimepointInfoBandBuilder.BuildDetailReport(_timepoint, _settings);
         var timepointInfoBand = DonorReportBuilder.CreateDualDonorBand(_projectV3, _settings);
         var sampleOverviewBand = ScreeningReportBuilder3.BuildDonorDetail(_timepoint, _appConfig);
         var timepointCommentBand = DetailReportFactory.BuildDetailReport("Timepoint comment", _timepoint.Comments);
@@ -49,7 +49,7 @@ public class TimepointDualDonorReportBuilder : ReportBuilderBase, IReportHelper
         // comment section on the first page.
         sampleTableBand.PageBreak = PageBreak.BeforeBand;
         var summaryTableBand = TimepointReportBuilder.CreateDetailReportBand(_timepoint, _settings, _selectedIndividual, TableSize);
-        var pageFooterBand = FooterBandBuilder.GetPageFooterBand(_appConfig);
+        var pageFooterBand = FooterBandBuilder.CreatePageFooter(_appConfig);
         var reportFooterBand = ReportFooterFactory3.CreateReportFooter(_appConfig);
 
         // The order in this array sets the order of the bands in the report. The page footer sits

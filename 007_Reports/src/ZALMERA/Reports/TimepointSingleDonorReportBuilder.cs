@@ -35,7 +35,7 @@ public class TimepointSingleDonorReportBuilder : ReportBuilderBase, IReportHelpe
 
 		var pageHeaderBand = PageHeaderBuilder2.CreatePageHeaderWithProject(_settings, _appConfig, "Timepoint report", _projectV3);
 
-		var titleBand = TimepointInfoBandBuilder.GetHeaderLogoBand(_timepoint, _settings);
+		var titleBand = TimepointInfoBandBuilder.BuildDetailReport(_timepoint, _settings);
 
 		var infoBand = DonorReportBuilder.CreateSingleDonorBand(_projectV3, _settings);
 
@@ -51,7 +51,7 @@ public class TimepointSingleDonorReportBuilder : ReportBuilderBase, IReportHelpe
 
 		var shortCountBand = TimepointReportBuilder.CreateDetailReportBand(_timepoint, _settings, _selectedIndividual, TableSize);
 
-		var footerBand = FooterBandBuilder.GetPageFooterBand(_appConfig);
+		var footerBand = FooterBandBuilder.CreatePageFooter(_appConfig);
 
 		var reportFooterBand = ReportFooterFactory3.CreateReportFooter(_appConfig);
 

@@ -33,9 +33,9 @@ public class SampleIconConverters
                     // The error test must come before the warning test; a value above the error
                     // threshold is presumably above the warning one too and would otherwise get
                     // CreatePictureBox2.
-                    case var _ when avg.IsNoiseAverageAboveErrorThreshold():
+                    case var _ when ThresholdCheckHelper.IsNoiseAverageAboveErrorThreshold(avg):
                         return Resources.CreatePictureBox3(16f, 16f);
-                    case var _ when avg.IsNoiseAverageAboveWarningThreshold():
+                    case var _ when ThresholdCheckHelper.IsNoiseAverageAboveWarningThreshold(avg):
                         return Resources.CreatePictureBox2(16f, 16f);
                     default:      
                         return Resources.CreatePictureBox1(16f, 16f);
@@ -60,9 +60,9 @@ public class SampleIconConverters
                     // and would fall through to CreatePictureBox1.
                     case var _ when double.IsNaN(avg):
                         return Resources.CreatePictureBox3(16f, 16f);
-                    case var _ when avg.IsCoverageAverageBelowErrorThreshold():
+                    case var _ when ThresholdCheckHelper.IsCoverageAverageBelowErrorThreshold(avg):
                         return Resources.CreatePictureBox3(16f, 16f);
-                    case var _ when avg.IsCoverageAverageWithinWarningThreshold():
+                    case var _ when ThresholdCheckHelper.IsCoverageAverageWithinWarningThreshold(avg):
                         return Resources.CreatePictureBox2(16f, 16f);
                     default:      
                         return Resources.CreatePictureBox1(16f, 16f);

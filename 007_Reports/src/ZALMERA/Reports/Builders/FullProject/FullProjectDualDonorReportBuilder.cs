@@ -29,7 +29,7 @@ public class FullProjectDualDonorReportBuilder(
         // The results table always starts on a fresh page, after the project information and the
         // comment.
         tableBand.PageBreak = PageBreak.BeforeBand;
-        var pageFooterBand = FooterBandBuilder.GetPageFooterRawData(_appConfig);
+        var pageFooterBand = FooterBandBuilder.CreatePageFooter(_appConfig);
         var reportFooterBand = ReportFooterFactory3.CreateReportFooter(_appConfig);
 
         // The page footer sits mid-array, but XtraReports still prints it at the foot of each page

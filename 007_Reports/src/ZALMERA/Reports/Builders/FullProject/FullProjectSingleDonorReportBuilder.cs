@@ -30,7 +30,7 @@ public class FullProjectSingleDonorReportBuilder(
         // The results table is forced onto a new page so it never shares a page with the project
         // summary.
         tableBand.PageBreak = PageBreak.BeforeBand;
-        var pageFooterBand = FooterBandBuilder.GetPageFooterRawData(_appConfig);
+        var pageFooterBand = FooterBandBuilder.CreatePageFooter(_appConfig);
         var reportFooterBand = ReportFooterFactory3.CreateReportFooter(_appConfig);
 
         // Band placement follows band type, not array order. The page header and footer print on

@@ -38,15 +38,15 @@ namespace ZALMERA.Reports.Builders.MonitoringSample
 
             // The same dual table builder is called four times, once per InformativeFor category.
             // Each call produces its own band, which prints in the order added.
-            var monitoringSampleTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.Both);
+            var monitoringSampleTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.Recipient);
 
-            var monitoringSampleRecipientInformativeTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.RecipientOnly);
+            var monitoringSampleRecipientInformativeTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.Donor1);
 
-            var monitoringSampleDonorInformativeTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.DonorOnly);
+            var monitoringSampleDonorInformativeTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.Donor2);
 
             var monitoringSampleUninformativeTable = MonitoringSampleBandBuilder.GetMonitoringSampleDualTableBand(_projectV3, _monitoringSample, _settings, _selectedIndividual, TableSize, InformativeFor.Uninformative);
 
-            var footer = FooterBandBuilder.Get(_appConfig);
+            var footer = FooterBandBuilder.CreatePageFooter(_appConfig);
             var summary = FooterReportBuilder.BuildReportFooter(_appConfig);
 
             // The band order in this array is the print order: sample info, then the shared marker

@@ -58,9 +58,9 @@ public class MonitoringSampleBandBuilder
 
         DetailBand detailBand = new DetailBand() { Name = "MonitoringSampleDetail" };
 
-        // InformativeFor.None picks the uninformative layout. Any other value gets a table of
+        // InformativeFor.Uninformative picks the uninformative layout. Any other value gets a table of
         // markers informative for that individual.
-        XRTable monitoringSampleTable = informativeFor == InformativeFor.None
+        XRTable monitoringSampleTable = informativeFor == InformativeFor.Uninformative
             ? GetMonitoringSampleDualUninformativeTable(projectV3, sample, settings, selectedIndividual, tableSize)
             : GetMonitoringSampleDualTable(projectV3, sample, settings, selectedIndividual, tableSize, informativeFor);
         detailBand.Controls.Add(monitoringSampleTable);

@@ -33,7 +33,7 @@ public class SingleMonitoringSampleReportBuilder(
             MonitoringSampleBandBuilder.GetMonitoringSampleSingleTableBand(this._projectV3, this._monitoringSample, _settings, _selectedIndividual, TableSize, true);
         var monitoringSampleTableBand2 =
             MonitoringSampleBandBuilder.GetMonitoringSampleSingleTableBand(this._projectV3, this._monitoringSample, _settings, _selectedIndividual, TableSize, false);
-        var pageFooterBand = FooterBandBuilder.GetPageFooterRawData(_appConfig);
+        var pageFooterBand = FooterBandBuilder.CreatePageFooter(_appConfig);
         var reportFooterBand = FooterReportBuilder.BuildReportFooter(_appConfig);
 
         // XtraReports places bands by their type rather than by position in this array, so the

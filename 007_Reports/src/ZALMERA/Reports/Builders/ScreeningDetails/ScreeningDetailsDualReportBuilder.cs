@@ -56,7 +56,7 @@ namespace ZALMERA.Reports.Builders.ScreeningDetails
             var ScreeningDetailsAllTable = DualDonorScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(this._projectV3, _settings,
                 _selectedIndividual, TableSize, this._reshapedScreeningList, InformativeFor.Recipient | InformativeFor.Donor1 | InformativeFor.Donor2);
 
-            var screeningdetailsfooter = FooterBandBuilder.CreateFooterBand(_appConfig);
+            var screeningdetailsfooter = FooterBandBuilder.CreatePageFooter(_appConfig);
 
             var legendBand = ScreeningDetailsLegendBand.GetScreeningDetailsLegendBand(_appConfig);
             

@@ -60,7 +60,7 @@ public class ScreeningDetailsSingleReportBuilder : ReportBuilderBase, IReportHel
                 _reShapedScreeningDetailsList, false);
         
         PageFooterBand footerBand =
-            FooterBandBuilder.CreatePageFooterBand(this._appConfig);
+            FooterBandBuilder.CreatePageFooter(this._appConfig);
 
         ReportFooterBand screeningDetailsLegendBand = ScreeningDetailsLegendBand.GetScreeningDetailsLegendBand(_appConfig);
         // Add the bands to the report

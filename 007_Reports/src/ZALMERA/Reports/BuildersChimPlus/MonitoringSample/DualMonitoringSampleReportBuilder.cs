@@ -7,14 +7,14 @@ using System.Linq;
 namespace ZALMERA.Reports.BuildersChimPlus.MonitoringSample;
 
 public class DualMonitoringSampleReportBuilder(ProjectChimPlus project, MonitoringSampleChimPlus sample,
-    SelectedIndividual? selectedIndividual,
+    SelectedIndividual selectedIndividual,
     ApplicationSettingsChimPlus settings,
     ApplicationConfiguration appConfig, string userName, string latestLogId)
     : ReportBuilderBase(settings, appConfig), IReportHelper
 {
     private readonly ProjectChimPlus _project = project;
     private readonly MonitoringSampleChimPlus _sample = sample;
-    private readonly SelectedIndividual? _selectedIndividual = selectedIndividual;
+    private readonly SelectedIndividual _selectedIndividual = selectedIndividual;
     private readonly string _userName = userName;
     private readonly string _latestLogId = latestLogId;
 
@@ -23,14 +23,14 @@ public class DualMonitoringSampleReportBuilder(ProjectChimPlus project, Monitori
         InitializeReport();
 
         Report.Bands.AddRange(new Band[] {new DetailBand(),
-            ReportHeaderBuilder.CreateReportHeaderForMonitoringSample(_settingsChimPlus, _appConfig, "Monitoring sample report", _project, _sample),
+            ReportHeaderBuilder.CreatePageHeaderWithProjectAndSample(_settingsChimPlus, _appConfig, "Monitoring sample report", _project, _sample),
             MonitoringSampleInformationBandBuilder.GetMonitoringSampleInfoBand(_project, _sample, _settingsChimPlus, _selectedIndividual),
             MonitoringSampleBandBuilder.CreateHeaderBand(MonitoringSampleBandBuilder.DualLayout, true),
-            GetMonitoringSampleDetailsBand(InformativeFor.Both),
+            GetMonitoringSampleDetailsBand(InformativeFor.Recipient),
             GetMonitoringSampleDetailsBand(InformativeFor.Donor1),
             GetMonitoringSampleDetailsBand(InformativeFor.Donor2),
-            GetMonitoringSampleDetailsBand(InformativeFor.None),
-            PageFooterBuilder2.CreatePageFooterBand(_appConfig, _userName, _latestLogId),
+            GetMonitoringSampleDetailsBand(InformativeFor.Uninformative),
+            PageFooterBuilder2.CreatePageFooter(_appConfig, _userName, _latestLogId),
             ReportFooterFactory2.CreateReportFooter(_appConfig, _userName, _latestLogId)
         });
         Report.DisplayName = ReportNameGenerator.GetReportFileName("Monitoring sample report", _project.GetProjectId(), _sample.Name);
@@ -38,15 +38,15 @@ public class DualMonitoringSampleReportBuilder(ProjectChimPlus project, Monitori
     }
 
     /// <summary>
-    /// Builds one marker group; the four calls in GetReport cover Both, Donor1, Donor2 and None.
+    /// Builds one marker group; the four calls in GetReport cover Recipient, Donor1, Donor2 and Uninformative.
     /// </summary>
     private DetailReportBand GetMonitoringSampleDetailsBand(InformativeFor informativeFor)
     {
-        // The None group is chosen by IsInitiallyInformative rather than by InformativeFor, so a
-        // marker can fall into both None and one of the other groups depending on how those two
+        // The Uninformative group is chosen by IsInitiallyInformative rather than by InformativeFor, so a
+        // marker can fall into both Uninformative and one of the other groups depending on how those two
         // flags relate.
         List<MonitoringSampleMarkerChimPlus> markers =
-            informativeFor == InformativeFor.None
+            informativeFor == InformativeFor.Uninformative
                 ? _sample.Markers.Where(marker => !marker.IsInitiallyInformative).ToList()
                 : _sample.Markers.Where(marker => marker.InformativeFor == informativeFor).ToList();
 
@@ -66,8 +66,8 @@ public class DualMonitoringSampleReportBuilder(ProjectChimPlus project, Monitori
         GroupHeaderBand dualTitleBand = MonitoringSampleBandBuilder.CreateDualTitleBand(informativeFor, totalMarkers,
             includedMarkersCount, excludedBySystemMarkersCount, excludedByUserMarkersCount);
 
-        // Rows in the None group are built with showTitle false; the other groups pass true.
-        bool showTitle = informativeFor != InformativeFor.None;
+        // Rows in the Uninformative group are built with showTitle false; the other groups pass true.
+        bool showTitle = informativeFor != InformativeFor.Uninformative;
         XRTable table = MonitoringSampleBandBuilder.CreateTable(markers, item =>
             MonitoringSampleBandBuilder.CreateDualRow(item, _settingsChimPlus, _selectedIndividual, showTitle));
 

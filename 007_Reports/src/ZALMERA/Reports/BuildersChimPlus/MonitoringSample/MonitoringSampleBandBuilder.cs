@@ -312,7 +312,7 @@ public static class MonitoringSampleBandBuilder
 
     /// <summary>
     /// The same precedence as the single title applies here, but the label is the InformativeFor
-    /// enum name, and None counts as uninformative. The title sits 10 down (60 / 6), whereas the
+    /// enum name, and the Uninformative group always gets the plain count title. The title sits 10 down (60 / 6), whereas the
     /// single title uses 20.
     /// </summary>
     public static GroupHeaderBand CreateDualTitleBand(InformativeFor informativeFor, int total, int used, int systemExcluded, int userExcluded)
@@ -321,7 +321,7 @@ public static class MonitoringSampleBandBuilder
 
         switch (used)
         {
-            case var _ when informativeFor is InformativeFor.None:
+            case var _ when informativeFor is InformativeFor.Uninformative:
                 title = $"{"Uninformative"} ({total})";
                 break;
             case var _ when used == total:

@@ -153,17 +153,18 @@ public static class MonitoringSampleInformationBandBuilder
     }
 
     /// <summary>
-    /// Picks the figure for the chosen individual. Donor1 and Donor2 both map to the same donor
-    /// value. DonorChimerism uses the nullable third value, so null becomes NaN and is then
-    /// formatted like any other number. Unlisted enum values fall back to the recipient value.
+    /// Picks the figure for the chosen individual. Donor1 and Donor (the one donor of a single
+    /// transplant) both map to the same donor value. Donor2 uses the nullable third value, so null
+    /// becomes NaN and is then formatted like any other number. Unlisted enum values fall back to
+    /// the recipient value.
     /// </summary>
     private static float CreateChimerismValue(SelectedIndividual selectedIndividual, float recipientValue, float donorValue, float? chimerismValue)
     {
         return selectedIndividual switch
         {
             SelectedIndividual.Recipient => recipientValue,
-            SelectedIndividual.Donor1 or SelectedIndividual.Donor2 => donorValue,
-            SelectedIndividual.DonorChimerism => chimerismValue ?? float.NaN,
+            SelectedIndividual.Donor1 or SelectedIndividual.Donor => donorValue,
+            SelectedIndividual.Donor2 => chimerismValue ?? float.NaN,
             _ => recipientValue
         };
     }

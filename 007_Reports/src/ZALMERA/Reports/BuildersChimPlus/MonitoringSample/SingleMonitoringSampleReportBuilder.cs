@@ -42,12 +42,12 @@ public class SingleMonitoringSampleReportBuilder : ReportBuilderBase, IReportHel
         // before the uninformative one.
         Report.Bands.AddRange([
             new DetailBand(),
-            ReportHeaderBuilder.CreateSingleHeaderBand(_settingsChimPlus, _appConfig, "Monitoring sample report", _project, _sample),
+            ReportHeaderBuilder.CreatePageHeaderWithProjectAndSample(_settingsChimPlus, _appConfig, "Monitoring sample report", _project, _sample),
             MonitoringSampleInformationBandBuilder.GetMonitoringSampleInfoBand(_project, _sample, _settingsChimPlus, _selectedIndividual),
             MonitoringSampleBandBuilder.CreateHeaderBand(MonitoringSampleBandBuilder.SingleLayout, false),
             CreateDetailReportBand(true),
             CreateDetailReportBand(false),
-            PageFooterBuilder2.CreateFooterLabelBand(_appConfig, _userName, _latestLogId),
+            PageFooterBuilder2.CreatePageFooter(_appConfig, _userName, _latestLogId),
             ReportFooterFactory2.CreateReportFooter(_appConfig, _userName, _latestLogId)
         ]);
 

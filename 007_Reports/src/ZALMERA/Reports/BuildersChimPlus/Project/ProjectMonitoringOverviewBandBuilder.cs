@@ -274,11 +274,11 @@ public class ProjectMonitoringOverviewBandBuilder
         {
             case SelectedIndividual.Donor1:
                 return monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(numberOfDecimalPoints);
-            case SelectedIndividual.Donor2:
+            case SelectedIndividual.Donor:
                 return monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(numberOfDecimalPoints);
             case SelectedIndividual.Recipient:
                 return monitoringSample.AVGChimerismForRecipient.ToEvreraFloat(numberOfDecimalPoints);
-            case SelectedIndividual.DualDonorTimepoint:
+            case SelectedIndividual.Donor2:
                 // The null-forgiving cast throws InvalidOperationException when
                 // AVGChimerismForDonor2 has no value, so this case requires donor 2 chimerism to
                 // be set.

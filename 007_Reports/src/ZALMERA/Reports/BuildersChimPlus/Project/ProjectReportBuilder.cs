@@ -9,12 +9,12 @@ namespace ZALMERA.Reports.BuildersChimPlus.Project;
 /// Builds the whole-project report; band content and types come from the helper builders, so this
 /// class decides which variants are used and in what order they are added.
 /// </summary>
-public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? selectedIndividual,
+public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual selectedIndividual,
         ApplicationSettingsChimPlus settings,
         ApplicationConfiguration appConfig, string userName, string latestLogId)
     : ReportBuilderBase(settings, appConfig), IReportHelper
 {
-    private SelectedIndividual? _selectedIndividual = selectedIndividual;
+    private SelectedIndividual _selectedIndividual = selectedIndividual;
     private ProjectChimPlus _project = project;
     private string _userName = userName;
     private string _latestLogId = latestLogId;
@@ -38,7 +38,7 @@ public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? s
 
         DetailBand detailBand = new DetailBand();
 
-        PageHeaderBand titleBand = ReportHeaderBuilder.CreateReportHeaderForProject(_settingsChimPlus, _appConfig, "Project report", _project);
+        PageHeaderBand titleBand = ReportHeaderBuilder.CreatePageHeaderWithProject(_settingsChimPlus, _appConfig, "Project report", _project);
 
         DetailReportBand projectComment = DetailReportFactory.BuildDetailReport("Project comment",
             _project.ProjectDetails.Comment);
@@ -50,7 +50,7 @@ public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? s
         // project comment.
         monitoringOverviewReport.PageBreak = PageBreak.BeforeBand;
 
-        PageFooterBand pageFooterBand = PageFooterBuilder2.CreatePageFooterBand(_appConfig, _userName, _latestLogId);
+        PageFooterBand pageFooterBand = PageFooterBuilder2.CreatePageFooter(_appConfig, _userName, _latestLogId);
         ReportFooterBand legendBand =
             LegendBandBuilder.GetProjectLegendBand(_appConfig, _userName, _latestLogId);
         // Bands are added in this order; the overview comes after the comment, and its page break

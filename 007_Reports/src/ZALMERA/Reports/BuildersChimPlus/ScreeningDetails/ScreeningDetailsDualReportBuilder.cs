@@ -42,8 +42,8 @@ public class ScreeningDetailsDualReportBuilder : ReportBuilderBase, IReportHelpe
         // This is an empty detail band added between the page header and the project bands.
         DetailBand detailBand = new DetailBand();
 
-        PageHeaderBand reportHeader = ReportHeaderBuilder.Create(_settingsChimPlus, _appConfig, "Screening report", _project);
-        PageFooterBand reportFooter = PageFooterBuilder2.Create(_appConfig, _userName, _latestLogId);
+        PageHeaderBand reportHeader = ReportHeaderBuilder.CreatePageHeaderWithProject(_settingsChimPlus, _appConfig, "Screening report", _project);
+        PageFooterBand reportFooter = PageFooterBuilder2.CreatePageFooter(_appConfig, _userName, _latestLogId);
         DetailReportBand projectDetailsBandBuilder =
             TransplantReportBands.CreateDualDonorDetailBand(_project, _settingsChimPlus);
         DetailReportBand projectSummaryBandBuilder =

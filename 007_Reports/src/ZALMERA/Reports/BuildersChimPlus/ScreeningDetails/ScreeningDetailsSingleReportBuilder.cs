@@ -43,9 +43,9 @@ public class ScreeningDetailsSingleReportBuilder : ReportBuilderBase, IReportHel
         var detail = new DetailBand();
 
         var pageHeader =
-            ReportHeaderBuilder.GetHeaderBand(_settingsChimPlus, _appConfig, "Screening report", _project);
+            ReportHeaderBuilder.CreatePageHeaderWithProject(_settingsChimPlus, _appConfig, "Screening report", _project);
         var pageFooter =
-            PageFooterBuilder2.GetFooterBand(_appConfig, _userName, _latestLogId);
+            PageFooterBuilder2.CreatePageFooter(_appConfig, _userName, _latestLogId);
         var projectHeader = TransplantReportBands.CreateSingleDonorDetailBand(_project, _settingsChimPlus);
         var marker_Donors = DetailBandBuilder.CreateProjectScreeningBand(_project, _appConfig);
         var pr_comment = DetailReportFactory.BuildDetailReport("Project comment", _project.ProjectDetails.Comment);

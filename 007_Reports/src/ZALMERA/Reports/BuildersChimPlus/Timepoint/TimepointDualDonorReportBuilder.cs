@@ -73,9 +73,9 @@ namespace ZALMERA.Reports.BuildersChimPlus.Timepoint
             // the bands the sub-builders return.
             var detailBand = new DetailBand();
 
-            var header = ReportHeaderBuilder.GetProjectChimerismReportHeader(
+            var header = ReportHeaderBuilder.CreatePageHeaderWithProject(
                 _settingsChimPlus, _appConfig, "Timepoint report", _project);
-            var projectTable = ProjectTableBuilder.GetProjectTableForTimepoint(_timepoint, _settingsChimPlus);
+            var projectTable = TimepointReportFactory.CreateTimepointDetailReport(_timepoint, _settingsChimPlus);
             // The dual-donor detail band is what separates this report from the single-donor one,
             // together with the informative timepoint band below.
             var donorTable = TransplantReportBands.CreateDualDonorDetailBand(
@@ -94,7 +94,7 @@ namespace ZALMERA.Reports.BuildersChimPlus.Timepoint
             var assessmentChart = MonitoringDetailsReportBuilder.BuildMonitoringDetailsReport(
                 _timepoint, _settingsChimPlus, _selectedIndividual, TableSize);
 
-            var footer = PageFooterBuilder2.GetProjectChimerismReportFooter(_appConfig, _username, _reportId);
+            var footer = PageFooterBuilder2.CreatePageFooter(_appConfig, _username, _reportId);
             var reportFooter = ReportFooterFactory.CreateReportFooter(_appConfig, _username, _reportId);
 
             // Bands are added in document order. The page footer sits in the middle of the list,

@@ -97,8 +97,8 @@ namespace ZALMERA.Reports.BuildersChimPlus.Timepoint
             var detailBand = new DetailBand();
 
             // Produce every section band independently so the composition order below stays explicit.
-            var header = ReportHeaderBuilder.GetProjectChimerismReportHeader(_settingsChimPlus, _appConfig, "Timepoint report", _project);
-            var projectTable = ProjectTableBuilder.GetProjectTableForTimepoint(_timepoint, _settingsChimPlus);
+            var header = ReportHeaderBuilder.CreatePageHeaderWithProject(_settingsChimPlus, _appConfig, "Timepoint report", _project);
+            var projectTable = TimepointReportFactory.CreateTimepointDetailReport(_timepoint, _settingsChimPlus);
             // Single-donor detail band; the dual-donor builder uses a dual-donor band here
             // instead.
             var donorTable = TransplantReportBands.CreateSingleDonorDetailBand(_project, _settingsChimPlus);
@@ -119,7 +119,7 @@ namespace ZALMERA.Reports.BuildersChimPlus.Timepoint
                 _selectedIndividual, TableSize);
             // The page footer and the report footer receive the same user name and report ID, so
             // every page and the report end carry the same stamp.
-            var footer = PageFooterBuilder2.GetProjectChimerismReportFooter(_appConfig, _username, _reportId);
+            var footer = PageFooterBuilder2.CreatePageFooter(_appConfig, _username, _reportId);
             var reportFooter = ReportFooterFactory.CreateReportFooter(_appConfig, _username, _reportId);
 
             // Append in document order.

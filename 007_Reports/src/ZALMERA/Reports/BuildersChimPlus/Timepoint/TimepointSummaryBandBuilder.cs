@@ -104,14 +104,14 @@ namespace ZALMERA.Reports.BuildersChimPlus.Timepoint
 
 		/// <summary>
 		/// Picks the average chimerism of the chosen individual, formatted with the configured
-		/// number of decimals. BothDonors shows the Donor1 value.
+		/// number of decimals. Donor1AndDonor2 shows the Donor1 value.
 		/// </summary>
 		private static string GetLower95String(ApplicationSettingsChimPlus settings, SelectedIndividual selectedIndividual, MonitoringSampleChimPlus item)
 		{
 			switch (selectedIndividual)
 			{
 				case SelectedIndividual.Donor1:
-				case SelectedIndividual.BothDonors:
+				case SelectedIndividual.Donor1AndDonor2:
 					return item.AVGChimerismForDonor1.ToEvreraFloat(settings.SelectedNumberOfDecimalPoints);
 				case SelectedIndividual.Donor2:
 

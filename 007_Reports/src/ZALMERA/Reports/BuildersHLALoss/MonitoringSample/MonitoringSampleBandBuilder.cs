@@ -124,12 +124,12 @@ public class MonitoringSampleBandBuilder
             Name = "MonitoringSampleDetail"
         };
         // Each marker type fills the Chimerism, VAF and Used columns by a different rule. Any type
-        // not listed falls back to the Class1 layout.
+        // not listed falls back to the informative (Class1) layout.
         monitoringSampleTable = markerType switch
         {
-            MarkerType.Class1 => GetClass1MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
-            MarkerType.Class2 => GetClass2MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
-            MarkerType.Class3 => GetClass3MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
+            MarkerType.Informative => GetClass1MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
+            MarkerType.Identity => GetClass2MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
+            MarkerType.Uninformative => GetClass3MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
             _ => GetClass1MonitoringSampleTable(project, sample, settings, selectedIndividual, tableSize, markerType),
         };
         detail.Controls.Add(monitoringSampleTable);

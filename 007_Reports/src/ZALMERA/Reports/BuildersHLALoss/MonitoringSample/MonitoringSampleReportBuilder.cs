@@ -35,15 +35,14 @@ namespace ZALMERA.Reports.BuildersHLALoss.MonitoringSample
                 "Monitoring sample report", _project, _sample);
             DetailReportBand information = MonitoringSampleInformationBandBuilder.GetMonitoringSampleInfoBand(_project, _sample, _settingsHLALoss, _selectedIndividual);
             DetailReportBand header = MonitoringSampleBandBuilder.GetHeaderBand();
-            // Called with no marker type, this builds the general table. The two calls below build
-            // one table each for HLA-A and HLA-B.
-            var bodyCrossMatch = MonitoringSampleBandBuilder.GetMonitoringSampleTableBand(_project, _sample, _settingsHLALoss, _selectedIndividual, TableSize);
+            // One table per marker type: informative, identity and uninformative.
+            var bodyCrossMatch = MonitoringSampleBandBuilder.GetMonitoringSampleTableBand(_project, _sample, _settingsHLALoss, _selectedIndividual, TableSize, MarkerType.Informative);
 
             var bodyHlaA = MonitoringSampleBandBuilder.GetMonitoringSampleTableBand(_project, _sample, _settingsHLALoss, _selectedIndividual,
-                                            TableSize, MarkerType.HlaA);
+                                            TableSize, MarkerType.Identity);
 
             var bodyHlaB = MonitoringSampleBandBuilder.GetMonitoringSampleTableBand(_project, _sample, _settingsHLALoss, _selectedIndividual,
-                                             TableSize, MarkerType.HlaB);
+                                             TableSize, MarkerType.Uninformative);
 
             var vafCorrection = MonitoringSampleBandBuilder.GetMonitoringSampleVAFCorrectionInfoBand(_project, _sample);
 

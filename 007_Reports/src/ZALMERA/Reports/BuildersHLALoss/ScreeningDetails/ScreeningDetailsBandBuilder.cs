@@ -135,15 +135,15 @@ namespace ZALMERA.Reports.BuildersHLALoss.ScreeningDetails
         {
             switch (markerType)
             {
-                case MarkerType.uninformativeMarkers:
+                case MarkerType.Uninformative:
                     return "Uninformative markers";
 
-                case MarkerType.identity:
+                case MarkerType.Identity:
                     return "Identity markers";
 
                 // Informative markers share the default branch, so any MarkerType not listed above
                 // is also titled "Informative markers".
-                case MarkerType.informativeMarkers:
+                case MarkerType.Informative:
                 default:
                     return "Informative markers";
             }

@@ -38,10 +38,10 @@ public class ScreeningDetailsReportBuilder : ReportBuilderBase, IReportHelper
         var comment = DetailReportFactory.BuildDetailReport("Project comment", _projectHlaLoss.ProjectDetails.Comment);
         var header = ScreeningDetailsBandBuilder.GetHeaderBand();
         // The three marker tables share all inputs and differ only in MarkerType, so one builder
-        // serves Ref, RIndex and Test.
-        var screeningTableRefAllele = ScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectHlaLoss, _settingsHLALoss, _selectedIndividual, TableSize, _reshapedScreeningList, MarkerType.Ref);
-        var screeningTableRIndexAllele = ScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectHlaLoss, _settingsHLALoss, _selectedIndividual, TableSize, _reshapedScreeningList, MarkerType.RIndex);
-        var screeningTableTestAllele = ScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectHlaLoss, _settingsHLALoss, _selectedIndividual, TableSize, _reshapedScreeningList, MarkerType.Test);
+        // serves the informative, identity and uninformative markers.
+        var screeningTableRefAllele = ScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectHlaLoss, _settingsHLALoss, _selectedIndividual, TableSize, _reshapedScreeningList, MarkerType.Informative);
+        var screeningTableRIndexAllele = ScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectHlaLoss, _settingsHLALoss, _selectedIndividual, TableSize, _reshapedScreeningList, MarkerType.Identity);
+        var screeningTableTestAllele = ScreeningDetailsBandBuilder.GetScreeningDetailsTableBand(_projectHlaLoss, _settingsHLALoss, _selectedIndividual, TableSize, _reshapedScreeningList, MarkerType.Uninformative);
         var footer = PageFooterBandBuilder.GetPageFooterBand(_appConfigHLALoss);
         var legend = ScreeningDetailsLegendBand.GetScreeningDetailsLegendBand(_appConfigHLALoss);
 

@@ -154,16 +154,16 @@ public class TimepointDetailsBandBuilder
 
         private static string GetSampleMarkerChimerism(ApplicationSettingsHLALoss settings, InformativityHLALoss informativity, MonitoringSampleHLALoss sample,TimepointHLALoss timepoint,SelectedIndividual selectedIndividual)
         {
-            // Both and Host read ChimerismDonor, while Donor reads Chimerism. Any other value
+            // All and Recipient read ChimerismDonor, while Donor reads Chimerism. Any other value
             // falls through and prints NaN instead of throwing.
-            if(selectedIndividual==SelectedIndividual.Both)
+            if(selectedIndividual==SelectedIndividual.All)
             {
                 var result1a = sample.Markers.Find(x => x.SNPID == informativity.MarkerID).ChimerismDonor;
                 // The value is formatted with the number of decimal places chosen in the settings.
                 return result1a.ToString().ToEvreraFloat(settings.SelectedNumberOfDecimalPoints);
             }
 
-            else if(selectedIndividual==SelectedIndividual.Host)
+            else if(selectedIndividual==SelectedIndividual.Recipient)
             {
                 var result3 = sample.Markers.Find(x => x.SNPID == informativity.MarkerID).ChimerismDonor;
                 return result3.ToString().ToEvreraFloat(settings.SelectedNumberOfDecimalPoints);

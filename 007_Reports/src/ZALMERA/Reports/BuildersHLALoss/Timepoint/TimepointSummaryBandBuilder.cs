@@ -116,7 +116,7 @@ namespace ZALMERA.Reports.BuildersHLALoss.Timepoint
             switch (selectedIndividual)
             {
                 case SelectedIndividual.Donor:
-                case SelectedIndividual.SecondDonor: return sample.AVGChimerismForDonorHLA.ToEvreraFloat(settings.SelectedNumberOfDecimalPoints);
+                case SelectedIndividual.Donor2: return sample.AVGChimerismForDonorHLA.ToEvreraFloat(settings.SelectedNumberOfDecimalPoints);
                 case SelectedIndividual.Recipient: return sample.AVGChimerismForRecipientHLA.ToEvreraFloat(settings.SelectedNumberOfDecimalPoints);
                 default: return numeric.ToString();
             }

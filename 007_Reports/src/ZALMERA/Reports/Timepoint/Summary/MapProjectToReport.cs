@@ -105,10 +105,10 @@ public class MapProjectToReport
         result.ScreeningInformation.NumberOfMarkersInformativeForDonor2 =
             (timepoint.InformativityTable?.Where(static x => x.InformativeFor == InformativeFor.Donor2).Count() ?? float.NaN).ToString();
 
-        // Markers marked None are counted as uninformative. Each marker falls into exactly one of
+        // Markers marked Uninformative are counted as uninformative. Each marker falls into exactly one of
         // the four counts.
         result.ScreeningInformation.UninformativeMarkers =
-            (timepoint.InformativityTable?.Where(static x => x.InformativeFor == InformativeFor.None).Count() ?? float.NaN).ToString();
+            (timepoint.InformativityTable?.Where(static x => x.InformativeFor == InformativeFor.Uninformative).Count() ?? float.NaN).ToString();
     }
 
     private void MapProjectDetails(ProjectV3 projectV3, ref TimepointSummaryReportSource result)
