@@ -58,8 +58,8 @@ public class MonitoringSampleBandBuilder
 
         DetailBand detailBand = new DetailBand() { Name = "MonitoringSampleDetail" };
 
-        // InformativeFor.Uninformative picks the uninformative layout. Any other value gets a table of
-        // markers informative for that individual.
+        // InformativeFor.Uninformative picks the uninformative layout. Any other value gets a table
+        // of markers informative for that individual.
         XRTable monitoringSampleTable = informativeFor == InformativeFor.Uninformative
             ? GetMonitoringSampleDualUninformativeTable(projectV3, sample, settings, selectedIndividual, tableSize)
             : GetMonitoringSampleDualTable(projectV3, sample, settings, selectedIndividual, tableSize, informativeFor);

@@ -38,13 +38,14 @@ public class DualMonitoringSampleReportBuilder(ProjectChimPlus project, Monitori
     }
 
     /// <summary>
-    /// Builds one marker group; the four calls in GetReport cover Recipient, Donor1, Donor2 and Uninformative.
+    /// Builds one marker group; the four calls in GetReport cover Recipient, Donor1, Donor2 and
+    /// Uninformative.
     /// </summary>
     private DetailReportBand GetMonitoringSampleDetailsBand(InformativeFor informativeFor)
     {
-        // The Uninformative group is chosen by IsInitiallyInformative rather than by InformativeFor, so a
-        // marker can fall into both Uninformative and one of the other groups depending on how those two
-        // flags relate.
+        // The Uninformative group is chosen by IsInitiallyInformative rather than by InformativeFor,
+        // so a marker can fall into both Uninformative and one of the other groups depending on how
+        // those two flags relate.
         List<MonitoringSampleMarkerChimPlus> markers =
             informativeFor == InformativeFor.Uninformative
                 ? _sample.Markers.Where(marker => !marker.IsInitiallyInformative).ToList()
@@ -66,7 +67,8 @@ public class DualMonitoringSampleReportBuilder(ProjectChimPlus project, Monitori
         GroupHeaderBand dualTitleBand = MonitoringSampleBandBuilder.CreateDualTitleBand(informativeFor, totalMarkers,
             includedMarkersCount, excludedBySystemMarkersCount, excludedByUserMarkersCount);
 
-        // Rows in the Uninformative group are built with showTitle false; the other groups pass true.
+        // Rows in the Uninformative group are built with showTitle false; the other groups pass
+        // true.
         bool showTitle = informativeFor != InformativeFor.Uninformative;
         XRTable table = MonitoringSampleBandBuilder.CreateTable(markers, item =>
             MonitoringSampleBandBuilder.CreateDualRow(item, _settingsChimPlus, _selectedIndividual, showTitle));

@@ -312,8 +312,8 @@ public static class MonitoringSampleBandBuilder
 
     /// <summary>
     /// The same precedence as the single title applies here, but the label is the InformativeFor
-    /// enum name, and the Uninformative group always gets the plain count title. The title sits 10 down (60 / 6), whereas the
-    /// single title uses 20.
+    /// enum name, and the Uninformative group always gets the plain count title. The title sits 10
+    /// down (60 / 6), whereas the single title uses 20.
     /// </summary>
     public static GroupHeaderBand CreateDualTitleBand(InformativeFor informativeFor, int total, int used, int systemExcluded, int userExcluded)
     {
