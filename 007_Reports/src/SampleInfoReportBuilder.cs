@@ -3,7 +3,6 @@ using System.Drawing;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Reports.BuildersSO;
-using ZALMERA.Reports.BuildersSO.Converters;
 using DevExpress.Utils;
 using DevExpress.XtraReports.UI;
 
@@ -182,9 +181,9 @@ internal class SampleInfoReportBuilder
     }
 
     /// <summary>
-    /// Recipient_Donor1 reports the Donor1 value. Donor2 has no value for single-donor samples, so
-    /// null becomes NaN and the formatting of NaN decides what appears. Any other selection falls
-    /// back to the recipient value.
+    /// Donor (the one donor of a single transplant) reports the Donor1 value. Donor2 has no value
+    /// for single-donor samples, so null becomes NaN and the formatting of NaN decides what
+    /// appears. Any other selection falls back to the recipient value.
     /// </summary>
     private static float GetChimerism(SelectedIndividual selectedIndividual, float cVChimerismForRecipient, float cVChimerismForDonor1,
         float? cVChimerismForDonor2)
@@ -194,7 +193,7 @@ internal class SampleInfoReportBuilder
             case SelectedIndividual.Recipient:
                 return cVChimerismForRecipient;
             case SelectedIndividual.Donor1:
-            case SelectedIndividual.Recipient_Donor1:
+            case SelectedIndividual.Donor:
                 return cVChimerismForDonor1;
             case SelectedIndividual.Donor2:
                 return cVChimerismForDonor2 ?? float.NaN;

@@ -1,6 +1,5 @@
 using ZALMERA.Model;
 using ZALMERA.Model.ModelChimPlus;
-using ZALMERA.Reports.BuildersChimPlus.ChimPlusGeneralBuilders;
 using ZALMERA.Reports.BuildersChimPlus.GeneralBuilders;
 using DevExpress.XtraReports.UI;
 
@@ -10,12 +9,12 @@ namespace ZALMERA.Reports.BuildersChimPlus.Project;
 /// Builds the whole-project report; band content and types come from the helper builders, so this
 /// class decides which variants are used and in what order they are added.
 /// </summary>
-public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? selectedIndividual,
+public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual selectedIndividual,
         ApplicationSettingsChimPlus settings,
         ApplicationConfiguration appConfig, string userName, string latestLogId)
     : ReportBuilderBase(settings, appConfig), IReportHelper
 {
-    private SelectedIndividual? _selectedIndividual = selectedIndividual;
+    private SelectedIndividual _selectedIndividual = selectedIndividual;
     private ProjectChimPlus _project = project;
     private string _userName = userName;
     private string _latestLogId = latestLogId;
@@ -39,9 +38,9 @@ public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? s
 
         DetailBand detailBand = new DetailBand();
 
-        PageHeaderBand titleBand = ReportHeaderBuilder.CreateReportHeaderForProject(_settingsChimPlus, _appConfig, "Project report", _project);
+        PageHeaderBand titleBand = ReportHeaderBuilder.CreatePageHeaderWithProject(_settingsChimPlus, _appConfig, "Project report", _project);
 
-        DetailReportBand projectComment = CommentBandBuilder.GetCommentBand("Project comment",
+        DetailReportBand projectComment = DetailReportFactory.BuildDetailReport("Project comment",
             _project.ProjectDetails.Comment);
 
         DetailReportBand monitoringOverviewReport = ProjectMonitoringOverviewBandBuilder.GetMonitoringOverviewTableBand(_project,
@@ -51,7 +50,7 @@ public class ProjectReportBuilder(ProjectChimPlus project, SelectedIndividual? s
         // project comment.
         monitoringOverviewReport.PageBreak = PageBreak.BeforeBand;
 
-        PageFooterBand pageFooterBand = PageFooterBuilder2.CreatePageFooterBand(_appConfig, _userName, _latestLogId);
+        PageFooterBand pageFooterBand = PageFooterBuilder2.CreatePageFooter(_appConfig, _userName, _latestLogId);
         ReportFooterBand legendBand =
             LegendBandBuilder.GetProjectLegendBand(_appConfig, _userName, _latestLogId);
         // Bands are added in this order; the overview comes after the comment, and its page break
