@@ -10,13 +10,13 @@ namespace ZALMERA.Reports;
 public class TimepointDualDonorReportBuilder : ReportBuilderBase, IReportHelper
 {
     private SelectedIndividual _selectedIndividual;
-    private Timepoint _timepoint;
+    private Model.Timepoint _timepoint;
     private ProjectV3 _projectV3;
 
     /// <summary>
     /// Constructor for the <see cref="TimepointDualDonorReportBuilder"/> class.
     /// </summary>
-    public TimepointDualDonorReportBuilder(ProjectV3 projectV3, Timepoint timepoint, SelectedIndividual selectedIndividual, ApplicationSettingsV3 settings, ApplicationConfiguration appConfig)
+    public TimepointDualDonorReportBuilder(ProjectV3 projectV3, Model.Timepoint timepoint, SelectedIndividual selectedIndividual, ApplicationSettingsV3 settings, ApplicationConfiguration appConfig)
         : base(settings, appConfig)
     {
         _selectedIndividual = selectedIndividual;
@@ -40,7 +40,7 @@ public class TimepointDualDonorReportBuilder : ReportBuilderBase, IReportHelper
 
         // 1. Create dynamic controls
         var pageHeaderBand = PageHeaderBuilder2.CreatePageHeaderWithProject(_settings, _appConfig, "Timepoint report", _projectV3);
-        var detailsBand = TimepointInfoBandBuilder.GetTimepointDetailsBand(_timepoint, _settings);
+        var detailsBand = TimepointInfoBandBuilder.BuildDetailReport(_timepoint, _settings);
         var timepointInfoBand = DonorReportBuilder.CreateDualDonorBand(_projectV3, _settings);
         var sampleOverviewBand = ScreeningReportBuilder3.BuildDonorDetail(_timepoint, _appConfig);
         var timepointCommentBand = DetailReportFactory.BuildDetailReport("Timepoint comment", _timepoint.Comments);
@@ -49,7 +49,7 @@ public class TimepointDualDonorReportBuilder : ReportBuilderBase, IReportHelper
         // comment section on the first page.
         sampleTableBand.PageBreak = PageBreak.BeforeBand;
         var summaryTableBand = TimepointReportBuilder.CreateDetailReportBand(_timepoint, _settings, _selectedIndividual, TableSize);
-        var pageFooterBand = FooterBandBuilder.GetPageFooterBand(_appConfig);
+        var pageFooterBand = FooterBandBuilder.CreatePageFooter(_appConfig);
         var reportFooterBand = ReportFooterFactory3.CreateReportFooter(_appConfig);
 
         // The order in this array sets the order of the bands in the report. The page footer sits
