@@ -99,17 +99,6 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
             MessageBroker.Instance.SendMessage("MONITORING_HAS_BEEN_MODIFIED");
         }
-
-        /// <summary>
-        /// Tells the project panes that depend on the selected individual to rebuild.
-        /// </summary>
-        private void SelectedIndividualChanged(bool refreshViews)
-        {
-            if (refreshViews)
-            {
-                MessageBroker.Instance.SendMessage("Selected individual has changed");
-            }
-        }
         #endregion
 
         #region Commands Methods

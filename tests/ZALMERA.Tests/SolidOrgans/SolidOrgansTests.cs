@@ -1,0 +1,95 @@
+using System.Collections.ObjectModel;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using ZALMERA.Model;
+using ZALMERA.Model.ModelSolidOrgans;
+using ZALMERA.Model.OtherModels;
+using ZALMERA.DataServices;
+using ZALMERA.SolidOrgans;
+using ZALMERA.SolidOrgans.ProjectManagement;
+
+namespace ZALMERA.Tests.SolidOrgans;
+
+public class SolidOrgansTests
+{
+    private static MonitoringSampleMarkerSO Marker(string id, InformativeForSO informativeFor, float chimerism, string altHits)
+    {
+        return new MonitoringSampleMarkerSO
+        {
+            SNPID = id, InformativeFor = informativeFor, Chimerism = chimerism, IsUsed = true,
+            TOT_HITS = "1000", ALT_HITS = altHits, REF_HITS = (1000 - int.Parse(altHits)).ToString(), UNK_HITS = "0", CONFL_HITS = "0"
+        };
+    }
+
+    // A single-transplant timepoint 9 days after the transplant with one sample: M1 informative
+    // for the donor at 12 % donor cfDNA, M2 uninformative at a VAF of 50 %.
+    private static TimepointSO Timepoint()
+    {
+        var informativity = new ObservableCollection<InformativitySO>
+        {
+            new() { MarkerID = "M1", IsInformative = true, InformativeFor = InformativeForSO.Donor1, RecipientStat = "-/-", Donor1Stat = "+/+" },
+            new() { MarkerID = "M2", IsInformative = false, InformativeFor = InformativeForSO.Uninformative, RecipientStat = "+/-", Donor1Stat = "+/-" },
+        };
+        var sample = new MonitoringSampleSO
+        {
+            Name = "S01",
+            Category = new Category { ID = "PL" },
+            InformativityTable = informativity,
+            Markers = [Marker("M1", InformativeForSO.Donor1, 12f, "120"), Marker("M2", InformativeForSO.Uninformative, 0f, "500")],
+        };
+        var timepoint = new TimepointSO
+        {
+            ID = Guid.NewGuid(), Name = "T1", Date = new DateTime(2024, 3, 10), ScreeningDate = new DateTime(2024, 3, 1),
+            DNASource = new DNASource { ID = "cfDNA" }, InformativityTable = informativity,
+        };
+        timepoint.MonitoringSamples.Add(sample);
+        return timepoint;
+    }
+
+    [Fact]
+    public void TimepointInformationServiceMapsATimepointToItsExportRows()
+    {
+        var settings = new ApplicationSettingsSO { CultureSettings = new CultureSettings { SelectedDateFormat = "yyyy-MM-dd" } };
+        var service = new TimepointInformationService(settings, 2, SelectedIndividual.Donor);
+
+        var row = Assert.Single(service.GetTimepointInformations([Timepoint()]));
+
+        Assert.Equal(("T1", "2024-03-10", "Single transplant", "cfDNA"), (row.TimepointName, row.TimepointDate, row.TimepointMode, row.DNASourceId));
+        Assert.Equal(("9", "2024-03-01"), (row.DaysAfterTransplantation, row.TransplantationDate));
+        var sample = Assert.Single(row.SampleInfos);
+        Assert.Equal(("S01", "PL", "12.00", "88.00"), (sample.SampleName, sample.CategoryId, sample.AVGcfDNAForDonor, sample.AVGcfDNAForRecipient));
+        var informative = Assert.Single(sample.MarkerInfos.InformativeMarkers);
+        Assert.Equal(("M1", "+/+", "12.00", "88.00", "True"), (informative.MarkerId, informative.DonorStat, informative.cfDNADonor, informative.cfDNARecipient, informative.IsUsed));
+        var uninformative = Assert.Single(sample.MarkerInfos.UninformativeMarkers);
+        Assert.Equal(("M2", "50.00", null), (uninformative.MarkerId, uninformative.Vaf, uninformative.cfDNADonor));
+    }
+
+    // Save reads the configuration from the WPF Application, which does not run here, so the file
+    // is written the way Save writes it: the serializer's document, encrypted by FileService.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task ProjectRepositoryLoadsASavedProjectBackAndFlagsTheLegacyFormat(bool legacyFile)
+    {
+        string folder = Directory.CreateTempSubdirectory("ZALMERA.Tests.SolidOrgans").FullName;
+        string projectPath = Path.Combine(folder, "P1.advx");
+        var project = new ProjectSO();
+        project.SetProjectId("P1");
+        string document = new ProjectFileSerializer().SerializeCurrentProject(project);
+        if (legacyFile)
+        {
+            // A legacy file is the bare project object, written before projects carried a log.
+            var legacyProject = JObject.FromObject(project);
+            legacyProject.Remove(nameof(ProjectSO.Logging));
+            document = legacyProject.ToString();
+        }
+        await FileService.WriteEncryptAtomic(document, projectPath);
+
+        var (loaded, loadedPath, saveMode, isValid, isMigratable) = await new ProjectRepository().LoadFromPath(projectPath);
+        await FileService.ReleaseCurrentOpenHandlesAsync(projectPath);
+        Directory.Delete(folder, true);
+
+        Assert.Equal("P1", loaded.GetProjectId());
+        Assert.Equal((projectPath, true, true, legacyFile), (loadedPath, saveMode, isValid, isMigratable));
+    }
+}
