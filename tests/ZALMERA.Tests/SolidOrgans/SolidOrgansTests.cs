@@ -5,8 +5,14 @@ using ZALMERA.Model;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Model.OtherModels;
 using ZALMERA.DataServices;
+using ZALMERA.DataServices.Kit;
 using ZALMERA.SolidOrgans;
 using ZALMERA.SolidOrgans.ProjectManagement;
+using ZALMERA.SolidOrgans.Resources;
+
+// The kit test and the DataServices tests set ApplicationDirectoryService's static folder paths, so
+// the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ZALMERA.Tests.SolidOrgans;
 
@@ -91,5 +97,27 @@ public class SolidOrgansTests
 
         Assert.Equal("P1", loaded.GetProjectId());
         Assert.Equal((projectPath, true, true, legacyFile), (loadedPath, saveMode, isValid, isMigratable));
+    }
+
+    // The program starts from the configuration embedded in its assembly and the encrypted kit
+    // shipped beside it (copied to Kits/ beside the tests); the kit must hold as many markers as
+    // the configuration announces, since the sample reader sizes its tables by that number.
+    [Fact]
+    public async Task ShippedConfigurationAndKitLoadAndAgreeOnTheMarkerCount()
+    {
+        ApplicationConfigurationSO configuration = ResourceManagerHelper.LoadGlobalResources();
+        try
+        {
+            await ApplicationDirectoryService.CheckForPath(configuration);
+            KitObject kit = await new KitRepository().GetKitById(configuration);
+
+            Assert.Equal(configuration.NumberOfMarkers, kit.NumberOfMarkers);
+            Assert.Equal(("Accept", "Accept"), (configuration.PipelineName, kit.kitID));
+            Assert.Equal(("300", "30", "900", "false"), (configuration.HybridAuthRuntimeLoginTimeoutSeconds, configuration.HybridAuthRuntimeSessionIdleMinutes, configuration.HybridAuthRuntimeSessionHeartbeatSeconds, configuration.Auth0Enabled));
+        }
+        finally
+        {
+            Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), configuration.AppName), true);
+        }
     }
 }
