@@ -4,7 +4,14 @@ using System.Diagnostics;
 using System.Windows;
 using ZALMERA.Common;
 using ZALMERA.DataServices;
+using System.Windows.Controls;
+using ZALMERA.SolidOrgans.Settings;
 using ZALMERA.SolidOrgans.View.About;
+using ZALMERA.SolidOrgans.View.Converter;
+using ZALMERA.SolidOrgans.View.LandingPage;
+using ZALMERA.SolidOrgans.View.Notices;
+using ZALMERA.SolidOrgans.View.ProjectPage;
+using ZALMERA.SolidOrgans.View.SampleSheet;
 
 namespace ZALMERA.SolidOrgans
 {
@@ -28,6 +35,43 @@ namespace ZALMERA.SolidOrgans
             // The handler stays subscribed for the window's lifetime; messages other than the two
             // busy-state names are ignored.
             MessageBroker.Instance.MessageReceived += new MessageBroker.MessageReceivedEventHandler(Instance_MessageReceived);
+            // The view model opened the landing page in its constructor; every later page change
+            // is shown as it is announced.
+            ShowCurrentPage();
+            viewModel.PropertyChanged += ViewModel_PropertyChanged;
+        }
+
+        private void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(MainWindowViewModel.CurrentViewModel))
+            {
+                ShowCurrentPage();
+            }
+        }
+
+        /// <summary>
+        /// Shows the view of the current page view model in the frame, with the view model as its
+        /// DataContext.
+        /// </summary>
+        private void ShowCurrentPage()
+        {
+            Page page = viewModel.CurrentViewModel switch
+            {
+                LandingPageViewModel => new LandingPageView(),
+                ProjectViewModel => new ProjectView(),
+                ConverterViewModel => new ConverterPage(),
+                SettingsViewModel => new SettingsPage(),
+                NoticesViewModel => new Notices(),
+                SampleSheetViewModel => new SampleSheetPage(),
+                _ => null
+            };
+            if (page == null)
+            {
+                return;
+            }
+
+            page.DataContext = viewModel.CurrentViewModel;
+            MainFrame.Navigate(page);
         }
 
         private void ViewHelpMenuItem_Click(object sender, RoutedEventArgs e)
