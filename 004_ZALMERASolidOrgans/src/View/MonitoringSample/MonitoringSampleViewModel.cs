@@ -507,9 +507,9 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
             // sample names.
             AddTraceLog(new MarkerLog(ActionDetailTypes.LogAction.SampleUpdated, this.CurrentTimepointName, CurrentSample.Name, markerSO.SNPID, markerSO.IsUsed), logUser);
 
-            // Asks the project side to save. This is sent only after the trace log entry has been
-            // added.
-            MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
+            // Marks the project changed the way every monitoring edit does, only after the trace
+            // log entry has been added.
+            _projectViewModel.MonitoringChange();
 
             // Set only after a confirmed, logged and saved change. It is never reset here.
             HasChanges = true;

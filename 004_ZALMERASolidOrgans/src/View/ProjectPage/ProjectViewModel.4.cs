@@ -94,7 +94,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             RaisePropertyChanged("IsProjectValid");
         }
 
-        private void MonitoringChange()
+        internal void MonitoringChange()
         {
             MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
             MessageBroker.Instance.SendMessage("MONITORING_HAS_BEEN_MODIFIED");
