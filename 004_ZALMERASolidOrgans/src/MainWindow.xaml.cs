@@ -95,7 +95,12 @@ namespace ZALMERA.SolidOrgans
             // The event args are sent with the message so receivers can read them before shutdown
             // begins.
             MessageBroker.Instance.SendMessage("ApplicationIsClosing", e);
-            Application.Current.Shutdown();
+            // A project still being closed keeps the window open; its view model shuts the
+            // application down once the project is closed.
+            if (!e.Cancel)
+            {
+                Application.Current.Shutdown();
+            }
         }
 
         private void CloseButton_Click(object sender, RoutedEventArgs e)

@@ -339,6 +339,8 @@ namespace ZALMERA.SolidOrgans
             if (this.AppHasAnOpenProject)
             {
                 this.BeginIsInOwnerMode();
+                // The project page takes the mode when it is made, so it is made again.
+                this.GoToProjectPage("ProjectViewModel");
             }
         }
 
@@ -457,11 +459,15 @@ namespace ZALMERA.SolidOrgans
         {
             if (this.AppHasAnOpenProject)
             {
+                // The window stays open while the project is closed: saving it ends after the
+                // closing event has returned, so the application is shut down here once the
+                // project is closed, and a cancelled or failed save keeps it open.
+                CancelEventArgs cancelEventArgs = (CancelEventArgs)sender;
+                cancelEventArgs.Cancel = true;
                 MessageBoxResult messageBoxResult = await this.OpenAnyway();
-                if (messageBoxResult == MessageBoxResult.Cancel)
+                if (messageBoxResult != MessageBoxResult.Cancel)
                 {
-                    CancelEventArgs cancelEventArgs = (CancelEventArgs)sender;
-                    cancelEventArgs.Cancel = true;
+                    Application.Current.Shutdown();
                 }
             }
         }

@@ -89,6 +89,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         #region Change Funcions
         private void ScreeningChange()
         {
+            MessageBroker.Instance.SendMessage("PROJECT_HAS_BEEN_MODIFIED");
             MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
             MessageBroker.Instance.SendMessage("SCREENING_HAS_BEEN_MODIFIED");
             RaisePropertyChanged("IsProjectValid");
@@ -96,6 +97,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
         private void MonitoringChange()
         {
+            MessageBroker.Instance.SendMessage("PROJECT_HAS_BEEN_MODIFIED");
             MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
             MessageBroker.Instance.SendMessage("MONITORING_HAS_BEEN_MODIFIED");
         }
@@ -117,8 +119,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 ProjectSO.AddEditComment(result);
                 // The log entry is written only after the comment is stored on the project.
                 TraceSampleRemovalsLog(new ProjectLog(LogAction.ProjectComment), user);
-                MessageBroker.Instance.SendMessage("PROJECT_CHANGE_SAVE");
-                MessageBroker.Instance.SendMessage("SCREENING_HAS_BEEN_MODIFIED");
+                ScreeningChange();
             }
 
         }
