@@ -371,9 +371,10 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
                             }
                             else
                             {
-                                // For any other individual value the cell is not assigned and
-                                // stays DBNull.
-                                bool usedForIndividual = projectViewModel.selectedIndividual == SelectedIndividual.Donor1 || projectViewModel.selectedIndividual == SelectedIndividual.Donor2;
+                                // The donor of a single transplant (Donor) and the numbered
+                                // donors show the donor chimerism; any other individual value
+                                // leaves the cell DBNull.
+                                bool usedForIndividual = projectViewModel.selectedIndividual == SelectedIndividual.Donor || projectViewModel.selectedIndividual == SelectedIndividual.Donor1 || projectViewModel.selectedIndividual == SelectedIndividual.Donor2;
 
                                 if (usedForIndividual)
                                     newRow[columnDefinition(timepoint, monitoringSample)] = marker.Chimerism.ToString().ToEvreraFloat(projectViewModel.NumberOfDecimalPoints);

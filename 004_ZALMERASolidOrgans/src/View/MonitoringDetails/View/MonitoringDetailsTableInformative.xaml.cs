@@ -187,6 +187,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
                 case SelectedIndividual.Recipient:
                     e.TotalValue = monitoringSample.AVGChimerismForRecipient.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
+                case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
                     e.TotalValue = monitoringSample.AVGChimerismForDonor1.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
@@ -215,6 +216,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
                 case SelectedIndividual.Recipient:
                     e.TotalValue = monitoringSample.SDChimerismForRecipient.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
+                case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
                     e.TotalValue = monitoringSample.SDChimerismForDonor1.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
@@ -240,6 +242,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
                 case SelectedIndividual.Recipient:
                     e.TotalValue = monitoringSample.CVChimerismForRecipient.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
+                case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
                     e.TotalValue = monitoringSample.CVChimerismForDonor1.ToEvreraFloat(_ViewModel.numberOfDecimalPoint);
                     break;
