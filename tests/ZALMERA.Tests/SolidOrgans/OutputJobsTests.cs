@@ -1,4 +1,5 @@
 using System.Data;
+using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using Xunit;
@@ -135,5 +136,22 @@ public class OutputJobsTests : IDisposable
         Assert.Equal(chimerism, informative.Select(row => row[sample.SampleID.ToString()]));
         var uninformative = Assert.Single(monitoringDetails.UninformativeDataTable.Rows.Cast<DataRow>());
         Assert.Equal(("M3", "50.00"), (uninformative["MarkerID"], uninformative[sample.SampleID.ToString()]));
+    }
+
+    // The tab's export writes the shown timepoints and the marker tables with export column names.
+    [Fact]
+    public void MonitoringDetailsExportHoldsTheShownTimepointAndItsMarkerRows()
+    {
+        var page = ProjectPage("T1", "T2");
+        var monitoringDetails = new MonitoringDetailsViewModel(new SettingsRepositorySO(), null, page, null);
+        monitoringDetails.CreateDataTableForExport();
+
+        var xml = Xml(new MapProjectToExportableDataSource(SettingsRepositorySO.appSettings, Configuration).GetMonitoringDetailsSerializableObject(
+            page, monitoringDetails.DisplayedTimepoints, monitoringDetails.InformativeDataTableForExport, monitoringDetails.UninformativeDataTableForExport));
+
+        Assert.Equal(["T2"], Values(xml, "TimepointName"));
+        var informative = xml.Descendants("MonitoringDetailsInformativeMarker").ToList();
+        Assert.Equal(["M1", "M2", "M4"], informative.Select(row => row.Element("MarkerID").Value));
+        Assert.Equal(["10.00", "12.00", "14.00"], informative.Select(row => row.Element(XmlConvert.EncodeLocalName("T2@CD3@S1")).Value));
     }
 }

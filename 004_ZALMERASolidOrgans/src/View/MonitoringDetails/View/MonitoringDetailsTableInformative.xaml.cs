@@ -60,52 +60,52 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
             if (!IsViewModelAssigned())
                 return;
 
+            foreach (TimepointSO timepoint in _ViewModel.DisplayedTimepoints)
+            {
+                // One band per timepoint; the name is prefixed with "TP" so bands named from
+                // timepoints are told apart from other band names.
+                GridControlBand band = new()
+                {
+                    Name = "TP" + timepoint.Name,
+                    Header = timepoint.Name,
+                    BandSeparatorWidth = 8,
+                    HorizontalHeaderContentAlignment = HorizontalAlignment.Center
+                };
+
+                foreach (MonitoringSampleSO monitoringSample in timepoint.MonitoringSamples)
+                {
+
+                    // FieldName is the sample ID as text; it is the key
+                    // GetMonitoringSampleFromRecord later matches against, so the two must
+                    // stay in the same format.
+                    GridColumn column = new()
+                    {
+                        FieldName = monitoringSample.SampleID.ToString(),
+                        Header = monitoringSample.Category.ID,
+                        UnboundType = DevExpress.Data.UnboundColumnType.Decimal,
+                        IsSmart = true,
+                        HorizontalHeaderContentAlignment = HorizontalAlignment.Center,
+                        EditSettings = textEditSettings,
+                    };
+                    band.Columns.Add(column);
+
+                    // Each sample column gets its own AVG and SD footer items, plus CV when
+                    // DisplayCV is set; FieldName must match the column's FieldName so
+                    // OnCustomSummary can find the sample again.
+                    GridControl1.TotalSummary.Add(new GridSummaryItem { SummaryType = DevExpress.Data.SummaryItemType.Custom, Tag = "AVG", FieldName = monitoringSample.SampleID.ToString(), DisplayFormat = "AVG :   {0:n2}" });
+                    GridControl1.TotalSummary.Add(new GridSummaryItem { SummaryType = DevExpress.Data.SummaryItemType.Custom, Tag = "SD", FieldName = monitoringSample.SampleID.ToString(), DisplayFormat = "SD  :    {0:n2}" });
+                    if (_ViewModel.DisplayCV)
+                    {
+                        GridControl1.TotalSummary.Add(new GridSummaryItem { SummaryType = DevExpress.Data.SummaryItemType.Custom, Tag = "CV", FieldName = monitoringSample.SampleID.ToString(), DisplayFormat = "CV  :    {0:n2}" });
+                    }
+                }
+                GridControl1.Bands.Add(band);
+            }
+
+            // The marker and static bands are added after the timepoint bands, so they appear
+            // to the right of them; single and multi transplant tables differ only in these.
             if (_ViewModel.MultiTransplantTimepoint)
             {
-                foreach (TimepointSO timepoint in _ViewModel.DisplayedTimepoints)
-                {
-                    // One band per timepoint; the name is prefixed with "TP" so bands named from
-                    // timepoints are told apart from other band names.
-                    GridControlBand band = new()
-                    {
-                        Name = "TP" + timepoint.Name,
-                        Header = timepoint.Name,
-                        BandSeparatorWidth = 8,
-                        HorizontalHeaderContentAlignment = HorizontalAlignment.Center
-                    };
-
-                    foreach (MonitoringSampleSO monitoringSample in timepoint.MonitoringSamples)
-                    {
-
-                        // FieldName is the sample ID as text; it is the key
-                        // GetMonitoringSampleFromRecord later matches against, so the two must
-                        // stay in the same format.
-                        GridColumn column = new()
-                        {
-                            FieldName = monitoringSample.SampleID.ToString(),
-                            Header = monitoringSample.Category.ID,
-                            UnboundType = DevExpress.Data.UnboundColumnType.Decimal,
-                            IsSmart = true,
-                            HorizontalHeaderContentAlignment = HorizontalAlignment.Center,
-                            EditSettings = textEditSettings,
-                        };
-                        band.Columns.Add(column);
-
-                        // Each sample column gets its own AVG and SD footer items, plus CV when
-                        // DisplayCV is set; FieldName must match the column's FieldName so
-                        // OnCustomSummary can find the sample again.
-                        GridControl1.TotalSummary.Add(new GridSummaryItem { SummaryType = DevExpress.Data.SummaryItemType.Custom, Tag = "AVG", FieldName = monitoringSample.SampleID.ToString(), DisplayFormat = "AVG :   {0:n2}" });
-                        GridControl1.TotalSummary.Add(new GridSummaryItem { SummaryType = DevExpress.Data.SummaryItemType.Custom, Tag = "SD", FieldName = monitoringSample.SampleID.ToString(), DisplayFormat = "SD  :    {0:n2}" });
-                        if (_ViewModel.DisplayCV)
-                        {
-                            GridControl1.TotalSummary.Add(new GridSummaryItem { SummaryType = DevExpress.Data.SummaryItemType.Custom, Tag = "CV", FieldName = monitoringSample.SampleID.ToString(), DisplayFormat = "CV  :    {0:n2}" });
-                        }
-                    }
-                    GridControl1.Bands.Add(band);
-                }
-
-                // The marker and static bands are added after the timepoint bands, so they appear
-                // to the right of them.
                 GenerateTableForMultiTransplant();
             }
             else
