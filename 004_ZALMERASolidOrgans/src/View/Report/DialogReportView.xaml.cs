@@ -113,12 +113,14 @@ namespace ZALMERA.SolidOrgans.View.Report
             documentViewerControl.DocumentSource = reportBuilder.GetReport();
         }
 
+#if MOCK_REPORT
         public void LoadMockReport()
         {
             // Shows a fixed report with no project data, useful to check the viewer without
             // building a real report.
-            documentViewerControl.DocumentSource = new ZALMERA.Reports.Mocks.ProjectInfoBand();
+            documentViewerControl.DocumentSource = new MockReport();
         }
+#endif
         #endregion              
     }
 }
