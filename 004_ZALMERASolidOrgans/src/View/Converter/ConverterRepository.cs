@@ -3,7 +3,6 @@ using ZALMERA.FASTQConverter;
 using ZALMERA.FASTQConverter.Accept;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelV3;
-using Ninject.Parameters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,9 +16,16 @@ namespace ZALMERA.SolidOrgans.View.Converter
         public async Task ConvertFastq(List<SampleInFastq> sampleNamesList,
             string PathToDestination, CancellationToken token)
         {
-            ApplicationConfiguration applicationConfguration = ConfigurationProvider.GetApplicationConfguration();
-            ApplicationSettingsSO applicationSettings = ConfigurationProvider.GetApplicationSettings();
-            KitObject currentKit = ConfigurationProvider.GetCurrentKit();
+            await ConvertFastq(sampleNamesList, PathToDestination, token, ConfigurationProvider.GetApplicationConfguration(), ConfigurationProvider.GetApplicationSettings(), ConfigurationProvider.GetCurrentKit());
+        }
+
+        /// <summary>
+        /// Converts with the given configuration, settings and kit, as the running application
+        /// holds them.
+        /// </summary>
+        internal async Task ConvertFastq(List<SampleInFastq> sampleNamesList,
+            string PathToDestination, CancellationToken token, ApplicationConfiguration applicationConfguration, ApplicationSettingsSO applicationSettings, KitObject currentKit)
+        {
             // Resolving the pipeline once here makes an unsupported PipelineName throw before any
             // sample status changes.
             GetPipeline(applicationConfguration, currentKit);
@@ -40,7 +46,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
         {
             return (configuration.PipelineName) switch
             {
-                "Accept" => ContainerHelper.GetIt<PipelineRepository>(new ConstructorArgument("pipeline", ContainerHelper.GetIt<Accept>(new ConstructorArgument("kit", kittype)))),
+                "Accept" => new PipelineRepository(new Accept(kittype)),
                 _ => throw new System.Exception(),
             };
         }
@@ -56,7 +62,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
             while (enumerator.MoveNext())
             {
                 SampleInFastq sampleInFastq = enumerator.Current;
-                IConversionReportRepository conversionReportRepository = ContainerHelper.GetIt<ConversionReportRepository>();
+                IConversionReportRepository conversionReportRepository = new ConversionReportRepository();
                 sampleInFastq.pathToDestination = pathToDestination;
                 sampleInFastq.ConversionStatus = ConversionStatus.Converting;
                 try
@@ -114,7 +120,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
                     {
                         return;
                     }
-                    IConversionReportRepository reportRepository = ContainerHelper.GetIt<ConversionReportRepository>();
+                    IConversionReportRepository reportRepository = new ConversionReportRepository();
                     sampleInFastq.pathToDestination = pathToDestination;
                     sampleInFastq.ConversionStatus = ConversionStatus.Converting;
                     try
