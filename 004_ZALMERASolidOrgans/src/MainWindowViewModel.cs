@@ -332,6 +332,20 @@ namespace ZALMERA.SolidOrgans
                 await HandleClosingViewModel(e.MessagePayload);
                 return;
             }
+
+            // The settings and sample sheet pages close back to the landing page.
+            if (e.MessageName == "CloseUserControl")
+            {
+                this.GoToLandingPage();
+                return;
+            }
+
+            // After an export the sample sheet page starts again empty.
+            if (e.MessageName == "RefreshSamplesheetPage")
+            {
+                this.GoToPage("SampleSheetPageViewModel");
+                return;
+            }
         }
 
         private void EnterOwnerMode()

@@ -360,26 +360,10 @@ namespace ZALMERA.SolidOrgans
         {
             try
             {
-                // Scalar settings are staged in the repository first. Nothing is persisted until
-                // the single Save call below, after all three lists have been synced.
-                _SettingsRepository.SetDecimalPointValue(SelectedNumberOfDecimalPoints);
-                _SettingsRepository.SetDonorRecipientSelection(DonorRecipientSelected);
-                _SettingsRepository.SetDonorRecipientMultiTransplantSelection(DonorRecipientMultiTransplantSelected);
-                _SettingsRepository.SetSelectedDateFormat(SelectedDateFormat);
-                _SettingsRepository.SetInstituteName(InstituteName);
-                _SettingsRepository.SetDepartmentName(DepartmentName);
-                _SettingsRepository.SetAddress(Address);
-                _SettingsRepository.SetMultiThreadSelection(MultiThreadConversion);
-                _SettingsRepository.SetDisplaySubjectSelectorSelection(IndividualSelector);
-
-                UpdateCategories();
-                UpdateDNASource();
-                UpdateTransplantationTypes();
-
+                StoreSettings();
                 // Culture settings are refreshed only after a successful save, so a newly chosen
                 // date format or number of decimal places applies from here on. If any earlier
                 // step throws, this line and the success message are both skipped.
-                _SettingsRepository.Save();
                 App.Instance.InitializeCultureSettings();
 
                 _NotificationService.ShowInformation("Setting was saved successfully");
@@ -388,6 +372,30 @@ namespace ZALMERA.SolidOrgans
             {
                 _NotificationService.ShowInformation("Failed to save settings!");
             }
+        }
+
+        /// <summary>
+        /// Stages every setting of the page in the settings repository and persists them.
+        /// </summary>
+        internal void StoreSettings()
+        {
+            // Scalar settings are staged in the repository first. Nothing is persisted until
+            // the single Save call below, after all three lists have been synced.
+            _SettingsRepository.SetDecimalPointValue(SelectedNumberOfDecimalPoints);
+            _SettingsRepository.SetDonorRecipientSelection(DonorRecipientSelected);
+            _SettingsRepository.SetDonorRecipientMultiTransplantSelection(DonorRecipientMultiTransplantSelected);
+            _SettingsRepository.SetSelectedDateFormat(SelectedDateFormat);
+            _SettingsRepository.SetInstituteName(InstituteName);
+            _SettingsRepository.SetDepartmentName(DepartmentName);
+            _SettingsRepository.SetAddress(Address);
+            _SettingsRepository.SetMultiThreadSelection(MultiThreadConversion);
+            _SettingsRepository.SetDisplaySubjectSelectorSelection(IndividualSelector);
+
+            UpdateCategories();
+            UpdateDNASource();
+            UpdateTransplantationTypes();
+
+            _SettingsRepository.Save();
         }
 
         /// <summary>
