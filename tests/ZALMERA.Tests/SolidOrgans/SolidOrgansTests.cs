@@ -106,6 +106,8 @@ public class SolidOrgansTests
     public async Task ShippedConfigurationAndKitLoadAndAgreeOnTheMarkerCount()
     {
         ApplicationConfigurationSO configuration = ResourceManagerHelper.LoadGlobalResources();
+        // The folder made and removed below is the test's own, not the installed program's.
+        configuration.AppName = "ZALMERA.Tests." + Guid.NewGuid().ToString("N");
         try
         {
             await ApplicationDirectoryService.CheckForPath(configuration);
