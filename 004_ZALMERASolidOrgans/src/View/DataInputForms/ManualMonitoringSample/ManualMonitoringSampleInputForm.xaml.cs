@@ -17,6 +17,8 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms.ManualMonitoringSample
         public ManualMonitoringSampleInputForm(List<Category> categories)
         {
             vm = new ManualMonitoringSampleInputFormViewModel(categories);
+            // Every loaded sample takes the chosen category, so the choice starts on the first one.
+            vm.Category = categories.FirstOrDefault();
             DataContext = vm;
 
             InitializeComponent();
