@@ -21,7 +21,14 @@ namespace ZALMERA.Tests.SolidOrgans;
 // configuration, kit and default settings.
 public class PageJobsTests : IDisposable
 {
-    private readonly ApplicationConfigurationSO configuration = ResourceManagerHelper.LoadGlobalResources();
+    private readonly ApplicationConfigurationSO configuration = WithOwnFolder(ResourceManagerHelper.LoadGlobalResources());
+
+    // The tests keep their user data under a folder of their own, never the program's.
+    private static ApplicationConfigurationSO WithOwnFolder(ApplicationConfigurationSO configuration)
+    {
+        configuration.AppName = "ZALMERA.Tests." + Guid.NewGuid().ToString("N");
+        return configuration;
+    }
 
     private readonly string workFolder = Directory.CreateTempSubdirectory("ZALMERA.Tests.PageJobs").FullName;
 
