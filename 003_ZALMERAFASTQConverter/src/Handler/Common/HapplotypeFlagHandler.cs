@@ -96,7 +96,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             var sequence_between_fw_R1 = fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref);
             var position1 = SMITHWATERMAN(rev_sequence1, sequence_between_fw_R1, 0, 2).Item1;
             var position2 = SMITHWATERMAN(rev_sequence2, sequence_between_fw_R1, 0, 2).Item1;
-            // Find_approximate returning 200 for both reads means neither read matches within the
+            // SMITHWATERMAN returning 200 for both reads means neither read matches within the
             // allowed 2 mismatches; one matching read is enough to accept REF.
             if(position1 == 200 && position2 == 200)
             {
@@ -131,7 +131,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             diff_count_ref,
             dash_count_ref,
             check1) = NEEDLEMANWUNSCH(fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref), rev_sequence1);
-        // The dash count returned by Convert_to_notdash is replaced by counting '-' in both
+        // The dash count returned by NEEDLEMANWUNSCH is replaced by counting '-' in both
         // aligned strings; Split yields one more piece than separators, hence the -1 on each.
         dash_count_ref = ref_sequence_notdash.Split('-').Length-1 + rev_sequence1_notdash_ref.Split('-').Length-1;
 

@@ -7,11 +7,6 @@ namespace GardaVia.SoS.Runtime {
 		public static extern IntPtr GetModuleHandle(string lpModuleName);
 
 		/// <summary>
-		/// Each char carries two bytes. Each byte is XORed with a key that starts at the constant
-		/// plus seed and rises by one per byte, then the two bytes swap places. The result is
-		/// interned, so equal results share one instance.
-		/// </summary>
-		/// <summary>
 		/// Stand-in for the protection runtime's hidden-string call: it decodes nothing. Each call
 		/// gives a token, Base64 of the first 16 bytes of SHA-256 over its three arguments, so the
 		/// callers get a 16-byte key and IV; files encrypted by another build don't open in this one.
@@ -21,6 +16,11 @@ namespace GardaVia.SoS.Runtime {
 			return Convert.ToBase64String(hash, 0, 16);
 		}
 
+		/// <summary>
+		/// Each char carries two bytes. Each byte is XORed with a key that starts at the constant
+		/// plus seed and rises by one per byte, then the two bytes swap places. The result is
+		/// interned, so equal results share one instance.
+		/// </summary>
 		internal static string DecodeString(string encoded, int seed, string context) {
 			var bytes = encoded.ToCharArray();
 			int streamB = 475246498 + seed;
