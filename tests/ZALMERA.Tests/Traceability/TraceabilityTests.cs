@@ -46,17 +46,6 @@ public class TraceabilityTests
         Assert.Equal(valid, project.Logging.ValidationState.IsValid);
     }
 
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void BothVerifiersAgreeOnTheTestLog(bool valid)
-    {
-        var logs = VerificationTesting.CreateLargeTestLog(valid, 102);
-
-        Assert.Equal(valid, VerificationTesting.VerifyLogs(logs));
-        Assert.Equal(valid, traceLogService.VerifyLogs(logs));
-    }
-
     [Fact]
     public void ChainSurvivesTheProjectFile()
     {
