@@ -228,6 +228,7 @@ internal class MonitoringReportBuilder
                     case SelectedIndividual.Recipient:
                         var por = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).ChimerismRecipient;
                         return por.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
+                    case SelectedIndividual.Donor:
                     case SelectedIndividual.Donor1:
                         var porM = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
                         return porM.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
@@ -235,7 +236,7 @@ internal class MonitoringReportBuilder
                         var pore = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
                         return pore.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
                 }
-                // An individual value outside the three cases falls through to the NaN text below.
+                // An individual value outside these cases falls through to the NaN text below.
                 break;
         }
 

@@ -233,7 +233,7 @@ namespace ZALMERA.Model
 
         public ZALMERA.Model.ModelSolidOrgans.TimepointSO GetFirstTimepoint()
         {
-            return this.Monitoring.GetMonitoringFirstTimepoint();
+            return this.Monitoring.GetMonitoringLatestSelectedTimePoint();
         }
 
         public void RemoveTransplant2()

@@ -119,14 +119,19 @@ public class ModelTests
     {
         var project = Project();
         var timepoint = Timepoint(new DateTime(2023, 3, 1));
+        var later = Timepoint(new DateTime(2023, 4, 1));
         var sample = Sample();
 
         Assert.True(project.AddTimepoint(timepoint));
         project.AddSampleToTimepoint(timepoint, sample);
+        project.AddTimepoint(later);
+        project.AddSampleToTimepoint(later, Sample());
 
         Assert.Same(timepoint, project.FindTimepointBySampleID(sample.SampleID));
-        Assert.Equal(1, project.GetNumberOfSamples());
+        Assert.Equal(2, project.GetNumberOfSamples());
         Assert.Equal(4, timepoint.InformativityTable.Count);
+        // The monitoring details date range runs from the first to the latest timepoint.
+        Assert.Equal((timepoint, later), (project.GetFirstTimepoint(), project.GetLatestTimepoint()));
     }
 
     [Fact]

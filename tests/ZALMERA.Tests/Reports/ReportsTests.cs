@@ -1,3 +1,4 @@
+using System.Reflection;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Xunit;
@@ -11,6 +12,7 @@ using ZALMERA.Reports.BuildersSO.FullProject;
 using ZALMERA.Reports.BuildersSO.MonitoringSample;
 using ZALMERA.Reports.BuildersSO.ScreeningDetails;
 using ZALMERA.Reports.BuildersSO.Timepoint;
+using ZALMERA.SolidOrgans.View.ProjectPage;
 
 namespace ZALMERA.Tests.Reports;
 
@@ -77,6 +79,11 @@ public class ReportsTests
     {
         var (project, timepoint, sample) = Project(multiTransplant);
         var individual = multiTransplant ? SelectedIndividual.Donor1 : SelectedIndividual.Donor;
+        if (kind == "Timepoint")
+        {
+            // The project page fits the selection to the timepoint before the preview opens.
+            individual = (SelectedIndividual)typeof(ProjectViewModel).GetMethod("GetSelectedInd", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, [individual, timepoint]);
+        }
         IReportHelper builder = kind switch
         {
             "FullProject" => project.Screening.MultiTransplant
@@ -110,7 +117,7 @@ public class ReportsTests
     [Theory]
     [InlineData("FullProject", false, "Single transplant", "T1", "12.0")]
     [InlineData("FullProject", true, "Multi transplant", "D2", "T1", "14.0")]
-    [InlineData("Timepoint", false, "Single transplant", "T1", "12.0")]
+    [InlineData("Timepoint", false, "Single transplant", "T1", "12.0", "10.0", "14.0")]
     [InlineData("Timepoint", true, "Multi transplant", "D2", "T1", "14.0")]
     [InlineData("ScreeningDetails", false, "Single transplant", "M1", "M2", "M3", "M4")]
     [InlineData("ScreeningDetails", true, "Multi transplant", "D2", "Donor2 markers (0)", "M1", "M2", "M3", "M4")]

@@ -39,14 +39,14 @@ public class TimepointSampleJobsTests : IDisposable
         };
     }
 
-    // A project transplanted on 10 January 2023, shown for the recipient.
-    private static ProjectViewModel ProjectViewModel()
+    // A project transplanted on 10 January 2023, shown for the recipient unless another subject is given.
+    private static ProjectViewModel ProjectViewModel(string selectedIndividual = nameof(SelectedIndividual.Recipient))
     {
         var project = new ProjectSO();
         project.SetProjectId("P1");
         project.AddEditRecipient(new RecipientSO { ScreeningSample = ScreeningSample(m => m.RecipientAlt) }, false);
         project.AddEditTransplant1(new TransplantSO { TransplantationDate = new DateTime(2023, 1, 10), ScreeningSample = ScreeningSample(m => m.DonorAlt) }, false);
-        new SettingsRepositorySO().SetDonorRecipientSelection(nameof(SelectedIndividual.Recipient));
+        new SettingsRepositorySO().SetDonorRecipientSelection(selectedIndividual);
         return new ProjectViewModel(null, new SettingsRepositorySO(), null, true, null, null) { ProjectSO = project };
     }
 
@@ -105,20 +105,21 @@ public class TimepointSampleJobsTests : IDisposable
         Assert.Equal(["TimepointLog", "SampleLog"], logs.Select(log => log.GetType().Name));
     }
 
-    [Fact]
-    public async Task SwitchingAMarkerOffChangesTheSampleChimerismShown()
+    // A single-transplant project opens on "Donor"; the window shows that subject's chimerism.
+    [Theory]
+    [InlineData(nameof(SelectedIndividual.Recipient), "88.0", "86.0")]
+    [InlineData(nameof(SelectedIndividual.Donor), "12.0", "14.0")]
+    public async Task SwitchingAMarkerOffChangesTheSampleChimerismShown(string selectedIndividual, string shownBefore, string shownAfter)
     {
-        var projectViewModel = ProjectViewModel();
+        var projectViewModel = ProjectViewModel(selectedIndividual);
         Import(projectViewModel, await ConversionReport("P1_T1_PB_CD3_25122023"));
         var sample = projectViewModel.ProjectSO.Monitoring.MonitoringTimepoints[0].MonitoringSamples[0];
         var monitoringSampleViewModel = new MonitoringSampleViewModel(Mapper.MapProjectViewModelToSampleDTO(projectViewModel, sample), projectViewModel, null, null, null);
 
-        Assert.Equal(88f, sample.AVGChimerismForRecipient, 3);
-        string shownBefore = monitoringSampleViewModel.SampleChimerism;
+        Assert.Equal(shownBefore, monitoringSampleViewModel.SampleChimerism);
         // A confirmed change in the sample window switches the sample's own marker.
         sample.Markers.Single(marker => marker.SNPID == "M1").IsUsed = false;
 
-        Assert.Equal(86f, sample.AVGChimerismForRecipient, 3);
-        Assert.NotEqual(shownBefore, monitoringSampleViewModel.SampleChimerism);
+        Assert.Equal(shownAfter, monitoringSampleViewModel.SampleChimerism);
     }
 }

@@ -427,6 +427,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
                 case SelectedIndividual.Recipient:
                     ill = CurrentSample.AVGChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
+                case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
                     ill = CurrentSample.AVGChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
@@ -465,6 +466,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
                 case SelectedIndividual.Recipient:
                     sampleSDChimerismForDonor2 = CurrentSample.SDChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
+                case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
                     sampleSDChimerismForDonor2 = CurrentSample.SDChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
                     break;

@@ -212,8 +212,8 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         }
         /// <summary>
         /// Fits the selection to the timepoint kind: on a multi-transplant timepoint Donor1 becomes
-        /// Donor1AndDonor2; on a single-transplant timepoint Donor1AndDonor2 becomes Donor1. Every other selection is
-        /// returned as it is.
+        /// Donor, which the report shows with the Donor1 values; on a single-transplant timepoint
+        /// Donor1AndDonor2 becomes Donor1. Every other selection is returned as it is.
         /// </summary>
         static SelectedIndividual GetSelectedInd(SelectedIndividual selectedInd, TimepointSO obj)
         {
@@ -222,7 +222,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             var returnValue = selectedInd;
             if (flag)
             {
-                returnValue = SelectedIndividual.Donor1AndDonor2;
+                returnValue = SelectedIndividual.Donor;
             }
             else if (!obj.MultiTransplantTimepoint && selectedInd == SelectedIndividual.Donor1AndDonor2)
             {
