@@ -400,6 +400,12 @@ namespace HybridAuth
                 // loop starts.
                 login.Dispatcher.BeginInvoke(new Action(() =>
                 {
+                    // The main window's own start may already have opened a login or signed in;
+                    // then that login is the only one.
+                    if (options.IsAuthenticated?.Invoke() == true || Application.Current?
+                        .Windows.OfType<Window>().Any(w => w is HybridLoginWindow && w.IsVisible) == true)
+                        return;
+
                     var result = login.ShowDialog();
                     // The session is reloaded after the dialog, because the login window persists
                     // to disk.

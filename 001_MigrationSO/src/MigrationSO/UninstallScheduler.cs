@@ -51,7 +51,7 @@ namespace MigrationSO
             string createArgs =
                 $"/create /tn \"{taskName}\" " +
                 $"/tr \"msiexec /x {productCode} /quiet /norestart\" " +
-                $"/sc once /st {time.ToString("HH:mm")} " +
+                $"/sc once /st {time.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture)} " +
                 $"/ru SYSTEM /rl HIGHEST /f";
 
             int result = RunProcess("schtasks.exe", createArgs);

@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Globalization;
+using System.Reflection;
 using Xunit;
 
 namespace ZALMERA.Tests.Migration;
@@ -46,5 +48,33 @@ public class MigrationTests
         Assert.Equal(0, RunMigration(home));
 
         Assert.Equal("<configuration>new</configuration>", File.ReadAllText(newConfig));
+    }
+
+    // schtasks takes the start time as HH:mm with a colon under every culture; a schtasks.exe put first
+    // on PATH records what the scheduler passes it.
+    [Fact]
+    public void UninstallTaskStartTimeKeepsItsColonUnderAnyCulture()
+    {
+        var folder = Directory.CreateTempSubdirectory("zalmera-schtasks").FullName;
+        var arguments = Path.Combine(folder, "arguments.txt");
+        var schtasks = Path.Combine(folder, "schtasks.exe");
+        File.WriteAllText(schtasks, $"#!/bin/sh\necho \"$@\" >> \"{arguments}\"\n");
+        File.SetUnixFileMode(schtasks, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        var path = Environment.GetEnvironmentVariable("PATH");
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            CultureInfo.CurrentCulture = new CultureInfo("fi-FI");
+            typeof(MigrationSO.UninstallScheduler).GetMethod("CreateScheduledTask", BindingFlags.NonPublic | BindingFlags.Static)!
+                .Invoke(null, ["{1D70152D-6B1E-442F-8B20-4BEA85C420B6}", 1]);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            CultureInfo.CurrentCulture = culture;
+        }
+
+        Assert.Matches(@"/st \d\d:\d\d ", File.ReadLines(arguments).First());
     }
 }

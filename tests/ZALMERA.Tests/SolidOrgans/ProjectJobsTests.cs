@@ -7,7 +7,9 @@ using ZALMERA.Model.LogModels;
 using ZALMERA.Model.ModelSolidOrgans;
 using ZALMERA.Model.OtherModels;
 using ZALMERA.SolidOrgans;
+using ZALMERA.SolidOrgans.Container;
 using ZALMERA.SolidOrgans.ProjectManagement;
+using ZALMERA.SolidOrgans.View.DataInputForms;
 using ZALMERA.Traceability.Models.LogTypes;
 using ZALMERA.Traceability.Services;
 using static ZALMERA.Traceability.Models.Constants.ActionDetailTypes;
@@ -112,5 +114,17 @@ public sealed class ProjectJobsTests : IDisposable
         Assert.Equal((true, false), (reopened.IsValid, reopened.IsMigratable));
         Assert.Equal(("P1", new Version(2, 1)), (reopened.Project.GetProjectId(), reopened.Project.ProjectDetails.LastSavedApplicationVersion));
         Assert.Equal(LogActionDetailsDict[LogAction.ProjectMigratedFromV1ToV2].Item1, Assert.Single(reopened.Project.Logging.ProjectLogs).LogItem.Action);
+    }
+
+    // The comment form of the shipped edition takes plain text; an empty comment or another character is refused.
+    [Theory]
+    [InlineData("Biopsy planned next week.", true)]
+    [InlineData("a<b", false)]
+    [InlineData("", false)]
+    public void ProjectCommentFormAcceptsPlainTextOnly(string comment, bool canSubmit)
+    {
+        RegexProvider.Initialize(new IVDRRegexStrings());
+
+        Assert.Equal(canSubmit, new ProjectCommentViewModel(comment).CanSubmit);
     }
 }

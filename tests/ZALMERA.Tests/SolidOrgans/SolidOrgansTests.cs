@@ -115,6 +115,8 @@ public class SolidOrgansTests
 
             Assert.Equal(configuration.NumberOfMarkers, kit.NumberOfMarkers);
             Assert.Equal(("Accept", "Accept"), (configuration.PipelineName, kit.kitID));
+            // The About windows show the program assembly's version, the conversion reports the configuration's.
+            Assert.Equal(configuration.ApplicationVersion, typeof(ResourceManagerHelper).Assembly.GetName().Version.ToString());
             Assert.Equal(("300", "30", "900", "false"), (configuration.HybridAuthRuntimeLoginTimeoutSeconds, configuration.HybridAuthRuntimeSessionIdleMinutes, configuration.HybridAuthRuntimeSessionHeartbeatSeconds, configuration.Auth0Enabled));
         }
         finally

@@ -7,8 +7,8 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms
     public class ProjectCommentViewModel : CommonBase
     {
         /// <summary>
-        /// Returns true only for a non-empty comment that the restricted-character pattern does not
-        /// match, and sets ErrorMessage as a side effect either way.
+        /// Returns true only for a non-empty comment made wholly of the characters the pattern
+        /// allows, and sets ErrorMessage as a side effect either way.
         /// </summary>
         private bool CommentsValid()
         {
@@ -21,9 +21,9 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms
             else
             {
                 var tester = new Regex(RegexProvider.Instance.PROJECT_COMMENT_REGEX);
-                // The pattern describes forbidden characters, so any single match rejects the
-                // whole comment.
-                bool noRestrictedChars = !tester.IsMatch(this.Comments);
+                // The pattern lists the allowed characters and must match the whole comment, so a
+                // single other character rejects it.
+                bool noRestrictedChars = tester.IsMatch(this.Comments);
                 if (noRestrictedChars)
                 {
                     this.ErrorMessage = "";

@@ -186,7 +186,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 {
                     // Also checks against samples added earlier in this loop, so two selected
                     // samples with the same category yield only the first.
-                    var isSameCategorySampleExists = timepoint.MonitoringSamples.Any(ms => ms.Category == sample.Category);
+                    var isSameCategorySampleExists = timepoint.MonitoringSamples.Any(ms => ms.Category.ID == sample.Category.ID);
                     if (isSameCategorySampleExists)
                     {
                         _dialogService.ShowDialog<OkDialogViewModel>("Same category already exists.");
