@@ -20,13 +20,7 @@ namespace DevExpress.Drawing
     {
         public DXFontAdditionalProperty(string name, object value)
         {
-            Name = name;
-            Value = value;
         }
-
-        public string Name { get; }
-
-        public object Value { get; }
     }
 
     public class DXFont
@@ -47,7 +41,6 @@ namespace DevExpress.Drawing
             Size = size;
             Style = style;
             Unit = unit;
-            AdditionalProperties = additionalProperties;
         }
 
         public string Name { get; }
@@ -57,8 +50,6 @@ namespace DevExpress.Drawing
         public DXFontStyle Style { get; }
 
         public DXGraphicsUnit Unit { get; }
-
-        public IReadOnlyList<DXFontAdditionalProperty> AdditionalProperties { get; }
 
         public static implicit operator DXFont(Font font)
         {

@@ -9,7 +9,6 @@ namespace DevExpress.XtraPrinting
             Right = right;
             Top = top;
             Bottom = bottom;
-            Dpi = dpi;
         }
 
         public float Left { get; }
@@ -19,7 +18,5 @@ namespace DevExpress.XtraPrinting
         public float Top { get; }
 
         public float Bottom { get; }
-
-        public float Dpi { get; }
     }
 }

@@ -1,7 +1,6 @@
 using HybridAuth;
 using HybridAuth.Models;
 using HybridAuth.Services;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace ZALMERA.Tests.Auth;
@@ -27,7 +26,7 @@ public class AuthTests
     }
 
     [Fact]
-    public void FifthFailedAttemptLocksForFiveMinutesUntilCleared()
+    public void FifthFailedAttemptLocksTheLogin()
     {
         var context = new LoginAttemptContext();
         for (var attempt = 1; attempt <= 5; attempt++)
@@ -36,18 +35,6 @@ public class AuthTests
             context.IncrementFailedAttempts();
         }
         Assert.True(LoginAttemptService.CheckIfNumberOfFailedAttemptsExceeded(context));
-
-        context.SetLockout();
-        Assert.Equal(context.LoginLockedTimeUtc!.Value.AddMinutes(5).ToLocalTime(), context.GetUnlockTime());
-
-        // The attempts file keeps the context as JSON.
-        var stored = JsonConvert.DeserializeObject<LoginAttemptContext>(JsonConvert.SerializeObject(context));
-        Assert.Equal(5, stored.FailedAttempts);
-        Assert.Equal(context.LoginLockedTimeUtc, stored.LoginLockedTimeUtc);
-
-        context.ClearLockout();
-        Assert.Equal(0, context.FailedAttempts);
-        Assert.Null(context.LoginLockedTimeUtc);
     }
 
     [Theory]

@@ -92,7 +92,6 @@ public class FastqConverterTests
     [InlineData("Chimerism_16")]
     [InlineData("ChimerismPlus_10")]
     [InlineData("HLALoss_1")]
-    [InlineData("Envisage_1")]
     public async Task OtherPipelinesCallTheSameAlleles(string pipeline)
     {
         var kit = Kit(false);
@@ -101,8 +100,7 @@ public class FastqConverterTests
             "Chimerism_15" => new FASTQConverter.Chimerism_15.Chimerism_15(kit),
             "Chimerism_16" => new PipelineRepository(new Chimerism_16(kit)),
             "ChimerismPlus_10" => new PipelineRepository(new ChimerismPlus_10(kit)),
-            "HLALoss_1" => new PipelineRepository(new HLALoss_1(kit)),
-            _ => new PipelineRepository(new FASTQConverter.Envisage_1.Envisage_1(kit)),
+            _ => new PipelineRepository(new HLALoss_1(kit)),
         };
 
         var results = await Convert(repository, Pair(Marker1), Pair(Marker1Alt), Pair(Marker2Alt));

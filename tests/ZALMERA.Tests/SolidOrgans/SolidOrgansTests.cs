@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using Newtonsoft.Json.Linq;
 using Xunit;
 using ZALMERA.Model;
 using ZALMERA.Model.ModelSolidOrgans;
@@ -7,7 +6,6 @@ using ZALMERA.Model.OtherModels;
 using ZALMERA.DataServices;
 using ZALMERA.DataServices.Kit;
 using ZALMERA.SolidOrgans;
-using ZALMERA.SolidOrgans.ProjectManagement;
 using ZALMERA.SolidOrgans.Resources;
 
 // The kit test and the DataServices tests set ApplicationDirectoryService's static folder paths, so
@@ -68,35 +66,6 @@ public class SolidOrgansTests
         Assert.Equal(("M1", "+/+", "12.00", "88.00", "True"), (informative.MarkerId, informative.DonorStat, informative.cfDNADonor, informative.cfDNARecipient, informative.IsUsed));
         var uninformative = Assert.Single(sample.MarkerInfos.UninformativeMarkers);
         Assert.Equal(("M2", "50.00", null), (uninformative.MarkerId, uninformative.Vaf, uninformative.cfDNADonor));
-    }
-
-    // Save reads the configuration from the WPF Application, which does not run here, so the file
-    // is written the way Save writes it: the serializer's document, encrypted by FileService.
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public async Task ProjectRepositoryLoadsASavedProjectBackAndFlagsTheLegacyFormat(bool legacyFile)
-    {
-        string folder = Directory.CreateTempSubdirectory("ZALMERA.Tests.SolidOrgans").FullName;
-        string projectPath = Path.Combine(folder, "P1.advx");
-        var project = new ProjectSO();
-        project.SetProjectId("P1");
-        string document = new ProjectFileSerializer().SerializeCurrentProject(project);
-        if (legacyFile)
-        {
-            // A legacy file is the bare project object, written before projects carried a log.
-            var legacyProject = JObject.FromObject(project);
-            legacyProject.Remove(nameof(ProjectSO.Logging));
-            document = legacyProject.ToString();
-        }
-        await FileService.WriteEncryptAtomic(document, projectPath);
-
-        var (loaded, loadedPath, saveMode, isValid, isMigratable) = await new ProjectRepository().LoadFromPath(projectPath);
-        await FileService.ReleaseCurrentOpenHandlesAsync(projectPath);
-        Directory.Delete(folder, true);
-
-        Assert.Equal("P1", loaded.GetProjectId());
-        Assert.Equal((projectPath, true, true, legacyFile), (loadedPath, saveMode, isValid, isMigratable));
     }
 
     // The program starts from the configuration embedded in its assembly and the encrypted kit

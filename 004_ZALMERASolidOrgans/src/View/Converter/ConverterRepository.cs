@@ -33,7 +33,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
             if (!applicationSettings.SoftwareSettings.MultiThreadConversion)
             {
                 // The token is observed only before the task starts; once Convert runs, the
-                // sequential loop never checks it and processes every sample with status none.
+                // sequential loop never checks it and processes every sample with status ToBeConverted.
                 await Task.Run(() => Convert(applicationConfguration, currentKit, sampleNamesList, PathToDestination, applicationSettings), token);
             }
             else
@@ -71,10 +71,10 @@ namespace ZALMERA.SolidOrgans.View.Converter
                     // shared between samples or threads.
                     IPipelineRepository pipeline = GetPipeline(configuration, kittype);
                     // Blocking on .Result wraps pipeline errors in an AggregateException. The
-                    // catch below still marks the sample as failed, but the logged message is the
+                    // catch below still marks the sample as Failed, but the logged message is the
                     // wrapper's, not the inner one.
                     ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
-                    // The returned task is discarded, so the status is set to done before the
+                    // The returned task is discarded, so the status is set to Converted before the
                     // report is written, and report failures are not caught here.
                     _ = conversionReportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine);
                     sampleInFastq.SetQCResults(conversionResultsType);
@@ -106,7 +106,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
                 // if cancellation comes before the task is scheduled.
                 await Task.Factory.StartNew(() => Parallel.ForEach(sampleNamesList.Where((SampleInFastq s) => s.ConversionStatus == ConversionStatus.ToBeConverted), sampleInFastq =>
                 {
-                    // Items here were already filtered to status none, so the cancelled check only
+                    // Items here were already filtered to ToBeConverted, so the Stopped check only
                     // matters if another thread changes the status mid-loop; the token check skips
                     // samples not yet started once cancellation is requested.
                     if (sampleInFastq.ConversionStatus == ConversionStatus.Stopped || token.IsCancellationRequested)
@@ -114,8 +114,8 @@ namespace ZALMERA.SolidOrgans.View.Converter
                         Console.WriteLine("Cancellation requested.");
                         return;
                     }
-                    // Samples not flagged for conversion keep status none, so a later cancellation
-                    // marks them as cancelled.
+                    // Samples not flagged for conversion keep ToBeConverted, so a later cancellation
+                    // marks them as Stopped.
                     if (!sampleInFastq.sampleToBeConverted)
                     {
                         return;
@@ -147,7 +147,7 @@ namespace ZALMERA.SolidOrgans.View.Converter
         }
 
         /// <summary>
-        /// Only samples still at none are changed; pending, done and failed keep their status. With
+        /// Only samples still at ToBeConverted are changed; Converting, Converted and Failed keep their status. With
         /// an empty list, nothing happens.
         /// </summary>
         private void MarkUnprocessedAsCancelled(List<SampleInFastq> sampleNamesList)

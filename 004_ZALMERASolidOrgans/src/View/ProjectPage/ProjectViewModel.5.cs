@@ -39,7 +39,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 ProjectSO.LockUnlockTimepoint(testObject);
                 // ProjectSO.LockUnlockTimepoint has already flipped the state, so IsOpenToEdit
                 // here is the new state: true means it was just unlocked and is logged as
-                // OPEN_TIMEPOINT.
+                // TimepointUnlocked.
                 if (testObject.IsOpenToEdit)
                 {
                     TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointUnlocked, $"{testObject.Name}"),

@@ -50,7 +50,7 @@ namespace ZALMERA.Reports.Builders.MonitoringSample
             var summary = FooterReportBuilder.BuildReportFooter(_appConfig);
 
             // The band order in this array is the print order: sample info, then the shared marker
-            // header, then the Both, RecipientOnly, DonorOnly and Uninformative tables, then
+            // header, then the Recipient, Donor1, Donor2 and Uninformative tables, then
             // footer and summary.
             Report.Bands.AddRange(new Band[]
             {
