@@ -795,7 +795,7 @@ namespace ZALMERA.DataServices
                 }
                 else
                     FifthRow["Donor"] =
-                    projectV3.Screening.RecipientInformativeCount;
+                    projectV3.Screening.Donor1InformativeCount;
                 dataTable.Rows.Add(FifthRow);
 
                 DataRow SixthRow = dataTable.NewRow();
