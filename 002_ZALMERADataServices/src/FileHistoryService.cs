@@ -183,7 +183,7 @@ namespace ZALMERA.DataServices
             try
             {
                 // Get currently opened file list
-                rfiList = await GetFileHistory();
+                rfiList = await GetFileHistory() ?? new List<RecentlyOpenedFileInfo>();
 
                 // remove the path if it already exists in the list (otherwise we get duplicates)
                 filteredFiles = this.RemoveDuplicateFilePaths(rfiList, newFilePath);  // will remove duplicate and non existing paths, sort descending by date and shorten the list.
