@@ -67,9 +67,10 @@ namespace ZALMERA.DataServices
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed here, so callers cannot tell whether the write
+                // Errors are logged and rethrown here, so callers can tell whether the write
                 // failed.
                 Logging.Exception(ex);
+                throw;
             }
         }
 
@@ -300,9 +301,9 @@ namespace ZALMERA.DataServices
             {
                 contents = JsonConvert.SerializeObject(result);
 
-                // WriteAllText swallows its own errors, so this method can return true even when
+                // WriteAllTextAsync rethrows its errors, so this method returns false when
                 // nothing was written.
-                await FileService.WriteAllText(contents, outputFullPath);
+                await FileService.WriteAllTextAsync(contents, outputFullPath);
 
                 contents = null;
             }

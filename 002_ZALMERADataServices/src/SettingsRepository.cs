@@ -137,7 +137,15 @@ namespace ZALMERA.DataServices
                 var data2 = await FileService.ReadDecrypt(ApplicationDirectoryService.GetConfigFilePath());
                 configString = data2;
                 applicationSettings = JsonConvert.DeserializeObject<ApplicationSettingsV3>(configString);
-                await FileService.WriteEncrypt(configString, ApplicationDirectoryService.GetConfigFilePath());
+                // A failed write-back is logged and the settings read are still returned.
+                try
+                {
+                    await FileService.WriteEncrypt(configString, ApplicationDirectoryService.GetConfigFilePath());
+                }
+                catch (Exception writeEx)
+                {
+                    Logging.Exception(writeEx);
+                }
                 return applicationSettings;
             }
             catch (Exception ex)

@@ -227,7 +227,15 @@ namespace ZALMERA.DataServices.Settings
             {
                 jsonContent = await FileService.ReadDecrypt(ApplicationDirectoryServiceHLALoss.GetConfigFilePath());
                 settingsFromConfigFile = JsonConvert.DeserializeObject<ApplicationSettingsHLALoss>(jsonContent);
-                await FileService.WriteEncrypt(jsonContent, ApplicationDirectoryServiceHLALoss.GetConfigFilePath());
+                // A failed write-back is logged and the settings read are still returned.
+                try
+                {
+                    await FileService.WriteEncrypt(jsonContent, ApplicationDirectoryServiceHLALoss.GetConfigFilePath());
+                }
+                catch (Exception writeEx)
+                {
+                    Logging.Exception(writeEx);
+                }
                 return settingsFromConfigFile;
             }
             catch (Exception ex)
