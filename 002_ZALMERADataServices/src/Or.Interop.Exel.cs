@@ -31,13 +31,13 @@ namespace ZALMERA.DataServices
             rowindex = InsertTableToWorksheet(spreadsheetDocument, serializableProjectV3.Monitoring_Details_Informative_Table, rowindex, columnIndex);
             rowindex = InsertTableToWorksheet(spreadsheetDocument, serializableProjectV3.Monitoring_Details_Uninformative_Table, rowindex, columnIndex);
 
-            // Save failures are swallowed, so callers get no signal that the file was not written.
+            // Save failures propagate, so callers know when the file was not written.
             try
             {
                 spreadsheetDocument.SaveAs(fileFullname);
             }
             catch(Exception e)
-            { }
+            { throw; }
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace ZALMERA.DataServices
                 spreadsheetDocument.SaveAs(fileFullname);
             }
             catch (Exception e)
-            { }
+            { throw; }
         }
 
         private void InsertProjectInformationMetadata(SLDocument spreadsheetDocument, SerializeableProjectV3 serializableProjectV3)
