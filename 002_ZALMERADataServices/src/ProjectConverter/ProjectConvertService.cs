@@ -113,9 +113,8 @@ namespace ZALMERA.DataServices.ProjectConverter
         private MonitoringSampleV3 ToMonitoringSample(TissueFile r)
         {
             MonitoringSampleV3 sample = new MonitoringSampleV3();
-            // This tests the recipient reference list, not the tissue file, so when patientRef is
-            // empty every monitoring sample is converted with no markers.
-            bool isRefExist = OldProject.patientRef.Count > 0;
+            // A tissue file with no marker list gives a monitoring sample with no markers.
+            bool isRefExist = r.File != null;
             if (isRefExist)
             {
                 foreach (var s in r.File)
