@@ -108,8 +108,11 @@ namespace ZALMERA.DataServices.Settings
                         SetApplicationSettings(archivedSettings);
                     }
 
-                    // Save also writes the correction arrays. At this point those may still be the
-                    // empty list, or the list read from file.
+                    // Save also writes the correction arrays. At this point those are the list
+                    // read from file if there is one, else the empty list.
+                    if (correctionArraysFromFile != null)
+                        correctionArrays = correctionArraysFromFile;
+
                     await Save();
                 }
                 else
