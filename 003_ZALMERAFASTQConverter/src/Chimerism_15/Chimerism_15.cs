@@ -783,9 +783,13 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             conversionResultsV2.PE_same_length++;
 
             // When the length equals ref or alt, one fuzzy hit of either mate with up to 2
-            // differences decides. A miss by both mates is counted as conflicting. Ref is checked
-            // first, so if ref and alt lengths are equal, alt is never tried here.
-            if (refLength == hap_R1.Length)
+            // differences decides. A miss by both mates is counted as conflicting. If ref and alt
+            // lengths are equal, the allele with fewer base differences over both mates is tried,
+            // ref on a tie.
+            if (refLength == hap_R1.Length && (refLength != altLength ||
+                !CloserToAlt(hap_R1, hap_R2,
+                    refSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, refLength),
+                    altSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, altLength))))
             {
                 var refHaplotype = refSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, refLength);
                 var match_R1 = PipelineBase.findPrimerPosition(hap_R1, refHaplotype, 0, 2).Item1;
@@ -907,6 +911,18 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             }
 
             return;
+        }
+
+        private static bool CloserToAlt(string hapR1, string hapR2, string refHaplotype, string altHaplotype)
+        {
+            var refDiff = 0;
+            var altDiff = 0;
+            for (int i = 0; i < hapR1.Length && i < hapR2.Length && i < refHaplotype.Length && i < altHaplotype.Length; i++)
+            {
+                refDiff += (hapR1[i] != refHaplotype[i] ? 1 : 0) + (hapR2[i] != refHaplotype[i] ? 1 : 0);
+                altDiff += (hapR1[i] != altHaplotype[i] ? 1 : 0) + (hapR2[i] != altHaplotype[i] ? 1 : 0);
+            }
+            return altDiff < refDiff;
         }
 
         #endregion Port for Python Code
