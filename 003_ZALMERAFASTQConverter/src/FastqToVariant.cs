@@ -48,6 +48,7 @@ namespace ZALMERA.FASTQConverter {
 			}
 			catch(Exception e){
 				Console.WriteLine("Kit object is not reachable :" + e);
+				throw;
 			}
 			return;
 		}
@@ -144,8 +145,8 @@ namespace ZALMERA.FASTQConverter {
             	w.Write("\t");
             	w.Write("{0}\t", StatCollector.no_primer_match);
             	w.Write("{0}\t", StatCollector.P1R1);
-            	w.Write("{0}\t", StatCollector.P1R2);
             	w.Write("{0}\t", StatCollector.P2R1);
+            	w.Write("{0}\t", StatCollector.P1R2);
             	w.Write("{0}\t", StatCollector.P2R2);
             	w.Write("{0}\t", StatCollector.P1R1_P2R1);
             	w.Write("{0}\t", StatCollector.P1R2_P2R1);
