@@ -358,11 +358,12 @@ namespace ZALMERA.FASTQConverter.Handler
                 // exceeds maxMismatches. currScore is therefore a lower bound, not a full mismatch
                 // count.
                 for (windowCurrIndex = 0;
-                    refSeqIndex + windowCurrIndex < refSeq.Length && currScore < bestScore && currScore <= maxMismatches;
+                    refSeqIndex + windowCurrIndex < refSeq.Length && windowCurrIndex < seq.Length &&
+                    currScore < bestScore && currScore <= maxMismatches;
                     windowCurrIndex++)
                 {
-                    // seq is indexed without a length check. The sequence must be at least as long
-                    // as the reference minus the shift, or this throws.
+                    // The scan also stops at the end of seq, so a shorter sequence is compared
+                    // only over its own length.
                     if (refSeq[refSeqIndex + windowCurrIndex] != seq[windowCurrIndex])
                     {
                         currScore++;
@@ -661,8 +662,7 @@ namespace ZALMERA.FASTQConverter.Handler
             lowBound = sequence.Length - endSequence.Length - tolerance;
 
             // Clamps the tail window to the start of the sequence. The offset added to startC and
-            // endC further down is lowBound, not position, so with a negative lowBound the
-            // returned C coordinates fall below the window start.
+            // endC further down is position, the actual window start.
             int position = lowBound < 0 ? 0 : lowBound;
 
             (startC, endC) = Handler<T, P>.SMITHWATERMAN(endSequence, sequence.Substring(position), 5, 2);
@@ -711,8 +711,8 @@ namespace ZALMERA.FASTQConverter.Handler
             {
                 // Converts window-relative C coordinates to coordinates in the full sequence. The
                 // value 200 means not found and is left unshifted.
-                startC = lowBound + startC;
-                endC = lowBound + endC;
+                startC = position + startC;
+                endC = position + endC;
             }
 
             return new(startA, endA, startC, endC);
