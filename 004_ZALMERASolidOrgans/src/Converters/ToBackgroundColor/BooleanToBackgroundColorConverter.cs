@@ -20,9 +20,9 @@ namespace ZALMERA.SolidOrgans.Converters.ToBackgroundColor
             // colour string.
             var rgb = (Color)ColorConverter.ConvertFromString(orange.ToString());
 
-            // Unparsable text leaves castedValue false and so gets the warning colour; a null
-            // value throws here, as there is no try block.
-            bool.TryParse(value.ToString(), out bool castedValue);
+            // Unparsable text or a null value leaves castedValue false and so gets the warning
+            // colour.
+            bool.TryParse(value?.ToString(), out bool castedValue);
 
             if (castedValue)
                 backgroundColor = new SolidColorBrush(Colors.White);
