@@ -42,10 +42,10 @@ public class ProjectPathToFileNameConverter : IMultiValueConverter
         isEmpty = projectPath == null || projectPath is string text && text.Length == 0;
 
         // For example, a name of "Kidney" with a path of "C:\p\run1.zso" gives "Kidney - run1". If
-        // the path is set but the name slot is null or unset, ToString still runs on that slot.
+        // the path is set but the name slot is null or unset, the name is taken as empty.
         return isEmpty
-            ? values[1].ToString()
-            : $"{values[1].ToString()} - {Path.GetFileNameWithoutExtension(values[0].ToString())}";
+            ? (isProjectNameMissing ? string.Empty : values[1].ToString())
+            : $"{(isProjectNameMissing ? string.Empty : values[1].ToString())} - {Path.GetFileNameWithoutExtension(values[0].ToString())}";
     }
 
     public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
