@@ -39,9 +39,9 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample.Converters
 				// Enum.Parse throws on an unknown name; the catch below then returns null.
 				selectedIndividual = (SelectedIndividual)Enum.Parse(typeof(SelectedIndividual), values[1].ToString());
 				H_1 = selectedIndividual == SelectedIndividual.Donor;
-				// Donor or Recipient selects the Chimerism value; any other individual falls
+				// Donor selects the Chimerism value; Recipient and any other individual fall
 				// through to ChimerismRecipient.
-				H_2 = H_1 || selectedIndividual == SelectedIndividual.Recipient;
+				H_2 = H_1;
 				if (H_2)
 					retval = tbPatMarker.Chimerism.ToEvreraFloat(decimalpoint);
 				else
