@@ -360,6 +360,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
             // anything. A failed login may also have shut the application down.
             if (!TryGetLogUser(out var logUser))
             {
+                markerSO.IsUsed = !markerSO.IsUsed;
                 return;
             }
 
@@ -370,6 +371,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
 
             if (!CanChangeMarker(sampleMarker))
             {
+                markerSO.IsUsed = !markerSO.IsUsed;
                 return;
             }
 
