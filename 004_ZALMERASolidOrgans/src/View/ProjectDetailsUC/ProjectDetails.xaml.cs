@@ -22,9 +22,15 @@ namespace ZALMERA.SolidOrgans.View.ProjectDetailsUC
         {
             InitializeComponent();
 
-            // The handler is attached once per instance and never detached, so broker messages
-            // keep rebuilding this control's panes after it leaves the visual tree.
+            // The handler is detached while the control is out of the visual tree and attached
+            // again when it is loaded, so broker messages only rebuild panes of a live control.
             MessageBroker.Instance.MessageReceived += Instance_MessageReceived;
+            Loaded += (s, e) =>
+            {
+                MessageBroker.Instance.MessageReceived -= Instance_MessageReceived;
+                MessageBroker.Instance.MessageReceived += Instance_MessageReceived;
+            };
+            Unloaded += (s, e) => MessageBroker.Instance.MessageReceived -= Instance_MessageReceived;
         }
 
         ProjectViewModel projectViewModel { get; set; }
