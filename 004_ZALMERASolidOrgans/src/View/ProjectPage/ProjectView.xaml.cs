@@ -53,14 +53,19 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         }
 
         /// <summary>
-        /// Subscribes to the shared broker on construction and never unsubscribes, so each instance
-        /// keeps receiving messages, and keeps the broker referencing it, after the page is
-        /// unloaded.
+        /// Subscribes to the shared broker on construction, unsubscribes when the page is
+        /// unloaded and subscribes again when it is loaded.
         /// </summary>
         public ProjectView()
         {
             this.InitializeComponent();
             MessageBroker.Instance.MessageReceived += new MessageBroker.MessageReceivedEventHandler(this.Instance_MessageReceived);
+            this.Unloaded += this.ProjectView_Unloaded;
+        }
+
+        private void ProjectView_Unloaded(object sender, RoutedEventArgs e)
+        {
+            MessageBroker.Instance.MessageReceived -= new MessageBroker.MessageReceivedEventHandler(this.Instance_MessageReceived);
         }
 
         private void Instance_MessageReceived(object sender, MessageBrokerEventArgs e)
@@ -71,7 +76,10 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             // first replaces the DataContext; any other message name is ignored.
             if (messageName == "SCREENING_HAS_BEEN_MODIFIED")
             {
-                this.LoadView();
+                if (this.projectSO != null)
+                {
+                    this.LoadView();
+                }
                 return;
             }
             if (messageName == "NEW_PROJECT_RELOAD_VIEW")
@@ -100,6 +108,8 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {
+            MessageBroker.Instance.MessageReceived -= new MessageBroker.MessageReceivedEventHandler(this.Instance_MessageReceived);
+            MessageBroker.Instance.MessageReceived += new MessageBroker.MessageReceivedEventHandler(this.Instance_MessageReceived);
             // Nothing is built when the DataContext is not a ProjectViewModel with a project; a
             // failed cast is caught and treated the same way.
             if (!this.InitializeFromDataContext())
