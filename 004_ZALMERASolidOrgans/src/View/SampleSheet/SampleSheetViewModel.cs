@@ -240,6 +240,8 @@ namespace ZALMERA.SolidOrgans.View.SampleSheet
             // At least one category must be selected, or the build would produce no names.
             if (!CategoryListHasSelectedItems)
                 return false;
+            if (DNASource == null)
+                return false;
 
             return true;
         }
