@@ -23,6 +23,11 @@ namespace ALLETRO.UI.WPF
 
             ProjectV3 project = value as ProjectV3;
 
+            if (project?.Monitoring == null)
+            {
+                return null;
+            }
+
             List<string> monitoringSamples = new List<string> { };
 
             foreach (Timepoint timepoint in project.Monitoring.MonitoringTimepoints)
