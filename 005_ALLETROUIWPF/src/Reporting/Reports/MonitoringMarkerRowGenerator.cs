@@ -76,12 +76,14 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                     Donor2Stat = string.Empty,
                 };
 
-                // This row is laid out differently from the marker rows. It gets one TimepointRow
-                // per sample rather than per timepoint, each with a single cell and no
-                // TimepointName. For example, two timepoints with three samples each give six
-                // entries here, where marker rows have two entries of three cells.
+                // This row follows the marker-row layout: one TimepointRow per timepoint, each
+                // holding one cell per sample, in the same order as the header.
                 foreach (var timepoint in selectedTimepoints)
                 {
+                    var cell = new TimepointRow()
+                    {
+                        TimepointName = timepoint.Name,
+                    };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
                         // The cell defaults to "No" and becomes "Yes" only when GetHasSampleMixup
@@ -92,18 +94,13 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                         if (hasSampleMixups)
                             result = "Yes";
 
-                        row2.Cells.Add(new TimepointRow()
+                        cell.CellTypes.Add(new TimepointCell()
                         {
-                            CellTypes =
-                                {
-                                    new TimepointCell()
-                                    {
-                                     Content = result,
-                                     MonitoringMarker = null
-                                    }
-                                }
+                            Content = result,
+                            MonitoringMarker = null
                         });
                     }
+                    row2.Cells.Add(cell);
                 }
 
                 // The mixup row is always appended, even when no marker is uninformative. In that
@@ -285,7 +282,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
         {
             /// <summary>
             /// Same output as the dual-donor version: uninformative markers with VAF, then the
-            /// Sample Mixup row, laid out one TimepointRow per sample.
+            /// Sample Mixup row, laid out one TimepointRow per timepoint.
             /// </summary>
             public static ObservableCollection<MonitoringDetailsMarkerRow> GenerateUnindormativeItemsSource(
                 List<Timepoint> selectedTimepoints,
@@ -338,6 +335,10 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                 foreach (var timepoint in selectedTimepoints)
                 {
+                    var cell = new TimepointRow()
+                    {
+                        TimepointName = timepoint.Name,
+                    };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
                         string result = "No";
@@ -346,18 +347,13 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                         if (hasSampleMixups)
                             result = "Yes";
 
-                        row2.Cells.Add(new TimepointRow()
+                        cell.CellTypes.Add(new TimepointCell()
                         {
-                            CellTypes =
-                                {
-                                    new TimepointCell()
-                                    {
-                                     Content = result,
-                                     MonitoringMarker = null
-                                    }
-                                }
+                            Content = result,
+                            MonitoringMarker = null
                         });
                     }
+                    row2.Cells.Add(cell);
                 }
 
                 resultCollection.Add(row2);
