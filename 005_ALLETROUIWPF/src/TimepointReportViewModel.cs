@@ -15,6 +15,7 @@ namespace ALLETRO.UI.WPF
         private string _projectID;
         private ObservableCollection<MarkerRow> _markerRowsUninformative;
         private TimepointDetailsHeaderRow _listHeaders;
+        private int _numberOfDecimalPoints;
 
         public Timepoint CurrentTimepoint
         {
@@ -81,6 +82,7 @@ namespace ALLETRO.UI.WPF
         public TimepointReportViewModel(Timepoint currentTimepoint, string selectedIndividual, int numberOfDecimalPoints, string projectID)
         {
             ProjectID = projectID;
+            _numberOfDecimalPoints = numberOfDecimalPoints;
             SelectedIndividual = selectedIndividual;
             CurrentTimepoint = currentTimepoint;
             MarkerRowsInformative = ConvertToInformativeMarkerRow(selectedIndividual);
@@ -130,7 +132,7 @@ namespace ALLETRO.UI.WPF
                                 // twice per cell.
                                 cells.Add(new MarkerCell
                                 {
-                                    Content = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).ChimerismDonor.ToString(),
+                                    Content = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).ChimerismDonor.ToEvreraFloat(_numberOfDecimalPoints),
                                     IsUsed = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).IsUsed
                                 });
                             }
@@ -138,7 +140,7 @@ namespace ALLETRO.UI.WPF
                             {
                                 cells.Add(new MarkerCell
                                 {
-                                    Content = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).Chimerism.ToString(),
+                                    Content = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).Chimerism.ToEvreraFloat(_numberOfDecimalPoints),
                                     IsUsed = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).IsUsed
                                 });
                             }
@@ -185,7 +187,7 @@ namespace ALLETRO.UI.WPF
                     {
                         cells.Add(new MarkerCell
                         {
-                            Content = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).VAF.ToString(),
+                            Content = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).VAF.ToEvreraFloat(_numberOfDecimalPoints),
                             IsUsed = sample.Markers.Single(marker => marker.SNPID == informativity.MarkerID).IsUsed
                         });
                     }
