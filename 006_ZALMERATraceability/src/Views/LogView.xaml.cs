@@ -171,9 +171,9 @@ namespace ZALMERA.Traceability.Views
                         if (logEntry != null)
                         {
                             DateTime dateValue = logEntry.LogItem.LogDate;
-                            // The end bound is inclusive against the full timestamp, so a picker
-                            // value at midnight leaves out entries recorded later that same day.
-                            if (dateValue.CompareTo(toDate) <= 0)
+                            // The end bound covers the whole picked day, so entries recorded
+                            // later that same day are kept.
+                            if (dateValue.CompareTo(toDate.Date.AddDays(1)) < 0)
                                 filteredLogEntries.Add(logEntry);
                         }
             }
