@@ -61,7 +61,7 @@ class PageFooterBuilder
         xrLabel49,
         xrLabel50
       });
-    PageFooter.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.IfBandIsEmpty;
+    PageFooter.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.AllPages;
     PageFooter.Name = "PageFooter";
     // 70 fits the log id row, which ends at 45 + 20 = 65, and the logo, which ends at 10 + 47.5 =
     // 57.5.
@@ -125,7 +125,7 @@ class PageFooterBuilder
         xrLabel48,
         xrLabel49
       });
-    PageFooter.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.IfBandIsEmpty;
+    PageFooter.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.AllPages;
     PageFooter.Name = "PageFooter";
     // 60 fits the user row, which ends at 30 + 20 = 50, and the logo, which ends at 57.5.
     PageFooter.HeightF = 60F;
