@@ -133,7 +133,7 @@ internal class ScreeningReportBuilder
         detailReportBand.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {detailBand});
         detailReportBand.Name = "DetailReport";
         detailBand.Controls.AddRange(new XRControl[] {pdi, iddesc, id, informativデスクリプション, desc1, informativ1, desc2, informativ2, desc3, informativ3, nonInforDesc, nonInfor1, usedKit });
-        detailBand.HeightF = 140;
+        detailBand.HeightF = 4 * dist + sz2.Height;
         detailBand.Name = "Detail1";
 
         return detailReportBand;
