@@ -60,8 +60,8 @@ public class SampleIconConverters
             }
             
             // Reached only if no case matched, for example a NaN average, which then shows
-            // CreatePictureBox1.
-            return Resources.CreatePictureBox1(16f, 16f);
+            // CreatePictureBox3.
+            return Resources.CreatePictureBox3(16f, 16f);
         }
         
         public static XRPictureBox ConvertSampleHasMixupToIcon(MonitoringSampleHLALoss sample)
