@@ -66,10 +66,10 @@ namespace ZALMERA.Reports.BuildersHLALoss.MonitoringSample
 
             XRLabel lblDNASource = ReportCellFactory.CreateLabel("DNA source", ReportTheme.SegoeUi10Regular, oneItemContainerSize, new DevExpress.Utils.PointFloat(500, 120),
                 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
-            // Unlike the analysis date, this lookup is not guarded. A sample with no matching
-            // timepoint, or a timepoint with no DNA source, throws here and stops the whole band
-            // from building.
-            XRLabel lblDNASourceValue = ReportCellFactory.CreateLabel(project.FindTimepointBySampleID(sample.SampleID).DNASource.ID, ReportTheme.SegoeUi12Bold, oneItemContainerSize,
+            // Like the analysis date, this lookup is guarded. A sample with no matching
+            // timepoint, or a timepoint with no DNA source, leaves a blank field and the band
+            // still builds.
+            XRLabel lblDNASourceValue = ReportCellFactory.CreateLabel(project.FindTimepointBySampleID(sample.SampleID)?.DNASource?.ID ?? string.Empty, ReportTheme.SegoeUi12Bold, oneItemContainerSize,
                 new DevExpress.Utils.PointFloat(500, 150), 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
 
             XRLabel lblAnalysisDate = ReportCellFactory.CreateLabel("Analysis date", ReportTheme.SegoeUi10Regular, oneItemContainerSize, new DevExpress.Utils.PointFloat(600, 120),
