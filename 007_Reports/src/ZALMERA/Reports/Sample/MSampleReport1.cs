@@ -996,7 +996,7 @@ namespace ZALMERA.Reports.Sample
             // starts at the top of the same band.
             var informativeMarkersLabel = new XRLabel
             {
-                Text = "Informative markers (6)",
+                Text = "Informative markers (" + sample.Markers.Count(x => x.IsInformative == true) + ")",
                 WidthF = 200,
                 LocationF = new DevExpress.Utils.PointFloat(0, 30)
             };
@@ -1015,6 +1015,7 @@ namespace ZALMERA.Reports.Sample
             groupHeaderBand1.Controls.Add(informativeMarkersLabel);
             detailBand2.Controls.Add(informativeTable);
             detailBand2.Controls.Add(uninformativeTable);
+            uninformativeTable.LocationF = new DevExpress.Utils.PointFloat(0, informativeTable.LocationF.Y + informativeTable.HeightF);
 
             // Every band built above has to be registered here. A band that is left out, such as
             // the detail report, never appears in the output.
