@@ -1372,6 +1372,7 @@ namespace ZALMERA.Reports.Timepoint.SingleDonor
             };
             xRLabelInformativeTabel.StylePriority.UseFont = false;
             xRLabelInformativeTabel.StylePriority.UseTextAlignment = false;
+            groupHeaderBand1.Controls.Add(xRLabelInformativeTabel);
 
 
             #region SetControlsAndBands
