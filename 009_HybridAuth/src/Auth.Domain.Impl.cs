@@ -417,7 +417,7 @@ namespace HybridAuth
                     // application.
                     if (result != true || !authed)
                     {
-                        options.OnExit();
+                        (options.OnExit ?? HybridAuthEntryPoint.OnExit).Invoke();
                         return;
                     }
                 }), System.Windows.Threading.DispatcherPriority.ApplicationIdle, Array.Empty<object>());
