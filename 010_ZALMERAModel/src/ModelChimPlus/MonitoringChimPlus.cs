@@ -99,7 +99,8 @@ namespace ZALMERA.Model.ModelChimPlus
         internal void ReSelectFirstTP()
         {
             (MonitoringTimepoints?.ToList())?.ForEach(x => x.IsSelected = false);
-            GetSelectedTimepoint().IsSelected = true;
+            TimepointChimPlus selected = GetSelectedTimepoint();
+            if (selected != null) selected.IsSelected = true;
         }
 
         internal void AddSampleFromFileNaming(SampleFileNameDetailChimPlus timepointFileNameDetail)
