@@ -102,10 +102,10 @@ namespace ZALMERA.Model.ModelChimPlus
         }
 
         /// <summary>
-        /// Sets the flag to the current inclusion state, so an already excluded marker is not
-        /// marked as user-excluded.
+        /// Sets the flag when the marker is currently included or already user-excluded, so a
+        /// marker excluded for another reason is not marked as user-excluded.
         /// </summary>
-        public void SetUserExcluded() => IsUserExcluded = IsIncludedInCalculation;
+        public void SetUserExcluded() => IsUserExcluded = IsUserExcluded || IsIncludedInCalculation;
 
         /// <summary>
         /// NaN rather than a division by zero when there are no clean reads; ALT_HITS must parse as
