@@ -371,9 +371,8 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public LogItem GetLatestLogItem()
         {
-            // With an empty log LastOrDefault yields null, so reading LogItem throws a
-            // NullReferenceException.
-            return Logging.ProjectLogs.LastOrDefault().LogItem;
+            // With an empty log LastOrDefault yields null, so no item is returned.
+            return Logging.ProjectLogs.LastOrDefault()?.LogItem;
         }
     }
 }
