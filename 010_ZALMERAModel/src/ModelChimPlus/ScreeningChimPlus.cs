@@ -148,7 +148,7 @@ namespace ZALMERA.Model.ModelChimPlus
                 if (InformativityTable == null)
                     return -1;
                 else
-                    return RecipientInformativeCount + Donor1InformativeCount;
+                    return RecipientInformativeCount + Donor1InformativeCount + Donor2InformativeCount;
             }
         }
 
@@ -211,6 +211,8 @@ namespace ZALMERA.Model.ModelChimPlus
             Donor2 = null;
 
             GenerateNewID();
+
+            ResetInformativityTable();
         }
 
         private void GenerateNewID()
