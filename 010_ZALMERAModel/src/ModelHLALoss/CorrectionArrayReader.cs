@@ -117,9 +117,9 @@ namespace ZALMERA.Model.ModelHLALoss
         {
             var correctionArray = new CorrectionArray();
             var lines = File.ReadAllLines(correctionArrayFileName);
-            // Only backslash is treated as a path separator, so a path using '/' leaves
-            // directories in the compared name. Example: "C:\\data\\corr1.txt" gives "corr1.txt".
-            var fileNameSplit = correctionArrayFileName.Split("\\");
+            // Both backslash and '/' are treated as path separators, so only the file name is
+            // compared. Example: "C:\\data\\corr1.txt" gives "corr1.txt".
+            var fileNameSplit = correctionArrayFileName.Split('\\', '/');
             var fileName = fileNameSplit[fileNameSplit.Length - 1];
             var i = 0;
 
