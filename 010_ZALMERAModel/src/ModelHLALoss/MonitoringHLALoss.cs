@@ -247,8 +247,12 @@ namespace ZALMERA.Model.ModelHLALoss
         {
             MonitoringTimepoints?.ToList()
                 .ForEach(tp => tp.IsSelected = false);
-            // Throws when no timepoint has samples, since getNewestTimepoint then returns null.
-            getNewestTimepoint().IsSelected = true;
+            // Nothing is selected when no timepoint has samples, since getNewestTimepoint then returns null.
+            TimepointHLALoss newest = getNewestTimepoint();
+            if (newest != null)
+            {
+                newest.IsSelected = true;
+            }
         }
 
         internal TimepointHLALoss getTimepointByID(Guid tpID)
