@@ -264,7 +264,9 @@ namespace ZALMERA.Model.ModelHLALoss
                 Comments = this.Comments,
                 CellType = this.CellType,
                 Markers = this.CloneMarkers(this.Markers),
-                InformativityTable = this.InformativityTable
+                InformativityTable = this.InformativityTable,
+                UsedAlgorithm = this.UsedAlgorithm,
+                CorrectionArrayDictionary = this.CorrectionArrayDictionary
             };
         }
 
