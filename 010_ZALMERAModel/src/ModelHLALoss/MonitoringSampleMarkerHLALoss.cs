@@ -306,13 +306,15 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public float InitChimerism(string ReferenceCombinedStat, float markerCorrectionValue)
     {
-      // Returns -1 when the stat pair matches no case below; callers can tell this apart from a
-      // real 0 because the sentinel is returned before clamping.
+      // Returns -1 when the stat pair matches no case below, and NaN when CLEAN_HITS is zero;
+      // callers can tell -1 apart from a real 0 because the sentinel is returned before clamping.
       float num1 = 100f * float.Parse(this.ALT_HITS) / (float) this.CLEAN_HITS;
       float num2 = float.Parse(this.ALT_HITS);
       float num3 = float.Parse(this.REF_HITS);
       float num4 = -1f;
       this.CombinedStat = ReferenceCombinedStat;
+      if (this.CLEAN_HITS == 0.0)
+        return float.NaN;
       if (ReferenceCombinedStat == "-/-%+/+")
         num4 = num1;
       else if (ReferenceCombinedStat == "+/+%-/-")
