@@ -42,7 +42,7 @@ namespace ZALMERA.Model.ModelHLALoss
             switch (true)
             {
                 // N/A
-                case bool unspecified when VAFInPercentage == -1f:
+                case bool unspecified when VAF == -1f:
                     return "N/A";
                 // A VAF of exactly 2% counts as "+/+", not "+/-"; 98% counts as "-/-".
                 case bool lessThan2 when VAFInPercentage <= 2f:
