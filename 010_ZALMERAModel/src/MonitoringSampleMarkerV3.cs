@@ -143,6 +143,7 @@ namespace ZALMERA.Model
             // Stays at -1 when the combined stat matches none of the four patterns below.
             float Chimerism = -1;
             this.CombinedStat = ReferenceCombinedStat;
+            if (CLEAN_HITS == 0) return float.NaN;
 
             switch (ReferenceCombinedStat)
             {
