@@ -143,6 +143,7 @@ namespace ZALMERA.Model
 
         public MonitoringSampleV3(SampleFileNameDetail sampleDetail)
         {
+            Markers = new List<MonitoringSampleMarkerV3>();
             SampleID = Guid.NewGuid();
             Name = sampleDetail.SampleName;
             Path = sampleDetail.FilePath;
@@ -385,7 +386,7 @@ namespace ZALMERA.Model
             // instead.
             if (SampleAVGTotalReads == 0)
                 return Double.NaN;
-            noiseTotalReads = sumtotalReads / count;
+            noiseTotalReads = (double)sumtotalReads / count;
             // Noise is a percentage of the average total reads, rounded to two decimals. An
             // average of 3 noisy reads against 150 total gives 2.
             return Math.Round(((noiseTotalReads * 100) / SampleAVGTotalReads), 2);
