@@ -245,6 +245,7 @@ namespace ZALMERA.Model
         {
             this.Donor2 = null;
             GenerateNewID();
+            ResetInformativityTable();
         }
 
         /// <summary>
