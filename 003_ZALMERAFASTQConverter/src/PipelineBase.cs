@@ -390,6 +390,22 @@ namespace ZALMERA.FASTQConverter
         }
 
         /// <summary>
+        /// For ref and alt regions of equal length, tells whether both mates together differ from
+        /// alt at fewer positions than from ref.
+        /// </summary>
+        internal static bool CloserToAlt(string hapR1, string hapR2, string refHaplotype, string altHaplotype)
+        {
+            var refDiff = 0;
+            var altDiff = 0;
+            for (int i = 0; i < hapR1.Length && i < hapR2.Length && i < refHaplotype.Length && i < altHaplotype.Length; i++)
+            {
+                refDiff += (hapR1[i] != refHaplotype[i] ? 1 : 0) + (hapR2[i] != refHaplotype[i] ? 1 : 0);
+                altDiff += (hapR1[i] != altHaplotype[i] ? 1 : 0) + (hapR2[i] != altHaplotype[i] ? 1 : 0);
+            }
+            return altDiff < refDiff;
+        }
+
+        /// <summary>
         /// First assumes the read starts inside the primer. It skips 1..maxShift leading primer
         /// bases and compares the rest with the read start, so start stays 0. For primer "GATTACA"
         /// and read "TTACAGG", shift 2 matches 5 bases and gives (0, 5).

@@ -787,7 +787,7 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             // lengths are equal, the allele with fewer base differences over both mates is tried,
             // ref on a tie.
             if (refLength == hap_R1.Length && (refLength != altLength ||
-                !CloserToAlt(hap_R1, hap_R2,
+                !PipelineBase.CloserToAlt(hap_R1, hap_R2,
                     refSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, refLength),
                     altSequences[marker_R1_status].Substring(primers[marker_R1_status][0].Length, altLength))))
             {
@@ -911,18 +911,6 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             }
 
             return;
-        }
-
-        private static bool CloserToAlt(string hapR1, string hapR2, string refHaplotype, string altHaplotype)
-        {
-            var refDiff = 0;
-            var altDiff = 0;
-            for (int i = 0; i < hapR1.Length && i < hapR2.Length && i < refHaplotype.Length && i < altHaplotype.Length; i++)
-            {
-                refDiff += (hapR1[i] != refHaplotype[i] ? 1 : 0) + (hapR2[i] != refHaplotype[i] ? 1 : 0);
-                altDiff += (hapR1[i] != altHaplotype[i] ? 1 : 0) + (hapR2[i] != altHaplotype[i] ? 1 : 0);
-            }
-            return altDiff < refDiff;
         }
 
         #endregion Port for Python Code
