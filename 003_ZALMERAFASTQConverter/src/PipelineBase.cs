@@ -423,7 +423,7 @@ namespace ZALMERA.FASTQConverter
                 int length = 0;
                 // Comparison stops early once mismatches reach the best so far, so a later shift
                 // can only replace the result by doing strictly better.
-                while (shift + length < primer.Length && mismatches < bestMismatches && mismatches <= maxMismatches)
+                while (shift + length < primer.Length && length < read.Length && mismatches < bestMismatches && mismatches <= maxMismatches)
                 {
                     if (primer[shift + length] != read[length])
                     {

@@ -12,10 +12,13 @@ public class FastqConverterTests
     // 70-base amplicons: forward primer [0,20), insert [20,50), reverse primer site [50,70); the variant sits at 35.
     private const string Marker1 = "CGATTCAAATGACGGCAGCAGGCCGGGAGTCCCTGAGAGGCTTGTTCCGGAAATGTGCCATCTGCGTGCG";
     private const string Marker2 = "AACGCAGCGTAAGAGGAGGGCTAGCTGCGTCGAGATCGGGATCTCAAAACCATCGAAGTCTCCTTTACTT";
+    private const string Marker3 = "ATGCGTTCGCTCTATTGACTACGACGCGCTCATTCCCTTGTCGGAGAGTTATGGAACAAGGACGCTGTCT";
     private const string Gapdh = "CTCTCAAGGCCCTGCGAGATATTATCCGGTGTCGGTTAGCATCGACTTTTCACCAGATTCACCGTTAAAATGCAGAAGGAATTCGTCTTAAAGTTTACGT";
     // Marker1 alt deletes "GA" (AGA -> A), Marker2 alt inserts "CCC" (T -> TCCC).
     private static readonly string Marker1Alt = Marker1[..35] + "A" + Marker1[38..];
     private static readonly string Marker2Alt = Marker2[..35] + "TCCC" + Marker2[36..];
+    // Marker3 alt is a single-base substitution (C -> T), so ref and alt have the same length.
+    private static readonly string Marker3Alt = Marker3[..35] + "T" + Marker3[36..];
 
     private static string ReverseComplement(string sequence)
     {
@@ -33,6 +36,7 @@ public class FastqConverterTests
         }
         Add("Marker1", Marker1, "AGA", "A", "35");
         Add("Marker2", Marker2, "T", "TCCC", "35");
+        Add("Marker3", Marker3, "C", "T", "35");
         if (withGapdh)
         {
             Add("GAPDH", Gapdh, "-", "-", "-");
@@ -88,6 +92,7 @@ public class FastqConverterTests
     }
 
     [Theory]
+    [InlineData("Accept")]
     [InlineData("Chimerism_15")]
     [InlineData("Chimerism_16")]
     [InlineData("ChimerismPlus_10")]
@@ -97,16 +102,18 @@ public class FastqConverterTests
         var kit = Kit(false);
         IPipelineRepository repository = pipeline switch
         {
+            "Accept" => new PipelineRepository(new FASTQConverter.Accept.Accept(kit)),
             "Chimerism_15" => new FASTQConverter.Chimerism_15.Chimerism_15(kit),
             "Chimerism_16" => new PipelineRepository(new Chimerism_16(kit)),
             "ChimerismPlus_10" => new PipelineRepository(new ChimerismPlus_10(kit)),
             _ => new PipelineRepository(new HLALoss_1(kit)),
         };
 
-        var results = await Convert(repository, Pair(Marker1), Pair(Marker1Alt), Pair(Marker2Alt));
+        var results = await Convert(repository, Pair(Marker1), Pair(Marker1Alt), Pair(Marker2Alt), Pair(Marker3), Pair(Marker3Alt));
 
         Assert.Equal([2, 1, 1, 0, 0], results.haplotypes["Marker1"]);
         Assert.Equal([1, 0, 1, 0, 0], results.haplotypes["Marker2"]);
+        Assert.Equal([2, 1, 1, 0, 0], results.haplotypes["Marker3"]);
     }
 
     [Fact]

@@ -107,8 +107,12 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             }
             conversionResult.PE_same_length++;
 
-            // Region has the length of the reference region
-            if (readlen_P1P2.Length == read1_rsIDlen)
+            // Region has the length of the reference region. If ref and alt lengths are equal, the
+            // allele with fewer base differences over both mates is tried, ref on a tie.
+            if (readlen_P1P2.Length == read1_rsIDlen && (read1_rsIDlen != read2_rsIDlen ||
+                !PipelineBase.CloserToAlt(readlen_P1P2, readlen_P3P4,
+                    fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen),
+                    fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read2_rsIDlen))))
             {
                 string ref_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen);
                 // Only the first tuple item is used; 200 marks "no match", the same sentinel used

@@ -89,9 +89,12 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
 
         conversionResult.PE_same_length++;
 
-        // When REF and ALT inner lengths are equal, this branch always wins and ALT is never
-        // tested by length.
-        if(length_between_ref == rev_sequence1.Length) // same length as REF
+        // When REF and ALT inner lengths are equal, the allele with fewer base differences over
+        // both reads is tried, REF on a tie.
+        if(length_between_ref == rev_sequence1.Length && (length_between_ref != length_between_alt ||
+            !PipelineBase.CloserToAlt(rev_sequence1, rev_sequence2,
+                fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref),
+                fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt)))) // same length as REF
         {
             var sequence_between_fw_R1 = fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref);
             var position1 = SMITHWATERMAN(rev_sequence1, sequence_between_fw_R1, 0, 2).Item1;

@@ -103,8 +103,12 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
 
         A_16.PE_same_length++;
 
-        // reference has the same length as the reads
-        if (P1R1_count == len_P1R1)
+        // reference has the same length as the reads; if the alternative has it too, the allele
+        // with fewer base differences over both reads is tried, reference on a tie
+        if (P1R1_count == len_P1R1 && (P1R1_count != P1R2_count ||
+            !PipelineBase.CloserToAlt(P1R1, P1R2,
+                A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count),
+                A_13[A_8].Substring(A_14[A_8][0].Length, P1R2_count))))
         {
             string P_ref = A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count);
             int R1_ref_start = SMITHWATERMAN(P1R1, P_ref, 0, 2).Item1;
