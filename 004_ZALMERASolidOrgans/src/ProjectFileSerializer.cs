@@ -38,8 +38,8 @@ public class ProjectPathToFileNameConverter : IMultiValueConverter
 
         projectPath = values[0];
 
-        // An empty path string counts as missing, so only the project name is shown.
-        isEmpty = projectPath == null || projectPath is string text && text.Length == 0;
+        // An unset or empty path counts as missing, so only the project name is shown.
+        isEmpty = isPathMissing || projectPath is string text && text.Length == 0;
 
         // For example, a name of "Kidney" with a path of "C:\p\run1.zso" gives "Kidney - run1". If
         // the path is set but the name slot is null or unset, the name is taken as empty.

@@ -364,13 +364,13 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
         }
 
         /// <summary>
-        /// Compares the full timepoint value against the date-only bounds, so a timepoint later in
-        /// the day on ToDate (for example 14:00 against midnight) does not match.
+        /// The ToDate bound covers the whole picked day, so a timepoint later in the day on ToDate
+        /// (for example 14:00 against midnight) matches.
         /// </summary>
         private bool CheckIfTimepointMatchesDatePicker(TimepointSO timepoint)
         {
             return (timepoint.Date >= FromDate &&
-                              timepoint.Date <= ToDate);
+                              timepoint.Date < ToDate.Date.AddDays(1));
         }
 
         /// <summary>

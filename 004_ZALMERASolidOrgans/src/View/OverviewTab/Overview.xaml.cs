@@ -196,9 +196,9 @@ namespace ZALMERA.SolidOrgans.View.OverviewTab
                 if (item != null)
                 {
                     DateTime dateAfter = item.Date;
-                    // The To bound is inclusive: a timepoint whose Date equals the To value is
+                    // The To bound covers the whole picked day, so a timepoint later that day is
                     // kept.
-                    bool isBeforeDate = dateAfter.CompareTo(dateBefore) <= 0;
+                    bool isBeforeDate = dateAfter.CompareTo(dateBefore.Date.AddDays(1)) < 0;
                     if (isBeforeDate)
                     {
                         output.Add(item);

@@ -14,9 +14,15 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails.View
         {
             InitializeComponent();
             this.DataContext = viewModel;
-            // The view subscribes to the shared broker for its whole lifetime; no unsubscribe is
-            // shown, so each constructed view keeps reacting to timepoint messages.
+            // The handler is detached while the view is out of the visual tree and attached again
+            // when it is loaded, so broker messages only change the content of a live view.
             MessageBroker.Instance.MessageReceived += Instance_MessageReceived;
+            Loaded += (s, e) =>
+            {
+                MessageBroker.Instance.MessageReceived -= Instance_MessageReceived;
+                MessageBroker.Instance.MessageReceived += Instance_MessageReceived;
+            };
+            Unloaded += (s, e) => MessageBroker.Instance.MessageReceived -= Instance_MessageReceived;
         }
 
         private void Instance_MessageReceived(object sender, MessageBrokerEventArgs e)
