@@ -364,7 +364,7 @@ namespace ZALMERA.Model
             }
             if (count == 0)
                 return Double.NaN;
-            return (sumTotalReads / count);
+            return ((double)sumTotalReads / count);
         }
         private double GetSampleAverageNoisyReads()
         {

@@ -244,6 +244,9 @@ namespace ZALMERA.Model.ModelHLALoss
         /// <param name="sampleDetail"></param>
         public MonitoringSampleHLALoss(SampleFileNameDetail sampleDetail)
         {
+            Markers = new List<MonitoringSampleMarkerHLALoss>();
+            CorrectionArrayDictionary = new Dictionary<string, float>();
+            UsedAlgorithm = "ChimHomHetPHetD";
             SampleID = Guid.NewGuid();
             Name = sampleDetail.SampleName;
             Path = sampleDetail.FilePath;
@@ -543,9 +546,8 @@ namespace ZALMERA.Model.ModelHLALoss
             // NaN, not zero, marks a sample that has no used markers.
             if (markerCount == 0) return double.NaN;
 
-            // Both operands are int, so the quotient is truncated before widening. For example, 7
-            // reads over 2 markers gives 3.
-            return sumOfTotalReads / markerCount;
+            // For example, 7 reads over 2 markers gives 3.5.
+            return (double)sumOfTotalReads / markerCount;
         }
 
         /// <summary>
@@ -565,9 +567,8 @@ namespace ZALMERA.Model.ModelHLALoss
 
             if (markerCount == 0) return double.NaN;
 
-            // This is the same int division as the total average: 5 noisy reads over 2 markers
-            // gives 2.
-            double averageNoisyReads = sumOfSampleAVGNoisyReads / markerCount;
+            // As for the total average, 5 noisy reads over 2 markers gives 2.5.
+            double averageNoisyReads = (double)sumOfSampleAVGNoisyReads / markerCount;
 
             if (this.SampleAVGTotalReads == double.NaN) return double.NaN;
 

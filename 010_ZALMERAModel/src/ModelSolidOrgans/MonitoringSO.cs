@@ -192,10 +192,12 @@ namespace ZALMERA.Model.ModelSolidOrgans
                 MonitoringTimepoints.ToList().ForEach(x => x.IsSelected = false);
             }
 
-            // Requires at least one timepoint with samples, because a null result here is
-            // dereferenced. All timepoints are deselected before this line runs, even if it then
-            // throws.
-            GetMonitoringLastSelectedTimePoint().IsSelected = true;
+            // Nothing is selected when no timepoint has samples.
+            TimepointSO latest = GetMonitoringLastSelectedTimePoint();
+            if (latest != null)
+            {
+                latest.IsSelected = true;
+            }
         }
 
         internal TimepointSO GetMonitoringSampleByID(Guid sampleID)

@@ -198,15 +198,13 @@ namespace ZALMERA.Model.ModelSolidOrgans
             Transplant2 = donT2;
         }
 
-        /// <summary>
-        /// Unlike NewRecipient and NewTransplant1, this leaves the informativity table as it is, so
-        /// it may still hold Donor2 results until rebuilt.
-        /// </summary>
         internal void NewTransplant2()
         {
             Transplant2 = null;
 
             GenerateNewID();
+
+            this.ResetInformativityTable();
         }
 
         #endregion
