@@ -1,4 +1,5 @@
 using System.Data;
+using System.Windows.Input;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
@@ -136,6 +137,20 @@ public class OutputJobsTests : IDisposable
         Assert.Equal(chimerism, informative.Select(row => row[sample.SampleID.ToString()]));
         var uninformative = Assert.Single(monitoringDetails.UninformativeDataTable.Rows.Cast<DataRow>());
         Assert.Equal(("M3", "50.00"), (uninformative["MarkerID"], uninformative[sample.SampleID.ToString()]));
+    }
+
+    // The picked end date covers its whole day, so a timepoint taken that afternoon stays shown.
+    [Fact]
+    public void MonitoringDetailsEndDateKeepsTheWholeDay()
+    {
+        var page = ProjectPage("T1", "T2");
+        var monitoringDetails = new MonitoringDetailsViewModel(new SettingsRepositorySO(), null, page, null);
+        page.ProjectSO.GetLatestTimepoint().Date = new DateTime(2023, 3, 2, 14, 0, 0);
+
+        monitoringDetails.ToDate = new DateTime(2023, 3, 2);
+        ((ICommand)monitoringDetails.ApplyFilters).Execute(null);
+
+        Assert.Contains("T2", monitoringDetails.DisplayedTimepoints.Select(timepoint => timepoint.Name));
     }
 
     // The tab's export writes the shown timepoints and the marker tables with export column names.

@@ -143,6 +143,19 @@ public class PageJobsTests : IDisposable
             details.Select(detail => (detail.TimePointName, detail.DNASourceID, detail.CategoryID, detail.TimepointDate)));
     }
 
+    // A sample name carries the DNA source, so without one the Build button builds nothing.
+    [Fact]
+    public void SampleNamesAreNotBuiltWithoutADNASource()
+    {
+        var viewModel = new SampleSheetViewModel(null, ShippedSettings()) { ProjectId = "P1", TimepointId = "T1", TPDate = new DateTime(2024, 3, 10) };
+        foreach (CategoryItem category in viewModel.CategoryList) category.IsSelected = true;
+
+        ((ICommand)viewModel.BuildSampleNames).Execute(null);
+
+        Assert.False(viewModel.CanBuildSamples);
+        Assert.Empty(viewModel.ListOfSampleNames);
+    }
+
     // The notices page reads the file at its pack URI from the program's WPF resources and splits
     // it into notices at each header tag, each one a heading and its text.
     [Fact]
