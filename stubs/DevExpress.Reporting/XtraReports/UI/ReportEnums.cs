@@ -31,7 +31,6 @@ namespace DevExpress.XtraReports.UI
         AllPages = 0,
         NotWithReportHeader = 1,
         NotWithReportFooter = 2,
-        IfBandIsEmpty = 4,
         EvenPages = 8,
         OddPages = 16
     }
