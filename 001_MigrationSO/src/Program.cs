@@ -9,17 +9,17 @@ class Program
         try
         {
 
-            // Despite the variable name, this is the per-user local application data folder, so
+            // This is the per-user local application data folder, so
             // the migration only covers the account running the helper.
-            string programData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
-            string oldPath = Path.Combine(programData, "ZalmeraSolidOrgans", "Config", "App.Config");
-            string newFolder = Path.Combine(programData, "ZalmeraSolidOrgans","IVDR", "Config");
+            string oldPath = Path.Combine(localAppData, "ZalmeraSolidOrgans", "Config", "App.Config");
+            string newFolder = Path.Combine(localAppData, "ZalmeraSolidOrgans","IVDR", "Config");
             string newPath = Path.Combine(newFolder, "App.Config");
 
-            //The MoveAppConfigSafely method checks whether the file exists, 
+            //The CopyAppConfigSafely method checks whether the file exists, 
             //if it does not exist, it skips the copy operation. 
-            MoveAppConfigSafely(oldPath, newFolder, newPath);
+            CopyAppConfigSafely(oldPath, newFolder, newPath);
 
             // ExecuteUninstall always ends the process itself, so nothing after this call runs on
             // any path.
@@ -35,7 +35,7 @@ class Program
         }        
     }
 
-    private static void MoveAppConfigSafely(string oldPath, string newFolder, string newPath)
+    private static void CopyAppConfigSafely(string oldPath, string newFolder, string newPath)
     {
         try
         {

@@ -38,11 +38,11 @@ namespace MigrationSO
             }
         }
 
-        private static void CreateScheduledTask(string productCode, int timeSpan)
+        private static void CreateScheduledTask(string productCode, int delayMinutes)
         {
             // Only HH:mm is passed on, so seconds are dropped; a task at 23:59 plus 1 wraps to
             // 00:00.
-            DateTime time = System.DateTime.Now.AddMinutes(timeSpan);
+            DateTime time = System.DateTime.Now.AddMinutes(delayMinutes);
 
             // The second GUID segment keeps task names distinct, e.g. "6B1E" gives
             // ZalmeraIVD_6B1E_Uninstall.
