@@ -26,7 +26,7 @@ namespace ZALMERA.DataServices.Converter
             return false;
         }
 
-        private async Task<bool> WriteTextReports(IConversionResults eq, SampleInFastq sample, string outputPath, OutputFormats outputFormat, VersionLine versionLine)
+        private async Task<bool> WriteTextReports(IConversionResults conversionResults, SampleInFastq sample, string outputPath, OutputFormats outputFormat, VersionLine versionLine)
         {
             // These two path lookups sit outside the try, so a missing directory propagates as an
             // exception instead of returning false.
@@ -36,8 +36,8 @@ namespace ZALMERA.DataServices.Converter
             {
                 // Both files are written in sequence; if the second write throws, the first file
                 // is left on disk and the method still returns false.
-                await ReportResultsAsText(eq, sample, statsFileName, versionLine);
-                await ReportResultsStatAsText(eq, fileName, versionLine);
+                await ReportStatsAsText(conversionResults, sample, statsFileName, versionLine);
+                await ReportHaplotypesAsText(conversionResults, fileName, versionLine);
                 return true;
             }
             catch (Exception)
@@ -46,25 +46,25 @@ namespace ZALMERA.DataServices.Converter
             }
         }
 
-        //generates test-output as expected in the existing output-format
-        private static async Task ReportResultsAsText(IConversionResults eq, SampleInFastq sample, string fileName, VersionLine versionLine)
+        //generates test-stat-output as expected in the existing output-format
+        private static async Task ReportStatsAsText(IConversionResults conversionResults, SampleInFastq sample, string fileName, VersionLine versionLine)
         {
             // The header and data row must keep the same column order; adding a counter means
             // editing both strings.
             string[] resultAsText = { versionLine.GetVersionLine,
                 "#NAME\tPE_original\tPE_iQCpassed\tPE_iQCfailed\tPEAmpliconMatch\tPEnoAmpliconMatch\tPEWrongOrientatio\tPEDiffAmplicons\tStatsOnPeAmpliconMatch\tnoPrimers\tP1R1\tP2R1\tP1R2\tP2R2\tP1R1_P2R1\tP2R1_P1R2\tP1R2_P2R2\tP1R1_P1R2\tP1R1_P2R2\tP2R1_P2R2\tP1R1_P2R1_P1R2\tP1R1_P2R1_P2R2\tP1R1_P1R2_P2R2\tP2R1_P1R2_P2R2\tP1R1_P2R1_P1R2_P2R2\tPE_ref\tPE_alt\tPE_unk\tPE_confl\tPE_diff_length",
-                $"{sample.SampleName}\t{eq.number_pe}\t{eq.QC_passed}\t{eq.QC_discarded}\t{eq.PE_matched_on_amplicon}\t{eq.PE_not_matched_on_amplicon}\t{eq.PE_wrong_orientation}\t{eq.PE_different_markers}\t" +
-                $"\t{eq.primer_absent}\t{eq.primer_P1R1_found}\t{eq.primer_P2R1_found}\t{eq.primer_P1R2_found}\t{eq.primer_P2R2_found}\t{eq.primer_P1R1_P2R1_found}\t{eq.primer_P2R1_P1R2_found}\t{eq.primer_P1R2_P2R2_found}\t{eq.primer_P1R1_P1R2_found}\t{eq.primer_P1R1_P2R2_found}\t{eq.primer_P2R1_P2R2_found}\t{eq.primer_P1R1_P2R1_P1R2_found}\t{eq.primer_P1R1_P2R1_P2R2_found}\t{eq.primer_P1R1_P1R2_P2R2_found}\t{eq.primer_P2R1_P1R2_P2R2_found}\t{eq.primer_P1R1_P2R1_P1R2_P2R2_found}\t{eq.PE_ref}\t{eq.PE_alt}\t{eq.PE_unk}\t{eq.PE_conflicting}\t{eq.PE_diff_length}\t"
+                $"{sample.SampleName}\t{conversionResults.number_pe}\t{conversionResults.QC_passed}\t{conversionResults.QC_discarded}\t{conversionResults.PE_matched_on_amplicon}\t{conversionResults.PE_not_matched_on_amplicon}\t{conversionResults.PE_wrong_orientation}\t{conversionResults.PE_different_markers}\t" +
+                $"\t{conversionResults.primer_absent}\t{conversionResults.primer_P1R1_found}\t{conversionResults.primer_P2R1_found}\t{conversionResults.primer_P1R2_found}\t{conversionResults.primer_P2R2_found}\t{conversionResults.primer_P1R1_P2R1_found}\t{conversionResults.primer_P2R1_P1R2_found}\t{conversionResults.primer_P1R2_P2R2_found}\t{conversionResults.primer_P1R1_P1R2_found}\t{conversionResults.primer_P1R1_P2R2_found}\t{conversionResults.primer_P2R1_P2R2_found}\t{conversionResults.primer_P1R1_P2R1_P1R2_found}\t{conversionResults.primer_P1R1_P2R1_P2R2_found}\t{conversionResults.primer_P1R1_P1R2_P2R2_found}\t{conversionResults.primer_P2R1_P1R2_P2R2_found}\t{conversionResults.primer_P1R1_P2R1_P1R2_P2R2_found}\t{conversionResults.PE_ref}\t{conversionResults.PE_alt}\t{conversionResults.PE_unk}\t{conversionResults.PE_conflicting}\t{conversionResults.PE_diff_length}\t"
                 };
             await FileService.ReportAsText(fileName, resultAsText);
         }
 
-        //generates test-stat-output as expected in the existing output-format
-        private static async Task ReportResultsStatAsText(IConversionResults eq, string fileName, VersionLine versionLine)
+        //generates test-output as expected in the existing output-format
+        private static async Task ReportHaplotypesAsText(IConversionResults conversionResults, string fileName, VersionLine versionLine)
         {
             List<string> resultAsText = new List<string>() { versionLine.GetVersionLine, "#SNPID\tTOT_HITS\tREF_HITS\tALT_HITS\tUNK_HITS\tCONFL_HITS" };
             // One line per dictionary entry, in the dictionary's enumeration order.
-            foreach (KeyValuePair<string, int[]> haplotype in eq.haplotypes)
+            foreach (KeyValuePair<string, int[]> haplotype in conversionResults.haplotypes)
             {
                 string result = String.Empty;
                 int[] results = haplotype.Value;
