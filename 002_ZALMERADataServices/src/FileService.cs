@@ -116,10 +116,10 @@ namespace ZALMERA.DataServices
         }
 
         /// <summary>
-        ///  Creates a hidden file.
+        ///  Sets the Hidden attribute on an existing file.
         /// </summary>
-        /// <param name="filePath">Path to the newly created hidden file.</param>
-        public static void CreateHiddenFile(string filePath)
+        /// <param name="filePath">Path to the file to hide.</param>
+        public static void SetHiddenAttribute(string filePath)
         {
             File.SetAttributes(@filePath, File.GetAttributes(@filePath) | FileAttributes.Hidden);
         }

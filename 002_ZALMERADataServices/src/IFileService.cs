@@ -18,7 +18,7 @@ namespace ZALMERA.DataServices
         /// <summary>
         /// Used for marker files that should not show in a normal directory listing.
         /// </summary>
-        void CreateHiddenFile(string filePath);
+        void SetHiddenAttribute(string filePath);
         Task<string> ReadDecrypt(string filePath);
         Task<string> ReadAllText(string filePath);
         /// <summary>

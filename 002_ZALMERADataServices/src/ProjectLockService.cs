@@ -69,7 +69,7 @@ public class ProjectLockService : IProjectLockService
         string content = JsonConvert.SerializeObject(entry);
         await FileService.WriteAllText(content, filePath);
         // Hiding happens after the write, so the file must exist before its attributes change.
-        FileService.CreateHiddenFile(filePath);
+        FileService.SetHiddenAttribute(filePath);
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ public class ProjectLockService : IProjectLockService
             };
             string content = JsonConvert.SerializeObject(entry);
             await FileService.WriteAllTextAsync(content, path);
-            FileService.CreateHiddenFile(path);
+            FileService.SetHiddenAttribute(path);
         }
         catch (Exception ex)
         {
