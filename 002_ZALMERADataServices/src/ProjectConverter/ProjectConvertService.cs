@@ -46,8 +46,8 @@ namespace ZALMERA.DataServices.ProjectConverter
             List<ScreeningSampleMarkerV3> markers = new List<ScreeningSampleMarkerV3>();
             // An empty patientRef list gives a screening sample with no markers; it is still
             // attached to the recipient.
-            bool isRefExist = OldProject.patientRef.Count > 0;
-            if (isRefExist)
+            bool hasMarkers = OldProject.patientRef.Count > 0;
+            if (hasMarkers)
             {
                 foreach(var r in OldProject.patientRef)
                 {
@@ -70,8 +70,8 @@ namespace ZALMERA.DataServices.ProjectConverter
             ScreeningSampleV3 screeningSample = new ScreeningSampleV3();
             List<ScreeningSampleMarkerV3> markers = new List<ScreeningSampleMarkerV3>();
 
-            bool isRefExist = OldProject.donorRef.Count > 0;
-            if (isRefExist)
+            bool hasMarkers = OldProject.donorRef.Count > 0;
+            if (hasMarkers)
             {
                 foreach (var r in OldProject.donorRef)
                 {
@@ -110,22 +110,22 @@ namespace ZALMERA.DataServices.ProjectConverter
             }
         }
 
-        private MonitoringSampleV3 ToMonitoringSample(TissueFile r)
+        private MonitoringSampleV3 ToMonitoringSample(TissueFile tissueFile)
         {
             MonitoringSampleV3 sample = new MonitoringSampleV3();
             // A tissue file with no marker list gives a monitoring sample with no markers.
-            bool isRefExist = r.File != null;
-            if (isRefExist)
+            bool hasMarkers = tissueFile.File != null;
+            if (hasMarkers)
             {
-                foreach (var s in r.File)
+                foreach (var s in tissueFile.File)
                 {
                     sample.Markers.Add(ToMonitoringSampleMarker(s));
                 }
             }
-            sample.CellType = new OtherModels.CellType { ID=r.cellType};
-            sample.Path = r.sampleFileName;
+            sample.CellType = new OtherModels.CellType { ID=tissueFile.cellType};
+            sample.Path = tissueFile.sampleFileName;
             // The sample file name serves as both path and display name.
-            sample.Name = r.sampleFileName;
+            sample.Name = tissueFile.sampleFileName;
             return sample;
         }
         /// <summary>
