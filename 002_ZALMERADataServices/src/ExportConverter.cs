@@ -712,73 +712,73 @@ namespace ZALMERA.DataServices
                 DataRow FirstRow = dataTable.NewRow();
                 FirstRow["-"] = "ID";
                 FirstRow["Recipient"] =
-                    ((PersonV3)projectV3.Screening.Recipient)
+                    projectV3.Screening.Recipient
                     .ID;
                 if (DualDonor)
                 {
                     FirstRow["Donor1"] =
-                        ((PersonV3)projectV3.Screening.Donor1)
+                        projectV3.Screening.Donor1
                         .ID;
                     FirstRow["Donor2"] =
-                        ((PersonV3)projectV3.Screening.Donor2)
+                        projectV3.Screening.Donor2
                         .ID;
                 }
                 else
                     FirstRow["Donor"] =
-                        ((PersonV3)projectV3.Screening.Donor1)
+                        projectV3.Screening.Donor1
                         .ID;
                 dataTable.Rows.Add(FirstRow);
 
                 DataRow SecondRow = dataTable.NewRow();
                 SecondRow["-"] = "FullName";
                 SecondRow["Recipient"] =
-                    ((PersonV3)projectV3.Screening.Recipient)
+                    projectV3.Screening.Recipient
                     .FullName;
                 if (DualDonor)
                 {
                     SecondRow["Donor1"]
-                        = ((PersonV3)projectV3.Screening.Donor1).FullName;
+                        = projectV3.Screening.Donor1.FullName;
                     SecondRow["Donor2"]
-                        = ((PersonV3)projectV3.Screening.Donor2).FullName;
+                        = projectV3.Screening.Donor2.FullName;
                 }
                 else
                     SecondRow["Donor"] =
-                        ((PersonV3)projectV3.Screening.Donor1)
+                        projectV3.Screening.Donor1
                         .FullName;
                 dataTable.Rows.Add(SecondRow);
 
                 DataRow ThirdRow = dataTable.NewRow();
                 ThirdRow["-"] = "More_Info";
                 ThirdRow["Recipient"] =
-                    ((PersonV3)projectV3.Screening.Recipient)
+                    projectV3.Screening.Recipient
                     .MoreInfo;
                 if (DualDonor)
                 {
                     ThirdRow["Donor1"]
-                        = ((PersonV3)projectV3.Screening.Donor1).MoreInfo;
+                        = projectV3.Screening.Donor1.MoreInfo;
                     ThirdRow["Donor2"]
-                        = ((PersonV3)projectV3.Screening.Donor2).MoreInfo;
+                        = projectV3.Screening.Donor2.MoreInfo;
                 }
                 else
                     ThirdRow["Donor"] =
-                        ((PersonV3)projectV3.Screening.Donor1).MoreInfo;
+                        projectV3.Screening.Donor1.MoreInfo;
                 dataTable.Rows.Add(ThirdRow);
 
                 DataRow FourthRow = dataTable.NewRow();
                 FourthRow["-"] = "DNA_Source";
                 FourthRow["Recipient"] =
-                    ((PersonV3)projectV3.Screening.Recipient)
+                    projectV3.Screening.Recipient
                     .DNASource.ID;
                 if (DualDonor)
                 {
                     FourthRow["Donor1"]
-                        = ((PersonV3)projectV3.Screening.Donor1).DNASource.ID;
+                        = projectV3.Screening.Donor1.DNASource.ID;
                     FourthRow["Donor2"]
-                        = ((PersonV3)projectV3.Screening.Donor2).DNASource.ID;
+                        = projectV3.Screening.Donor2.DNASource.ID;
                 }
                 else
                     FourthRow["Donor"] =
-                        ((PersonV3)projectV3.Screening.Donor1)
+                        projectV3.Screening.Donor1
                         .DNASource.ID;
                 dataTable.Rows.Add(FourthRow);
 

@@ -66,9 +66,7 @@ namespace ZALMERA.DataServices
                 {
                     // The stored file keeps the user's choices, but the available date formats and
                     // languages are always replaced by those in the default configuration file.
-                    var data = await GetSettingsAsync(appFileInfo, _appSettings);
-                    appSettings = data;
-                    data = null;
+                    appSettings = await GetSettingsAsync(appFileInfo, _appSettings);
                 }
                 else
                 {
@@ -120,8 +118,7 @@ namespace ZALMERA.DataServices
 
             try
             {
-                var data1 = await FileService.ReadDecrypt(ApplicationDirectoryService.GetConfigFilePath());
-                configString = data1;
+                configString = await FileService.ReadDecrypt(ApplicationDirectoryService.GetConfigFilePath());
                 applicationSettings = JsonConvert.DeserializeObject<ApplicationSettingsV3>(configString);
                 return applicationSettings;
             }
@@ -134,8 +131,7 @@ namespace ZALMERA.DataServices
             // to the config file before it is returned.
             try
             {
-                var data2 = await FileService.ReadDecrypt(ApplicationDirectoryService.GetConfigFilePath());
-                configString = data2;
+                configString = await FileService.ReadDecrypt(ApplicationDirectoryService.GetConfigFilePath());
                 applicationSettings = JsonConvert.DeserializeObject<ApplicationSettingsV3>(configString);
                 // A failed write-back is logged and the settings read are still returned.
                 try
@@ -199,9 +195,7 @@ namespace ZALMERA.DataServices
             try
             {
                 
-                string data;
-                data = await FileService.ReadAllText(ApplicationDirectoryService.GetArchivedConfigFilePath());
-                settingsString = data;
+                settingsString = await FileService.ReadAllText(ApplicationDirectoryService.GetArchivedConfigFilePath());
                 settings = JsonConvert.DeserializeObject<ApplicationSettingsV3>(settingsString);
                 return settings;
             }

@@ -12,16 +12,12 @@ namespace ZALMERA.DataServices.Kit
     {
         public async Task<KitObject> GetKitById(ApplicationConfiguration appConfig)
         {
-            KitObject kitObject = await FileService.LoadKitObject(appConfig);
-
-            return kitObject;
+            return await FileService.LoadKitObject(appConfig);
         }
 
         public async Task<KitObject> GetKitById(ApplicationConfigurationHLALoss appConfig)
         {
-            KitObject kitObject = await FileService.LoadKitObject(appConfig);
-
-            return kitObject;
+            return await FileService.LoadKitObject(appConfig);
         }
 
         public async Task<KitObject> GetDefaultKit()
