@@ -45,197 +45,197 @@ public class HLALossHaplotypeFlagHandler : Handler<ReadObject, ConversionResults
     }
 
     private void Parse_Primer_Sequences(
-                int A_0, int A_1, 
-                int A_2, int A_3, 
-                int A_4, int A_5, 
-                int A_6, int A_7,
-                string A_8, Dictionary<string, int[]> A_9, 
-                string A_10, string A_11,
-                Dictionary<string, string> A_12, Dictionary<string, string> A_13, 
-                Dictionary<string, string[]> A_14,
-                MarkerReadExceptions A_15,
-                ConversionResultsType1 A_16)
+                int startP1R1, int endP1R1, 
+                int startP2R1, int endP2R1, 
+                int startP1R2, int endP1R2, 
+                int startP2R2, int endP2R2,
+                string markerId, Dictionary<string, int[]> haplotypeCounts, 
+                string sequence1, string sequence2,
+                Dictionary<string, string> refSequences, Dictionary<string, string> altSequences, 
+                Dictionary<string, string[]> primerPairs,
+                MarkerReadExceptions markerExceptions,
+                ConversionResultsType1 conversionResult)
     {
         // read1, between the primers
-        string P1R1;
-        int P1R1_count;
+        string insertR1;
+        int refInsertLength;
 
         // read2, between the primers
-        string P1R2;
-        int P1R2_count;
+        string insertR2;
+        int altInsertLength;
 
         // Every pair that reaches here counts toward the marker total before any early return.
-        A_9[A_8][0]++;
+        haplotypeCounts[markerId][0]++;
 
         // lengthwise cross-verification, not needed for Marker22
-        if (A_8 != "Marker22")
+        if (markerId != "Marker22")
         {
             // A gap of 10 or fewer bases between primer 1 end and primer 2 start in either read is
             // counted as unknown; Marker22 skips this check.
-            if (A_2 - A_1 <= 10 || A_6 - A_5 <= 10)
+            if (startP2R1 - endP1R1 <= 10 || startP2R2 - endP1R2 <= 10)
             {
-                A_16.PE_unk++;
-                A_9[A_8][3]++;
+                conversionResult.PE_unk++;
+                haplotypeCounts[markerId][3]++;
                 return;
             }
         }
 
         // read1
-        P1R1 = A_10.Substring(A_1, A_2 - A_1);
+        insertR1 = sequence1.Substring(endP1R1, startP2R1 - endP1R1);
         // read2
-        P1R2 = A_11.Substring(A_5, A_6 - A_5);
-        int len_P1R1 = P1R1.Length;
-        int len_P1R2 = P1R2.Length;
+        insertR2 = sequence2.Substring(endP1R2, startP2R2 - endP1R2);
+        int len_P1R1 = insertR1.Length;
+        int len_P1R2 = insertR2.Length;
 
         // Expected insert length is the whole reference minus both primers, e.g. 120 - 20 - 22 =
-        // 78. Despite its name, P1R2_count holds the alternative insert length.
-        P1R1_count = A_12[A_8].Length - A_14[A_8][0].Length - A_14[A_8][1].Length;
-        P1R2_count = A_13[A_8].Length - A_14[A_8][0].Length - A_14[A_8][1].Length;
+        // 78.
+        refInsertLength = refSequences[markerId].Length - primerPairs[markerId][0].Length - primerPairs[markerId][1].Length;
+        altInsertLength = altSequences[markerId].Length - primerPairs[markerId][0].Length - primerPairs[markerId][1].Length;
 
         // Reads whose inserts differ in length share the conflicting slot [4] of the haplotype
         // row, though counted separately in PE_diff_length.
         if (len_P1R1 != len_P1R2)
         {
-            A_16.PE_diff_length++;
-            A_9[A_8][4]++;
+            conversionResult.PE_diff_length++;
+            haplotypeCounts[markerId][4]++;
             return;
         }
 
-        A_16.PE_same_length++;
+        conversionResult.PE_same_length++;
 
         // reference has the same length as the reads; if the alternative has it too, the allele
         // with fewer base differences over both reads is tried, reference on a tie
-        if (P1R1_count == len_P1R1 && (P1R1_count != P1R2_count ||
-            !PipelineBase.CloserToAlt(P1R1, P1R2,
-                A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count),
-                A_13[A_8].Substring(A_14[A_8][0].Length, P1R2_count))))
+        if (refInsertLength == len_P1R1 && (refInsertLength != altInsertLength ||
+            !PipelineBase.CloserToAlt(insertR1, insertR2,
+                refSequences[markerId].Substring(primerPairs[markerId][0].Length, refInsertLength),
+                altSequences[markerId].Substring(primerPairs[markerId][0].Length, altInsertLength))))
         {
-            string P_ref = A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count);
-            int R1_ref_start = SMITHWATERMAN(P1R1, P_ref, 0, 2).Item1;
-            int R2_ref_start = SMITHWATERMAN(P1R2, P_ref, 0, 2).Item1;
+            string P_ref = refSequences[markerId].Substring(primerPairs[markerId][0].Length, refInsertLength);
+            int R1_ref_start = SMITHWATERMAN(insertR1, P_ref, 0, 2).Item1;
+            int R2_ref_start = SMITHWATERMAN(insertR2, P_ref, 0, 2).Item1;
             // Item1 is 200 on no match; one matching read is enough to count the pair.
             if (R1_ref_start == 200 & R2_ref_start == 200)
             {
-                A_16.PE_conflicting++;
-                A_9[A_8][4]++;
+                conversionResult.PE_conflicting++;
+                haplotypeCounts[markerId][4]++;
             }
             else
             {
-                A_16.PE_ref++;
-                A_9[A_8][1]++;
+                conversionResult.PE_ref++;
+                haplotypeCounts[markerId][1]++;
             }
             return;
         }
 
         // alternative has the same length as the reads
-        if (P1R2_count == len_P1R1)
+        if (altInsertLength == len_P1R1)
         {
-            string P_alt = A_13[A_8].Substring(A_14[A_8][0].Length, P1R2_count);
-            int R1_alt_start = SMITHWATERMAN(P1R1, P_alt, 0, 2).Item1;
-            int R2_alt_start = SMITHWATERMAN(P1R2, P_alt, 0, 2).Item1;
+            string P_alt = altSequences[markerId].Substring(primerPairs[markerId][0].Length, altInsertLength);
+            int R1_alt_start = SMITHWATERMAN(insertR1, P_alt, 0, 2).Item1;
+            int R2_alt_start = SMITHWATERMAN(insertR2, P_alt, 0, 2).Item1;
             if (R1_alt_start == 200 & R2_alt_start == 200)
             {
-                A_16.PE_conflicting++;
-                A_9[A_8][4]++;
+                conversionResult.PE_conflicting++;
+                haplotypeCounts[markerId][4]++;
             }
             else
             {
-                A_16.PE_alt++;
-                A_9[A_8][2]++;
+                conversionResult.PE_alt++;
+                haplotypeCounts[markerId][2]++;
             }
             return;
         }
 
         // reference against read1
-        string P1R1_temp = A_12[A_8].Substring(A_14[A_8][0].Length, P1R1_count);
+        string P1R1_temp = refSequences[markerId].Substring(primerPairs[markerId][0].Length, refInsertLength);
 
-        var P1R1_obj = NEEDLEMANWUNSCH(P1R1_temp, P1R1);
+        var P1R1_obj = NEEDLEMANWUNSCH(P1R1_temp, insertR1);
         string P1R1_primer = P1R1_obj.Item1;
         string P1R1_read = P1R1_obj.Item2;
-        int P1R1_primer_start = P1R1_obj.Item3;
+        int refMismatches = P1R1_obj.Item3;
         // Gap count is the number of '-' characters in both aligned strings, e.g. "AC-G" and
         // "A-CG" give 2.
         int P1R1_extra_indel = P1R1_primer.Split('-').Length - 1 + P1R1_read.Split('-').Length - 1;
 
         // alternative against read1
-        string P2R1_temp = A_13[A_8].Substring(A_14[A_8][0].Length, P1R2_count);
+        string P2R1_temp = altSequences[markerId].Substring(primerPairs[markerId][0].Length, altInsertLength);
 
-        var P2R1_obj = NEEDLEMANWUNSCH(P2R1_temp, P1R1);
+        var P2R1_obj = NEEDLEMANWUNSCH(P2R1_temp, insertR1);
         string P2R1_primer = P2R1_obj.Item1;
         string P2R1_read = P2R1_obj.Item2;
-        int P2R1_primer_start = P2R1_obj.Item3;
+        int altMismatches = P2R1_obj.Item3;
         int P2R1_extra_indel = P2R1_primer.Split('-').Length - 1 + P2R1_read.Split('-').Length - 1;
 
         bool exception = false;
         string R1_found = "";
 
         // Exceptions time!
-        if (A_8 == "Marker4" || A_8 == "Marker17" || A_8 == "Marker23")
+        if (markerId == "Marker4" || markerId == "Marker17" || markerId == "Marker23")
         {
-            var exception_result1 = ZALMERA.FASTQConverter.Model.ExceptionalReads.CheckExceptionsType2(A_15, A_8, A_10, A_11);
+            var exception_result1 = ZALMERA.FASTQConverter.Model.ExceptionalReads.CheckExceptionsType2(markerExceptions, markerId, sequence1, sequence2);
             exception = exception_result1.Item1;
             R1_found = exception_result1.Item2;
         }
 
-        Fill_Haps_Conflict(A_8, A_9,
-                           A_10, A_11,
-                           A_16, 
-                           P1R1_primer_start, P1R1_extra_indel,
-                           P2R1_primer_start, P2R1_extra_indel,
+        Fill_Haps_Conflict(markerId, haplotypeCounts,
+                           sequence1, sequence2,
+                           conversionResult, 
+                           refMismatches, P1R1_extra_indel,
+                           altMismatches, P2R1_extra_indel,
                            exception, R1_found);
     }
     /// <summary>
-    /// Exception results win first; otherwise the hypothesis with the lower start offset plus gap
-    /// score is chosen, unless the two differ by 2 or less, which counts as conflicting.
+    /// Exception results win first; otherwise the hypothesis with the lower mismatch plus gap
+    /// count is chosen, unless the two differ by 2 or less, which counts as conflicting.
     /// </summary>
-    private static void Fill_Haps_Conflict(string A_0, Dictionary<string, int[]> A_1, 
-                                            string A_2, string A_3,
-                                            ConversionResultsType1 A_4, 
-                                            int A_5, int A_6,
-                                            int A_7, int A_8,
-                                            bool A_9, string A_10)
+    private static void Fill_Haps_Conflict(string markerId, Dictionary<string, int[]> haplotypeCounts, 
+                                            string sequence1, string sequence2,
+                                            ConversionResultsType1 conversionResult, 
+                                            int refMismatches, int refGaps,
+                                            int altMismatches, int altGaps,
+                                            bool exceptionMatched, string exceptionStatus)
     {
-        if ((A_10 == "ALT") & (A_9))
+        if ((exceptionStatus == "ALT") & (exceptionMatched))
         {
-            A_4.PE_alt++;
-            A_1[A_0][2]++;
+            conversionResult.PE_alt++;
+            haplotypeCounts[markerId][2]++;
         }
-        else if ((A_10 == "REF") & (A_9))
+        else if ((exceptionStatus == "REF") & (exceptionMatched))
         {
-            A_4.PE_ref++;
-            A_1[A_0][1]++;
+            conversionResult.PE_ref++;
+            haplotypeCounts[markerId][1]++;
         }
-        else if (Math.Abs(A_6 + A_5 - (A_8 + A_7)) <= 2)
+        else if (Math.Abs(refGaps + refMismatches - (altGaps + altMismatches)) <= 2)
         {
-            A_4.PE_conflicting++;
-            A_1[A_0][4]++;
+            conversionResult.PE_conflicting++;
+            haplotypeCounts[markerId][4]++;
         }
-        else if (A_6 + A_5 < A_8 + A_7)
+        else if (refGaps + refMismatches < altGaps + altMismatches)
         {
-            // The winning score still counts as unknown if it has more than one gap or starts 4 or
-            // more bases in.
-            if (A_6 > 1 || A_5 >= 4)
+            // The winning score still counts as unknown if it has more than one gap or 4 or more
+            // mismatches.
+            if (refGaps > 1 || refMismatches >= 4)
             {
-                A_4.PE_unk++;
-                A_1[A_0][3]++;
+                conversionResult.PE_unk++;
+                haplotypeCounts[markerId][3]++;
             }
             else
             {
-                A_4.PE_ref++;
-                A_1[A_0][1]++;
+                conversionResult.PE_ref++;
+                haplotypeCounts[markerId][1]++;
             }
         }
-        else if (A_6 + A_5 > A_8 + A_7)
+        else if (refGaps + refMismatches > altGaps + altMismatches)
         {
-            if (A_8 > 1 || A_7 >= 4)
+            if (altGaps > 1 || altMismatches >= 4)
             {
-                A_4.PE_unk++;
-                A_1[A_0][3]++;
+                conversionResult.PE_unk++;
+                haplotypeCounts[markerId][3]++;
             }
             else
             {
-                A_4.PE_alt++;
-                A_1[A_0][2]++;
+                conversionResult.PE_alt++;
+                haplotypeCounts[markerId][2]++;
             }
         }
     }
