@@ -39,13 +39,13 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             {
                 // GAPDH never goes through the paired-end comparison, even when all four primers
                 // were found.
-                A_SE(request, conversionResult.haplotypes, conversionResult);
+                CountGapdhRead(request, conversionResult.haplotypes, conversionResult);
             }
             else if (IsPairedEndRead(request))
             {
                 // Reads that are neither GAPDH nor paired-end fall through without touching any
                 // tally.
-                A_KnownRSID(request.Start_P1_R1, request.End_P1_R1, request.Start_P2_R1, request.End_P2_R1,
+                ClassifyPairedEndRead(request.Start_P1_R1, request.End_P1_R1, request.Start_P2_R1, request.End_P2_R1,
                                        request.Start_P1_R2, request.End_P1_R2, request.Start_P2_R2, request.End_P2_R2,
                                        request.Read_rsID_Max, conversionResult.haplotypes,
                                        request.Sequence1, request.Sequence2, fasta_sequences_ref, fasta_sequences_alt,
@@ -62,7 +62,7 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
         // active on PE read
         // check if the region between the primers matches the reference or alt region of interest
         // and update counting accordingly
-        private void A_KnownRSID(int read1Start, int read1End, int read2Start, int read2End,
+        private void ClassifyPairedEndRead(int read1Start, int read1End, int read2Start, int read2End,
                                int read3Start, int read3End, int read4Start, int read4End, string read_rsID_Max,
                                Dictionary<string, int[]> haplotypes, string read1,
                                string read2, Dictionary<string, string> fasta_sequences_ref,
@@ -90,16 +90,16 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
 
             // Substring throws if a primer end lies beyond the read; the gap is positive here
             // because of the checks above.
-            string readlen_P1P2 = read1.Substring(read1End, read2Start - read1End);
-            string readlen_P3P4 = read2.Substring(read3End, read4Start - read3End);
+            string insertR1 = read1.Substring(read1End, read2Start - read1End);
+            string insertR2 = read2.Substring(read3End, read4Start - read3End);
             // Expected insert length is the reference sequence without both primers, e.g. 120 - 20
             // - 22 = 78 bases.
-            int read1_rsIDlen = fasta_sequences_ref[read_rsID_Max].Length - primer_sequences[read_rsID_Max][0].Length - primer_sequences[read_rsID_Max][1].Length;
-            int read2_rsIDlen = fasta_sequences_alt[read_rsID_Max].Length - primer_sequences[read_rsID_Max][0].Length - primer_sequences[read_rsID_Max][1].Length;
+            int refInsertLength = fasta_sequences_ref[read_rsID_Max].Length - primer_sequences[read_rsID_Max][0].Length - primer_sequences[read_rsID_Max][1].Length;
+            int altInsertLength = fasta_sequences_alt[read_rsID_Max].Length - primer_sequences[read_rsID_Max][0].Length - primer_sequences[read_rsID_Max][1].Length;
 
             // Mates covering the same amplicon should give inserts of equal length; differing
             // lengths go into slot 4 with conflicting reads.
-            if (readlen_P1P2.Length != readlen_P3P4.Length)
+            if (insertR1.Length != insertR2.Length)
             {
                 conversionResult.PE_diff_length++;
                 haplotypes[read_rsID_Max][4]++;
@@ -109,16 +109,16 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
 
             // Region has the length of the reference region. If ref and alt lengths are equal, the
             // allele with fewer base differences over both mates is tried, ref on a tie.
-            if (readlen_P1P2.Length == read1_rsIDlen && (read1_rsIDlen != read2_rsIDlen ||
-                !PipelineBase.CloserToAlt(readlen_P1P2, readlen_P3P4,
-                    fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen),
-                    fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read2_rsIDlen))))
+            if (insertR1.Length == refInsertLength && (refInsertLength != altInsertLength ||
+                !PipelineBase.CloserToAlt(insertR1, insertR2,
+                    fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, refInsertLength),
+                    fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, altInsertLength))))
             {
-                string ref_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen);
+                string ref_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, refInsertLength);
                 // Only the first tuple item is used; 200 marks "no match", the same sentinel used
                 // for missing primer positions.
-                int read1RefMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P1P2, ref_region, 0, 2).Item1;
-                int read2RefMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P3P4, ref_region, 0, 2).Item1;
+                int read1RefMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(insertR1, ref_region, 0, 2).Item1;
+                int read2RefMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(insertR2, ref_region, 0, 2).Item1;
                 // The first read decides when it matches; the second read is checked only when the
                 // first one does not.
                 if (read1RefMatch != 200)
@@ -141,11 +141,11 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             }
 
             // Region has the length of the alternative region
-            if (readlen_P1P2.Length == read2_rsIDlen)
+            if (insertR1.Length == altInsertLength)
             {
-                string alt_region = fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read2_rsIDlen);
-                int read1AltMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P1P2, alt_region, 0, 2).Item1;
-                int read2AltMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(readlen_P3P4, alt_region, 0, 2).Item1;
+                string alt_region = fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, altInsertLength);
+                int read1AltMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(insertR1, alt_region, 0, 2).Item1;
+                int read2AltMatch = Handler<ReadObject, ConversionResultsType1>.SMITHWATERMAN(insertR2, alt_region, 0, 2).Item1;
                 if (read1AltMatch != 200)
                 {
                     conversionResult.PE_alt++;
@@ -164,18 +164,18 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             }
 
             // Neither length matched exactly; fall back to scoring the first read's insert against
-            // both alleles by repeat differences.
-            string ref_read_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read1_rsIDlen);
-            var (read1BaseCounts, read1_rest, read1_repeatPatternCounter, read1Counter, _) = Handler<ReadObject, ConversionResultsType1>.NEEDLEMANWUNSCH(ref_read_region, readlen_P1P2);
-            // Count simple repeat patterns
-            read1Counter = read1BaseCounts.Split('-').Length - 1 + read1_rest.Split('-').Length - 1;
+            // both alleles by mismatches and gaps.
+            string ref_read_region = fasta_sequences_ref[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, refInsertLength);
+            var (alignedRef, alignedInsertVsRef, refMismatches, refGaps, _) = Handler<ReadObject, ConversionResultsType1>.NEEDLEMANWUNSCH(ref_read_region, insertR1);
+            // Count gaps in both aligned strings
+            refGaps = alignedRef.Split('-').Length - 1 + alignedInsertVsRef.Split('-').Length - 1;
 
-            string alt_read_region = fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, read2_rsIDlen);
+            string alt_read_region = fasta_sequences_alt[read_rsID_Max].Substring(primer_sequences[read_rsID_Max][0].Length, altInsertLength);
             // The alt region is also compared against the first read's insert; the second read is
             // not scored here.
-            var (read2BaseCounts, read2_rest, read2_repeatPatternCounter, read2Counter, _) = Handler<ReadObject, ConversionResultsType1>.NEEDLEMANWUNSCH(alt_read_region, readlen_P1P2);
-            // Count simple repeat patterns
-            read2Counter = read2BaseCounts.Split('-').Length - 1 + read2_rest.Split('-').Length - 1;
+            var (alignedAlt, alignedInsertVsAlt, altMismatches, altGaps, _) = Handler<ReadObject, ConversionResultsType1>.NEEDLEMANWUNSCH(alt_read_region, insertR1);
+            // Count gaps in both aligned strings
+            altGaps = alignedAlt.Split('-').Length - 1 + alignedInsertVsAlt.Split('-').Length - 1;
 
             bool Marker_exception = false;
             string Marker_allele = "";
@@ -202,12 +202,12 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
                 return;
             }
 
-            int read1Score = read1Counter + read1_repeatPatternCounter;
-            int read2Score = read2Counter + read2_repeatPatternCounter;
+            int refScore = refGaps + refMismatches;
+            int altScore = altGaps + altMismatches;
 
             // Scores within 2 of each other cannot separate ref from alt, so the read counts as
             // conflicting.
-            if (Math.Abs(read1Score - read2Score) <= 2)
+            if (Math.Abs(refScore - altScore) <= 2)
             {
                 conversionResult.PE_conflicting++;
                 haplotypes[read_rsID_Max][4]++;
@@ -215,18 +215,18 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             }
 
             // The lower score is the closer allele; ties were already caught above.
-            if (read1Score < read2Score)
+            if (refScore < altScore)
             {
-                // Accepted only with at most one difference and fewer than 4 repeat patterns;
+                // Accepted only with at most one gap and fewer than 4 mismatches;
                 // otherwise unknown.
-                if (read1Counter <= 1 && read1_repeatPatternCounter < 4)
+                if (refGaps <= 1 && refMismatches < 4)
                 {
                     conversionResult.PE_ref++;
                     haplotypes[read_rsID_Max][1]++;
                     return;
                 }
-                // Marker19 tolerates two differences, but only when no repeat pattern is present.
-                if (read1Counter <= 2 && read1_repeatPatternCounter == 0 && read_rsID_Max == "Marker19")
+                // Marker19 tolerates two gaps, but only when there is no mismatch.
+                if (refGaps <= 2 && refMismatches == 0 && read_rsID_Max == "Marker19")
                 {
                     conversionResult.PE_ref++;
                     haplotypes[read_rsID_Max][1]++;
@@ -238,13 +238,13 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
             }
             else
             {
-                if (read2Counter <= 1 && read2_repeatPatternCounter < 4)
+                if (altGaps <= 1 && altMismatches < 4)
                 {
                     conversionResult.PE_alt++;
                     haplotypes[read_rsID_Max][2]++;
                     return;
                 }
-                if (read2Counter <= 2 && read2_repeatPatternCounter == 0 && read_rsID_Max == "Marker19")
+                if (altGaps <= 2 && altMismatches == 0 && read_rsID_Max == "Marker19")
                 {
                     conversionResult.PE_alt++;
                     haplotypes[read_rsID_Max][2]++;
@@ -257,7 +257,7 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
         }
 
         // Handles reads that carry one primer on each read only.
-        private void A_SE(ReadObject request, Dictionary<string, int[]> haplotypes,
+        private void CountGapdhRead(ReadObject request, Dictionary<string, int[]> haplotypes,
                            ConversionResultsType1 conversionResult)
         {
             // A GAPDH read with all four primers counts as unknown rather than reference.
@@ -278,7 +278,7 @@ namespace ZALMERA.FASTQConverter.Handler.AcceptHandlers
         {
             // Accept as R: GAPDH has only one reference sequence
             conversionResult.PE_ref++;
-            // SE helpers bump the total slot themselves because they skip A_KnownRSID.
+            // SE helpers bump the total slot themselves because they skip ClassifyPairedEndRead.
             haplotypes[read_rsID_Max][0]++;
             haplotypes[read_rsID_Max][1]++;
         }
