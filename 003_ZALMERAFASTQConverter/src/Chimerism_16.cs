@@ -19,7 +19,7 @@ public class Chimerism_16 : PipelineBase, IPipeline
         // it.
         results.haplotypes = InitFASTATable(kit);
 
-        InitBEDTebla(kit);
+        InitBEDTable(kit);
     }
 
     /// <summary>

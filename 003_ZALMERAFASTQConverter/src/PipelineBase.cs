@@ -87,28 +87,29 @@ namespace ZALMERA.FASTQConverter
                     this.Fasta = fastaLine.Fasta.ToUpper().Trim();
                     this.MARKER_LENGTH[this.ID] = this.Fasta.Length;
                     this.MARKER_WT[this.ID] = this.Fasta;
-                    string K_01;
-                    string K_02;
-                    string K_03;
-                    // K_01 is the reference with Alt spliced in at FastaPosition. K_02 and K_03
-                    // are 10-base probes, 5 bases either side of the site, holding Ref and Alt.
-                    // For Fasta "AAAAACGTTT", position 5, Ref "C", Alt "T": K_01 = "AAAAATGTTT",
-                    // K_02 = "AAAAACGTTT", K_03 = "AAAAATGTTT". FastaPosition must be at least 5
+                    string altMarkerSequence;
+                    string refFlank;
+                    string altFlank;
+                    // altMarkerSequence is the reference with Alt spliced in at FastaPosition.
+                    // refFlank and altFlank are 10-base probes, 5 bases either side of the site,
+                    // holding Ref and Alt. For Fasta "AAAAACGTTT", position 5, Ref "C", Alt "T":
+                    // altMarkerSequence = "AAAAATGTTT", refFlank = "AAAAACGTTT",
+                    // altFlank = "AAAAATGTTT". FastaPosition must be at least 5
                     // and leave 5 bases after the variant, or Substring throws.
                     if (this.Ref.Length >= this.Alt.Length)
                     {
-                        K_01 = this.Fasta.Substring(0, this.FastaPosition) + this.Alt + this.Fasta.Substring(this.FastaPosition + this.Ref.Length);
-                        K_02 = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Fasta.Substring(this.FastaPosition, 5);
-                        K_03 = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Alt + this.Fasta.Substring(this.FastaPosition + this.Ref.Length, 5);
+                        altMarkerSequence = this.Fasta.Substring(0, this.FastaPosition) + this.Alt + this.Fasta.Substring(this.FastaPosition + this.Ref.Length);
+                        refFlank = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Fasta.Substring(this.FastaPosition, 5);
+                        altFlank = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Alt + this.Fasta.Substring(this.FastaPosition + this.Ref.Length, 5);
                     }
                     else
                     {
-                        K_01 = this.Fasta.Substring(0, this.FastaPosition) + this.Alt + this.Fasta.Substring(this.FastaPosition + 1);
-                        K_02 = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Fasta.Substring(this.FastaPosition, 5);
-                        K_03 = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Alt + this.Fasta.Substring(this.FastaPosition + 1, 5);
+                        altMarkerSequence = this.Fasta.Substring(0, this.FastaPosition) + this.Alt + this.Fasta.Substring(this.FastaPosition + 1);
+                        refFlank = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Fasta.Substring(this.FastaPosition, 5);
+                        altFlank = this.Fasta.Substring(this.FastaPosition - 5, 5) + this.Alt + this.Fasta.Substring(this.FastaPosition + 1, 5);
                     }
-                    this.RMARKER_WT[this.ID] = K_01;
-                    this.PRIMERS[this.ID] = new string[] { K_02, K_03 };
+                    this.RMARKER_WT[this.ID] = altMarkerSequence;
+                    this.PRIMERS[this.ID] = new string[] { refFlank, altFlank };
                     this.MARKER_POSITION[this.ID] = new int[5];
                 }
                 // Yields Length - KMER_LENGTH + 1 k-mers, or none if the sequence is shorter than
@@ -148,7 +149,7 @@ namespace ZALMERA.FASTQConverter
         /// Stores each marker's forward primer and the reverse complement of its reverse primer, so
         /// both read in the same orientation. The first line for a duplicate SNP_name wins.
         /// </summary>
-        protected virtual void InitBEDTebla (KitObject kit)
+        protected virtual void InitBEDTable (KitObject kit)
         {
             foreach (MarkerLine markerLine in kit.GetBedLines())
             {

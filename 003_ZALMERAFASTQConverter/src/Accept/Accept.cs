@@ -25,7 +25,7 @@ namespace ZALMERA.FASTQConverter.Accept
                 // The haplotype table is filled from the kit before any read arrives, so reads are
                 // tallied against it.
                 conversionResultsType1.haplotypes = InitFASTATable(kit);
-                InitBEDTebla(kit);
+                InitBEDTable(kit);
             }
             //本体処理では受け取ったFATSQリードを処理パイプラインに投入
             public void CheckRead(string read1_header, string read1_bases, string read1_comment, string read1_quality, string read2_header, string read2_bases, string read2_comment, string read2_quality, string index1_quality, string index2_quality)

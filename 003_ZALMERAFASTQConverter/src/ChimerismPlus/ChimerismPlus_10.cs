@@ -11,7 +11,7 @@ public class ChimerismPlus_10 : PipelineBase, IPipeline
     {
         InitializeVariablesFromKit(kit);
         conversionResult.haplotypes = InitFASTATable(kit);
-        InitBEDTebla(kit);
+        InitBEDTable(kit);
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace ZALMERA.FASTQConverter.Envisage_1
         {
             InitializeVariablesFromKit(kit);
             result.haplotypes = InitFASTATable(kit);
-            InitBEDTebla(kit);
+            InitBEDTable(kit);
         }
         
         /// <summary>

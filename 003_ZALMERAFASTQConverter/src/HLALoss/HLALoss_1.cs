@@ -21,7 +21,7 @@ public class HLALoss_1 : PipelineBase, IPipeline
         InitializeVariablesFromKit(kit);
         r.haplotypes = InitFASTATable(kit);
 
-        InitBEDTebla(kit);
+        InitBEDTable(kit);
     }
 
     //リード 1 つあたりの確認処理チェインの大元
