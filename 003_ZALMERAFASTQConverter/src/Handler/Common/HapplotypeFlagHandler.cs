@@ -71,8 +71,8 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
         
         // The read segment between primers runs from the end of P1 up to, not including, the start
         // of P2, so its length is start_R1_P2 - end_R1_P1, which the check above keeps above 10.
-        var rev_sequence1 = sequence1[end_R1_P1..start_R1_P2];
-        var rev_sequence2 = sequence2[end_R2_P1..start_R2_P2];
+        var insertR1 = sequence1[end_R1_P1..start_R1_P2];
+        var insertR2 = sequence2[end_R2_P1..start_R2_P2];
 
         // sequence in between = marker without its two primers
         var length_between_ref = fasta_sequences_ref[read_haplotype].Length - primer_sequences[read_haplotype][0].Length - primer_sequences[read_haplotype][1].Length;
@@ -80,7 +80,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
 
         // Both reads of a pair should cover the same insert; unequal lengths cannot be classified,
         // so they count as conflicting without comparing to REF or ALT.
-        if(rev_sequence1.Length != rev_sequence2.Length) // different length pe conflict
+        if(insertR1.Length != insertR2.Length) // different length pe conflict
         {
             conversionResult.PE_diff_length++;
             dictio_haplotype[read_haplotype][4]++;
@@ -91,14 +91,14 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
 
         // When REF and ALT inner lengths are equal, the allele with fewer base differences over
         // both reads is tried, REF on a tie.
-        if(length_between_ref == rev_sequence1.Length && (length_between_ref != length_between_alt ||
-            !PipelineBase.CloserToAlt(rev_sequence1, rev_sequence2,
+        if(length_between_ref == insertR1.Length && (length_between_ref != length_between_alt ||
+            !PipelineBase.CloserToAlt(insertR1, insertR2,
                 fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref),
                 fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt)))) // same length as REF
         {
-            var sequence_between_fw_R1 = fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref);
-            var position1 = SMITHWATERMAN(rev_sequence1, sequence_between_fw_R1, 0, 2).Item1;
-            var position2 = SMITHWATERMAN(rev_sequence2, sequence_between_fw_R1, 0, 2).Item1;
+            var refInsert = fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref);
+            var position1 = SMITHWATERMAN(insertR1, refInsert, 0, 2).Item1;
+            var position2 = SMITHWATERMAN(insertR2, refInsert, 0, 2).Item1;
             // SMITHWATERMAN returning 200 for both reads means neither read matches within the
             // allowed 2 mismatches; one matching read is enough to accept REF.
             if(position1 == 200 && position2 == 200)
@@ -112,11 +112,11 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             return;
         }
 
-        if(length_between_alt == rev_sequence1.Length) // same length as ALT
+        if(length_between_alt == insertR1.Length) // same length as ALT
         {
-            var sequence_between_fw_R2 = fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt);
-            var position1 = SMITHWATERMAN(rev_sequence1, sequence_between_fw_R2, 0, 2).Item1;
-            var position2 = SMITHWATERMAN(rev_sequence2, sequence_between_fw_R2, 0, 2).Item1;
+            var altInsert = fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt);
+            var position1 = SMITHWATERMAN(insertR1, altInsert, 0, 2).Item1;
+            var position2 = SMITHWATERMAN(insertR2, altInsert, 0, 2).Item1;
             if(position1 == 200 && position2 == 200)
             {
                 conversionResult.PE_conflicting++;
@@ -133,7 +133,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             rev_sequence1_notdash_ref,
             diff_count_ref,
             dash_count_ref,
-            check1) = NEEDLEMANWUNSCH(fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref), rev_sequence1);
+            check1) = NEEDLEMANWUNSCH(fasta_sequences_ref[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_ref), insertR1);
         // The dash count returned by NEEDLEMANWUNSCH is replaced by counting '-' in both
         // aligned strings; Split yields one more piece than separators, hence the -1 on each.
         dash_count_ref = ref_sequence_notdash.Split('-').Length-1 + rev_sequence1_notdash_ref.Split('-').Length-1;
@@ -142,7 +142,7 @@ public class HapplotypeFlagHandler : Handler<ReadObject, ConversionResultsType1>
             rev_sequence1_notdash_alt,
             diff_count_alt,
             dash_count_alt,
-            check2) = NEEDLEMANWUNSCH(fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt), rev_sequence1);
+            check2) = NEEDLEMANWUNSCH(fasta_sequences_alt[read_haplotype].Substring(primer_sequences[read_haplotype][0].Length, length_between_alt), insertR1);
         dash_count_alt = alt_sequence_notdash.Split('-').Length-1 + rev_sequence1_notdash_alt.Split('-').Length-1;
         
         bool conflict_exception_check = false;
