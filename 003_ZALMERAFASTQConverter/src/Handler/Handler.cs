@@ -200,8 +200,8 @@ namespace ZALMERA.FASTQConverter.Handler
             }
 
             char[]
-                TA = B.ToCharArray(),
-                TB = A.ToCharArray();
+                bChars = B.ToCharArray(),
+                aChars = A.ToCharArray();
 
             string
                 sA = string.Empty,
@@ -243,7 +243,7 @@ namespace ZALMERA.FASTQConverter.Handler
                 while (bestRow != j)
                 {
                     sA = "-" + sA;
-                    sB = TA[j - 1] + sB;
+                    sB = bChars[j - 1] + sB;
 
                     j--;
                 }
@@ -255,7 +255,7 @@ namespace ZALMERA.FASTQConverter.Handler
 
                 while (bestColumn != k)
                 {
-                    sA = TB[k - 1] + sA;
+                    sA = aChars[k - 1] + sA;
                     sB = "-" + sB;
 
                     k--;
@@ -266,7 +266,7 @@ namespace ZALMERA.FASTQConverter.Handler
             {
                 if (j == 0)
                 {
-                    sA = TB[k - 1] + sA;
+                    sA = aChars[k - 1] + sA;
                     sB = "-" + sB;
 
                     k--;
@@ -274,20 +274,20 @@ namespace ZALMERA.FASTQConverter.Handler
                 else if (k == 0)
                 {
                     sA = "-" + sA;
-                    sB = TA[j - 1] + sB;
+                    sB = bChars[j - 1] + sB;
 
                     j--;
                 }
                 else
                 {
-                    int score = TA[j - 1] == TB[k - 1] ? 2 : -1;
+                    int score = bChars[j - 1] == aChars[k - 1] ? 2 : -1;
 
                     // The diagonal is preferred over a horizontal gap, which is preferred over a
                     // vertical gap. Ties therefore resolve to match or mismatch first.
                     if (matrix[j, k] == matrix[j - 1, k - 1] + score)
                     {
-                        sA = TB[k - 1] + sA;
-                        sB = TA[j - 1] + sB;
+                        sA = aChars[k - 1] + sA;
+                        sB = bChars[j - 1] + sB;
 
                         j--;
                         k--;
@@ -299,7 +299,7 @@ namespace ZALMERA.FASTQConverter.Handler
                     }
                     else if (matrix[j, k] == matrix[j, k - 1] - 2)
                     {
-                        sA = TB[k - 1] + sA;
+                        sA = aChars[k - 1] + sA;
                         sB = "-" + sB;
 
                         k--;
@@ -314,7 +314,7 @@ namespace ZALMERA.FASTQConverter.Handler
                     else
                     {
                         sA = "-" + sA;
-                        sB = TA[j - 1] + sB;
+                        sB = bChars[j - 1] + sB;
 
                         j--;
 
