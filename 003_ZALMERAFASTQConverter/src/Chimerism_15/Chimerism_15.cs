@@ -508,7 +508,7 @@ namespace ZALMERA.FASTQConverter.Chimerism_15
             // gives 101 k-mers, so at least 31 hits per mate.
             float referenceKmers = referenceLengths[result] - MAXIMAL_KMER + 1;
 
-            if (n_ref / referenceKmers > 0.3f && n_ref_R2 / referenceKmers > 0.3f)
+            if (n_ref / referenceKmers > StandardValues.FloatValues.readAlignmentOnAmpliconMinValue && n_ref_R2 / referenceKmers > StandardValues.FloatValues.readAlignmentOnAmpliconMinValue)
             {
                 return (result, R1_reversed);
             }

@@ -176,10 +176,10 @@ public class AcceptFindAmpliconHandler: Handler<ReadObject, ConversionResultsTyp
         // if the marker is missing from fasta_sizes.
         float markerSize = (fasta_sizes[max_markers_ref1] - this.kmer_length) + 1;
 
-        var threshold = 0.3f;
+        var threshold = StandardValues.FloatValues.readAlignmentOnAmpliconMinValue;
         if(max_markers_ref1 == "GAPDH")
         {
-            threshold = 0.1f;
+            threshold = StandardValues.FloatValues.GAPDHAlignmentOnAmpliconMaxValue;
         }
 
         // Both mates must each cover more than the threshold fraction. With 120 positions and 0.3,

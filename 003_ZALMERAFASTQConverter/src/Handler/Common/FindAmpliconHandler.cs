@@ -161,7 +161,7 @@ namespace ZALMERA.FASTQConverter.Handler.Common
             matching_read_onho_length = fasta_sizes[rsIDFound_R1] - kmer_length + 1;
             // Both reads must cover more than 30% of the amplicon's k-mers. One well-matched read
             // cannot carry a weakly matched mate.
-            if (count_R1 / matching_read_onho_length > 0.3f && count_R2 / matching_read_onho_length > 0.3f)
+            if (count_R1 / matching_read_onho_length > StandardValues.FloatValues.readAlignmentOnAmpliconMinValue && count_R2 / matching_read_onho_length > StandardValues.FloatValues.readAlignmentOnAmpliconMinValue)
             {
                 return (rsIDFound_R1, reverse_R1);
             }
