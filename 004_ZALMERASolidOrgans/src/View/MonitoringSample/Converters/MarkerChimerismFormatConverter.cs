@@ -13,39 +13,37 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample.Converters
 	/// </summary>
 	public class MarkerChimerismFormatConverter : IMultiValueConverter
 	{
-		private ISettingsRepositorySO Drepository;
+		private ISettingsRepositorySO settingsRepository;
 		public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
 			int decimalpoint = 1;
 			object retval = null;
-			MonitoringSampleMarkerSO tbPatMarker;
+			MonitoringSampleMarkerSO marker;
 			SelectedIndividual selectedIndividual;
-			bool H_1 =false;
-			bool H_2 =false;
+			bool isDonorSelected =false;
 			try
 			{
 				// Either binding still unresolved yields null, so the cell stays empty until both
 				// values arrive.
-				bool PositionDeterminationPerformed = values[0] != DependencyProperty.UnsetValue;
-				if (!PositionDeterminationPerformed)
+				bool isMarkerBound = values[0] != DependencyProperty.UnsetValue;
+				if (!isMarkerBound)
 					return retval;
-				bool PosMethodDeterminationPerformed = values[1] != DependencyProperty.UnsetValue;
-				if (!PosMethodDeterminationPerformed)
+				bool isIndividualBound = values[1] != DependencyProperty.UnsetValue;
+				if (!isIndividualBound)
 					return retval;
-				Drepository = ContainerHelper.GetIt<SettingsRepositorySO>();
-				decimalpoint = Drepository.GetDecimalPointValue();
+				settingsRepository = ContainerHelper.GetIt<SettingsRepositorySO>();
+				decimalpoint = settingsRepository.GetDecimalPointValue();
 
-				tbPatMarker = values[0] as MonitoringSampleMarkerSO;
+				marker = values[0] as MonitoringSampleMarkerSO;
 				// Enum.Parse throws on an unknown name; the catch below then returns null.
 				selectedIndividual = (SelectedIndividual)Enum.Parse(typeof(SelectedIndividual), values[1].ToString());
-				H_1 = selectedIndividual == SelectedIndividual.Donor;
+				isDonorSelected = selectedIndividual == SelectedIndividual.Donor;
 				// Donor selects the Chimerism value; Recipient and any other individual fall
 				// through to ChimerismRecipient.
-				H_2 = H_1;
-				if (H_2)
-					retval = tbPatMarker.Chimerism.ToEvreraFloat(decimalpoint);
+				if (isDonorSelected)
+					retval = marker.Chimerism.ToEvreraFloat(decimalpoint);
 				else
-					retval = tbPatMarker.ChimerismRecipient.ToEvreraFloat(decimalpoint);
+					retval = marker.ChimerismRecipient.ToEvreraFloat(decimalpoint);
 			}
 			catch (Exception ex)
 			{

@@ -18,20 +18,20 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample.Converters
             
             try
             {
-                bool PositionDeterminationPerformed = values[0] != DependencyProperty.UnsetValue;
-                if (!PositionDeterminationPerformed)
+                bool isMarkerBound = values[0] != DependencyProperty.UnsetValue;
+                if (!isMarkerBound)
                     return retval;
-                bool PosMethodDeterminationPerformed = values[1] != DependencyProperty.UnsetValue;
-                if (!PosMethodDeterminationPerformed)
+                bool isSampleBound = values[1] != DependencyProperty.UnsetValue;
+                if (!isSampleBound)
                     return retval;
-                var ih = values[0] as MonitoringSampleMarkerSO;
-                var ii = values[1] as MonitoringSampleSO;
+                var marker = values[0] as MonitoringSampleMarkerSO;
+                var sample = values[1] as MonitoringSampleSO;
                 // First throws when no table entry matches the marker's SNPID, and a non-marker or
                 // non-sample value gives a null reference; both land in the catch and show an
                 // empty cell.
-                string sd = ii.InformativityTable.First(ij => ij.MarkerID == ih.SNPID).Donor1Stat;
+                string stat = sample.InformativityTable.First(row => row.MarkerID == marker.SNPID).Donor1Stat;
 
-               retval= sd;
+               retval= stat;
             }
             catch(Exception ex)
             {

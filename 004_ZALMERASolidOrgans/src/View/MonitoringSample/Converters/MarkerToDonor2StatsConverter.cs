@@ -17,18 +17,18 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample.Converters
             object retval = null;
             try
             {
-                bool PositionDeterminationPerformed = values[0] != DependencyProperty.UnsetValue;
-                if (!PositionDeterminationPerformed)
+                bool isMarkerBound = values[0] != DependencyProperty.UnsetValue;
+                if (!isMarkerBound)
                     return retval;
-                bool PosMethodDeterminationPerformed = values[1] != DependencyProperty.UnsetValue;
-                if (!PosMethodDeterminationPerformed)
+                bool isSampleBound = values[1] != DependencyProperty.UnsetValue;
+                if (!isSampleBound)
                     return retval;
-                var ih = values[0] as MonitoringSampleMarkerSO;
+                var marker = values[0] as MonitoringSampleMarkerSO;
 
-                var ii = values[1] as MonitoringSampleSO;
+                var sample = values[1] as MonitoringSampleSO;
                 // No matching MarkerID makes First throw; the catch turns that into a null result.
-                string sd = ii.InformativityTable.First(ij => ij.MarkerID == ih.SNPID).Donor2Stat;
-                retval = sd;
+                string stat = sample.InformativityTable.First(row => row.MarkerID == marker.SNPID).Donor2Stat;
+                retval = stat;
             }
             catch (Exception ex)
             {

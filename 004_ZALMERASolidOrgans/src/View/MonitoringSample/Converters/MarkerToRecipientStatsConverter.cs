@@ -17,17 +17,17 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample.Converters
       object retval = null;
       try
       {
-        bool PositionDeterminationPerformed = values[0] != DependencyProperty.UnsetValue;
-        if (!PositionDeterminationPerformed)
+        bool isMarkerBound = values[0] != DependencyProperty.UnsetValue;
+        if (!isMarkerBound)
           return retval;
-        bool PosMethodDeterminationPerformed = values[1] != DependencyProperty.UnsetValue;
-        if (!PosMethodDeterminationPerformed)
+        bool isSampleBound = values[1] != DependencyProperty.UnsetValue;
+        if (!isSampleBound)
           return retval;
-        var ih = values[0] as MonitoringSampleMarkerSO;
-        var ii = values[1] as MonitoringSampleSO;
+        var marker = values[0] as MonitoringSampleMarkerSO;
+        var sample = values[1] as MonitoringSampleSO;
         // A missing entry or wrong value types end in the catch and yield null.
-        string sd = ii.InformativityTable.First(ij => ij.MarkerID == ih.SNPID).RecipientStat;
-        retval = sd;
+        string stat = sample.InformativityTable.First(row => row.MarkerID == marker.SNPID).RecipientStat;
+        retval = stat;
       }
       catch (Exception ex)
       {
