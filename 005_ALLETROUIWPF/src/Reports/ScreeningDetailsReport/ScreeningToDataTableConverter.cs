@@ -19,11 +19,11 @@ namespace ALLETRO.UI.WPF.Reports.ScreeningDetailsReport
                 return null;
             }
             {
-                ProjectV3 proj = value as ProjectV3;
+                ProjectV3 project = value as ProjectV3;
 
                 // Short-circuit means InitializeProjectIfValid runs only when Screening exists.
                 // Either failure yields null, so the report gets no rows.
-                if (proj.Screening == null || !proj.InitializeProjectIfValid())
+                if (project.Screening == null || !project.InitializeProjectIfValid())
                 {
                     return null;
                 }
@@ -31,29 +31,29 @@ namespace ALLETRO.UI.WPF.Reports.ScreeningDetailsReport
                 {
                     List<ScreeningDetailReShaper> markerInfos = new List<ScreeningDetailReShaper>();
 
-                    foreach (Informativity info in proj.Screening.InformativityTable)
+                    foreach (Informativity info in project.Screening.InformativityTable)
                     {
-                        ScreeningSampleMarkerV3? dONoR2 = null;
+                        ScreeningSampleMarkerV3? donor2Marker = null;
                         // Find returns null when a sample lacks this marker. The row is still
                         // added, with that sample's marker empty.
-                        ScreeningSampleMarkerV3? dOR1 = proj.Screening.Donor1.ScreeningSample.Markers.Find(marker => marker.SNPID == info.MarkerID); ;
-                        ScreeningSampleMarkerV3? rEC = proj.Screening.Recipient.ScreeningSample.Markers.Find(marker => marker.SNPID == info.MarkerID);
+                        ScreeningSampleMarkerV3? donor1Marker = project.Screening.Donor1.ScreeningSample.Markers.Find(marker => marker.SNPID == info.MarkerID);
+                        ScreeningSampleMarkerV3? recipientMarker = project.Screening.Recipient.ScreeningSample.Markers.Find(marker => marker.SNPID == info.MarkerID);
                         // Donor2 is searched only for dual-donor screenings. Otherwise the row's
                         // second donor marker stays null.
-                        if (proj.Screening.DualDonor)
+                        if (project.Screening.DualDonor)
                         {
-                            dONoR2 = proj.Screening.Donor2.ScreeningSample.Markers.Find(marker => marker.SNPID == info.MarkerID);
+                            donor2Marker = project.Screening.Donor2.ScreeningSample.Markers.Find(marker => marker.SNPID == info.MarkerID);
                         }
                         string marker = info.MarkerID;
                         bool isInformative = IsInformative(info);
                         string combinedStat = GetCombinedStat(info);
                         InformativeFor informativeFor = GetForDonor(info);
-                        markerInfos.Add(new ScreeningDetailReShaper(marker, isInformative, informativeFor, combinedStat, rEC, dOR1, dONoR2));
+                        markerInfos.Add(new ScreeningDetailReShaper(marker, isInformative, informativeFor, combinedStat, recipientMarker, donor1Marker, donor2Marker));
                     }
                     // OrderBy is stable, so rows sharing an InformativeFor value keep their
                     // InformativityTable order. Groups follow the enum's underlying values.
-                    List<ScreeningDetailReShaper> ski = markerInfos.OrderBy(q => q.InformativeFor).ToList();
-                    return ski;
+                    List<ScreeningDetailReShaper> sortedRows = markerInfos.OrderBy(q => q.InformativeFor).ToList();
+                    return sortedRows;
                 }
             }
         }
