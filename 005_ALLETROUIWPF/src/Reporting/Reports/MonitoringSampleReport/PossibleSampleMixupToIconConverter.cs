@@ -15,13 +15,13 @@ namespace ALLETRO.UI.WPF.Reporting.Reports.MonitoringSampleReport
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var OK = new MaterialIcon
+            var noMixupIcon = new MaterialIcon
             {
                 Kind = MaterialIconKind.Check,
                 Foreground = Brushes.ForestGreen
             };
 
-            var warn1 = new MaterialIcon
+            var mixupIcon = new MaterialIcon
             {
                 Kind = MaterialIconKind.AlertCircle,
                 Foreground = Brushes.OrangeRed
@@ -30,19 +30,19 @@ namespace ALLETRO.UI.WPF.Reporting.Reports.MonitoringSampleReport
            
             try
             {
-                var v = (bool)value;
-                switch (v)
+                var hasPossibleMixup = (bool)value;
+                switch (hasPossibleMixup)
                 {
                     case true:
-                        return warn1;
+                        return mixupIcon;
                     default:
-                        return OK;
+                        return noMixupIcon;
                 }
 
             }
             catch (Exception)
             {
-                return (warn1);
+                return (mixupIcon);
             }
         }
 

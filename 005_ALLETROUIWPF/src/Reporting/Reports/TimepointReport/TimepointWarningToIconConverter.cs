@@ -16,25 +16,25 @@ namespace ALLETRO.UI.WPF.Reporting.Reports.TimepointReport
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var warnOK = new MaterialIcon
+            var okIcon = new MaterialIcon
             {
                 Kind = MaterialIconKind.Check,
                 Foreground = Brushes.ForestGreen
             };
 
-            var warn1 = new MaterialIcon
+            var warningIcon = new MaterialIcon
             {
                 Kind = MaterialIconKind.Alert,
                 Foreground = Brushes.DarkOrange
             };
 
-            var warn2 = new MaterialIcon
+            var errorIcon = new MaterialIcon
             {
                 Kind = MaterialIconKind.AlertCircle,
                 Foreground = Brushes.OrangeRed
             };
 
-            var warnUnknown = new MaterialIcon
+            var noUsedMarkersIcon = new MaterialIcon
             {
                 Kind = MaterialIconKind.QuestionMarkCircle,
                 Foreground = Brushes.Gray
@@ -45,30 +45,30 @@ namespace ALLETRO.UI.WPF.Reporting.Reports.TimepointReport
 
             try
             {
-                var msi = (MonitoringSampleV3)value;
+                var sample = (MonitoringSampleV3)value;
 
 
-                var isWarnA = !msi.SampleHasUsedMarkers;
+                var hasNoUsedMarkers = !sample.SampleHasUsedMarkers;
 
-                if (isWarnA)
+                if (hasNoUsedMarkers)
                 {
-                    return warnUnknown;
+                    return noUsedMarkersIcon;
                 }
 
-                else if (msi.SampleAVGTotalReads < 1000.00d
-                    || msi.SampleAVGNoisyReads > 2d
-                    || msi.HasPossibleMixup == true
+                else if (sample.SampleAVGTotalReads < 1000.00d
+                    || sample.SampleAVGNoisyReads > 2d
+                    || sample.HasPossibleMixup == true
                     )
                 {
-                    return warn2;
+                    return errorIcon;
                 }
 
-                else if(msi.SampleAVGTotalReads < 10000 || msi.SampleAVGNoisyReads > 1d)
-                { return warn1;}
+                else if(sample.SampleAVGTotalReads < 10000 || sample.SampleAVGNoisyReads > 1d)
+                { return warningIcon;}
 
                 else
                 {
-                    return warnOK;
+                    return okIcon;
                 }
 
             }

@@ -19,25 +19,25 @@ namespace ALLETRO.UI.WPF.Reporting.Reports.TimepointReport
             string returnStatus;
             try
             {
-                var msi = (MonitoringSampleV3)value;
+                var sample = (MonitoringSampleV3)value;
 
-                var isWarnA = !msi.SampleHasUsedMarkers;
+                var hasNoUsedMarkers = !sample.SampleHasUsedMarkers;
 
-                if (isWarnA)
+                if (hasNoUsedMarkers)
                 {
                     return "W1";
                 }
 
-                else if (msi.SampleAVGTotalReads < 1000.00d
-                    || msi.SampleAVGNoisyReads > 2d
-                    || msi.HasPossibleMixup == true
+                else if (sample.SampleAVGTotalReads < 1000.00d
+                    || sample.SampleAVGNoisyReads > 2d
+                    || sample.HasPossibleMixup == true
                     )
                 {
                     returnStatus = "E1";
                     return returnStatus;
                 }
 
-                else if (msi.SampleAVGTotalReads < 10000 || msi.SampleAVGNoisyReads > 1d
+                else if (sample.SampleAVGTotalReads < 10000 || sample.SampleAVGNoisyReads > 1d
                     )
                 { return "W2"; }
 
