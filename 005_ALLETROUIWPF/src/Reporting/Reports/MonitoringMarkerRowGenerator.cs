@@ -44,7 +44,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                     
                     foreach (var timepoint in selectedTimepoints)
                     {
-                        var cell = new TimepointRow() 
+                        var timepointRow = new TimepointRow() 
                         { 
                             TimepointName = timepoint.Name
                         };
@@ -53,13 +53,13 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                         // aborts the whole report.
                         foreach (var monitoringSample in timepoint.MonitoringSamples)
                         {
-                            cell.CellTypes.Add(new TimepointCell()
+                            timepointRow.CellTypes.Add(new TimepointCell()
                             {
                                 Content = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID).VAF.ToString(),
                                 MonitoringMarker = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID),
                             });
                         }
-                        row.Cells.Add(cell);
+                        row.Cells.Add(timepointRow);
                     }
 
                     resultCollection.Add(row);
@@ -67,7 +67,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                 // The summary row fills the marker-description columns with empty strings so they
                 // render blank rather than null.
-                var row2 = new MonitoringDetailsMarkerRow
+                var sampleMixupRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "Sample Mixup",
                     Chromosome = string.Empty,
@@ -80,7 +80,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 // holding one cell per sample, in the same order as the header.
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
@@ -94,18 +94,18 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                         if (hasSampleMixups)
                             result = "Yes";
 
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = result,
                             MonitoringMarker = null
                         });
                     }
-                    row2.Cells.Add(cell);
+                    sampleMixupRow.Cells.Add(timepointRow);
                 }
 
                 // The mixup row is always appended, even when no marker is uninformative. In that
                 // case the collection holds this single row.
-                resultCollection.Add(row2);
+                resultCollection.Add(sampleMixupRow);
 
                 return resultCollection;
             }
@@ -139,19 +139,19 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                     foreach (var timepoint in selectedTimepoints)
                     {
-                        var cell = new TimepointRow()
+                        var timepointRow = new TimepointRow()
                         {
                             TimepointName = timepoint.Name,
                         };
                         foreach (var monitoringSample in timepoint.MonitoringSamples)
                         {
-                            cell.CellTypes.Add(new TimepointCell()
+                            timepointRow.CellTypes.Add(new TimepointCell()
                             {
                                 Content = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID).Chimerism.ToString(),
                                 MonitoringMarker = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID),
                             });
                         }
-                        row.Cells.Add(cell);
+                        row.Cells.Add(timepointRow);
                     }
 
                     resultCollection.Add(row);
@@ -159,7 +159,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                 // The summary rows follow the marker rows in a fixed order: Average, then SD, then
                 // CV %. Each has one cell per sample, aligned with the marker cells above it.
-                var row2 = new MonitoringDetailsMarkerRow
+                var averageRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "Average",
                     Chromosome = string.Empty,
@@ -169,23 +169,23 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 };
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = monitoringSample.GetAverageChimerismFor(informativeFor).ToString(),
                             MonitoringMarker = null
                         });
                     }
-                    row2.Cells.Add(cell);
+                    averageRow.Cells.Add(timepointRow);
                 }
-                resultCollection.Add(row2);
+                resultCollection.Add(averageRow);
 
-                var row3 = new MonitoringDetailsMarkerRow
+                var sdRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "SD",
                     Chromosome = string.Empty,
@@ -195,23 +195,23 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 };
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = monitoringSample.GetStandardDeviationChimerismFor(informativeFor).ToString(),
                             MonitoringMarker = null
                         });
                     }
-                    row3.Cells.Add(cell);
+                    sdRow.Cells.Add(timepointRow);
                 }
-                resultCollection.Add(row3);
+                resultCollection.Add(sdRow);
 
-                var row4 = new MonitoringDetailsMarkerRow
+                var cvRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "CV %",
                     Chromosome = string.Empty,
@@ -221,21 +221,21 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 };
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = monitoringSample.GetCoeficcientVariantChimerismFor(informativeFor).ToString(),
                             MonitoringMarker = null
                         });
                     }
-                    row4.Cells.Add(cell);
+                    cvRow.Cells.Add(timepointRow);
                 }
-                resultCollection.Add(row4);
+                resultCollection.Add(cvRow);
 
                 return resultCollection;
             }
@@ -306,25 +306,25 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                     foreach (var timepoint in selectedTimepoints)
                     {
-                        var cell = new TimepointRow()
+                        var timepointRow = new TimepointRow()
                         {
                             TimepointName = timepoint.Name
                         };
                         foreach (var monitoringSample in timepoint.MonitoringSamples)
                         {
-                            cell.CellTypes.Add(new TimepointCell()
+                            timepointRow.CellTypes.Add(new TimepointCell()
                             {
                                 Content = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID).VAF.ToString(),
                                 MonitoringMarker = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID),
                             });
                         }
-                        row.Cells.Add(cell);
+                        row.Cells.Add(timepointRow);
                     }
 
                     resultCollection.Add(row);
                 }
 
-                var row2 = new MonitoringDetailsMarkerRow
+                var sampleMixupRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "Sample Mixup",
                     Chromosome = string.Empty,
@@ -335,7 +335,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
@@ -347,16 +347,16 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                         if (hasSampleMixups)
                             result = "Yes";
 
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = result,
                             MonitoringMarker = null
                         });
                     }
-                    row2.Cells.Add(cell);
+                    sampleMixupRow.Cells.Add(timepointRow);
                 }
 
-                resultCollection.Add(row2);
+                resultCollection.Add(sampleMixupRow);
 
                 return resultCollection;
             }
@@ -390,7 +390,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                     foreach (var timepoint in selectedTimepoints)
                     {
-                        var cell = new TimepointRow()
+                        var timepointRow = new TimepointRow()
                         {
                             TimepointName = timepoint.Name,
                         };
@@ -403,7 +403,7 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                             if (itsRecipient)
                             {
-                                cell.CellTypes.Add(new TimepointCell()
+                                timepointRow.CellTypes.Add(new TimepointCell()
                                 {
                                     Content = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID).Chimerism.ToString(),
                                     MonitoringMarker = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID),
@@ -416,21 +416,21 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
 
                             if (itsDonor1)
                             {
-                                cell.CellTypes.Add(new TimepointCell()
+                                timepointRow.CellTypes.Add(new TimepointCell()
                                 {
                                     Content = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID).ChimerismDonor.ToString(),
                                     MonitoringMarker = monitoringSample.Markers.Find(b => b.SNPID == informativity.MarkerID),
                                 });
                             }
                         }
-                        row.Cells.Add(cell);
+                        row.Cells.Add(timepointRow);
                     }
 
                     resultCollection.Add(row);
                 }
 
                 // The summary rows match the single-donor columns by leaving Donor2Stat unset.
-                var row2 = new MonitoringDetailsMarkerRow
+                var averageRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "Average",
                     Chromosome = string.Empty,
@@ -439,23 +439,23 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 };
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = monitoringSample.GetAverageChimerismFor(informativeFor).ToString(),
                             MonitoringMarker = null
                         });
                     }
-                    row2.Cells.Add(cell);
+                    averageRow.Cells.Add(timepointRow);
                 }
-                resultCollection.Add(row2);
+                resultCollection.Add(averageRow);
 
-                var row3 = new MonitoringDetailsMarkerRow
+                var sdRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "SD",
                     Chromosome = string.Empty,
@@ -464,24 +464,24 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 };
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = monitoringSample.GetStandardDeviationChimerismFor(informativeFor).ToString(),
                             MonitoringMarker = null
                         });
                     }
-                    row3.Cells.Add(cell);
+                    sdRow.Cells.Add(timepointRow);
                 }
-                resultCollection.Add(row3);
+                resultCollection.Add(sdRow);
 
                 // Same CV % row as above, computed per sample for informativeFor.
-                var row4 = new MonitoringDetailsMarkerRow
+                var cvRow = new MonitoringDetailsMarkerRow
                 {
                     MarkerID = "CV %",
                     Chromosome = string.Empty,
@@ -491,21 +491,21 @@ namespace ALLETRO.UI.WPF.Reporting.Reports
                 };
                 foreach (var timepoint in selectedTimepoints)
                 {
-                    var cell = new TimepointRow()
+                    var timepointRow = new TimepointRow()
                     {
                         TimepointName = timepoint.Name,
                     };
                     foreach (var monitoringSample in timepoint.MonitoringSamples)
                     {
-                        cell.CellTypes.Add(new TimepointCell()
+                        timepointRow.CellTypes.Add(new TimepointCell()
                         {
                             Content = monitoringSample.GetCoeficcientVariantChimerismFor(informativeFor).ToString(),
                             MonitoringMarker = null
                         });
                     }
-                    row4.Cells.Add(cell);
+                    cvRow.Cells.Add(timepointRow);
                 }
-                resultCollection.Add(row4);
+                resultCollection.Add(cvRow);
 
                 return resultCollection;
             }
