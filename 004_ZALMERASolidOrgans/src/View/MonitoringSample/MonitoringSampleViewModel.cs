@@ -420,77 +420,77 @@ namespace ZALMERA.SolidOrgans.View.MonitoringSample
 
         private string GetSampleChimerism()
         {
-            string ill = default(string);
+            string chimerism = default(string);
             float? sampleAVGChimerismForDonor2 = default(float?);
 
             var selectedIndividual = SelectedIndividual;
             switch (selectedIndividual)
             {
                 case SelectedIndividual.Recipient:
-                    ill = CurrentSample.AVGChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
+                    chimerism = CurrentSample.AVGChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
                 case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
-                    ill = CurrentSample.AVGChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
+                    chimerism = CurrentSample.AVGChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
                 case SelectedIndividual.Donor2:
                     sampleAVGChimerismForDonor2 = CurrentSample.AVGChimerismForDonor2;
                     // Donor2 values may be absent. An absent value is shown as the formatted NaN
                     // instead of failing.
-                    ill = sampleAVGChimerismForDonor2.HasValue ? sampleAVGChimerismForDonor2.Value.ToEvreraFloat(NumberOfDecimalPoints) : float.NaN.ToEvreraFloat(NumberOfDecimalPoints);
+                    chimerism = sampleAVGChimerismForDonor2.HasValue ? sampleAVGChimerismForDonor2.Value.ToEvreraFloat(NumberOfDecimalPoints) : float.NaN.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
 
                 // For both donors together, the Donor1 average is shown.
                 case SelectedIndividual.Donor1AndDonor2:
-                    ill = CurrentSample.AVGChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
+                    chimerism = CurrentSample.AVGChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
 
                 // Any other selection falls back to the recipient's value.
                 default:
-                    ill = CurrentSample.AVGChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
+                    chimerism = CurrentSample.AVGChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
             }
 
-            return ill;
+            return chimerism;
 
 
         }
 
         private string GetSampleStandardDeviation()
         {
-            string sampleSDChimerismForDonor2 = default(string);
+            string standardDeviation = default(string);
 
-            float? donor2SDEffectivenessCheck = default(float?);
+            float? donor2StandardDeviation = default(float?);
 
             var selectedIndividual = SelectedIndividual;
             switch (selectedIndividual)
             {
                 case SelectedIndividual.Recipient:
-                    sampleSDChimerismForDonor2 = CurrentSample.SDChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
+                    standardDeviation = CurrentSample.SDChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
                 case SelectedIndividual.Donor:
                 case SelectedIndividual.Donor1:
-                    sampleSDChimerismForDonor2 = CurrentSample.SDChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
+                    standardDeviation = CurrentSample.SDChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
                 case SelectedIndividual.Donor2:
-                    donor2SDEffectivenessCheck = CurrentSample.SDChimerismForDonor2;
+                    donor2StandardDeviation = CurrentSample.SDChimerismForDonor2;
                     // Same rule as for chimerism: an absent Donor2 spread is shown as the
                     // formatted NaN.
-                    sampleSDChimerismForDonor2 = donor2SDEffectivenessCheck.HasValue ? donor2SDEffectivenessCheck.Value.ToEvreraFloat(NumberOfDecimalPoints) : float.NaN.ToEvreraFloat(NumberOfDecimalPoints);
+                    standardDeviation = donor2StandardDeviation.HasValue ? donor2StandardDeviation.Value.ToEvreraFloat(NumberOfDecimalPoints) : float.NaN.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
 
                 case SelectedIndividual.Donor1AndDonor2:
                     // For both donors together, the Donor1 spread is shown.
-                    sampleSDChimerismForDonor2 = CurrentSample.SDChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
+                    standardDeviation = CurrentSample.SDChimerismForDonor1.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
 
                 default:
                     // Any other selection falls back to the recipient's spread.
-                    sampleSDChimerismForDonor2 = CurrentSample.SDChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
+                    standardDeviation = CurrentSample.SDChimerismForRecipient.ToEvreraFloat(NumberOfDecimalPoints);
                     break;
             }
 
-            return sampleSDChimerismForDonor2;
+            return standardDeviation;
         }
 
         private void OnMarkerUsageChanged(MonitoringSampleMarkerSO markerSO, LogUser logUser)
