@@ -61,7 +61,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             AddTimepoint = new RelayCommand(OwnAddTimepoint);
             AddTransplant2 = new RelayCommand(EditTransplant2);
             RemoveSubject = new RelayCommand<SubjectTypes>(DeleteSubject);
-            ImportAutomatically = new RelayCommand(SaveProject);
+            ImportAutomatically = new RelayCommand(ImportSamplesAutomatically);
             LockUnlockTimepoint = new RelayCommand<TimepointSO>(LockUnlockTimepointExecute);
             RemoveTimepoint = new RelayCommand<TimepointSO>(RemoveTimepointExecute);
             AddComment = new RelayCommand(OwnChangeProjectComment);

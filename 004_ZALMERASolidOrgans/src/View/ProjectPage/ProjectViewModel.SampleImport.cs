@@ -16,7 +16,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 {
     public partial class ProjectViewModel : ViewModelBase, IPageViewModel
     {
-        private void SaveProject()
+        private void ImportSamplesAutomatically()
         {
             ObservableCollection<SampleFileNameDetailSO> samples = null;
 
@@ -25,14 +25,14 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             if (!TryGetLogUser(out LogUser logUser))
                 return;
 
-            //1. Import project onto ProjectSO
-            var isImportSucceeeded = ProjectSO.InitializeProjectIfValid();
+            // Import project onto ProjectSO
+            var isProjectValid = ProjectSO.InitializeProjectIfValid();
 
-            if (!isImportSucceeeded)
+            if (!isProjectValid)
                 return;
 
-            //2.2. Insert the new MonitoringSample and create new Timepoint if the Timepoint doesn't exist.
-            //2.3. Add sample log and timepoint log.
+            // Insert the new MonitoringSample and create new Timepoint if the Timepoint doesn't exist.
+            // Add sample log and timepoint log.
             if (!ProjectSO.TransplantationDateHasBeenSet())
             {
                 _notificationService.ShowInformation("Donor information is missing!");
