@@ -132,20 +132,20 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		if (!TryGetLogUser(out LogUser logUser))
 			return;
 
-		string mess = "Delete the recipient?";
+		string message = "Delete the recipient?";
 		bool isProjectValid = ProjectHasMonitoringTimepoints;
 
 		// The extra note appears only when monitoring timepoints already exist for the project.
 		if (isProjectValid)
-			mess += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
+			message += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
 
-		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(mess);
+		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(message);
 
 		// Any result other than OK, including closing the dialog, ends here without removing
 		// anything.
-		bool delete = result != MessageBoxResult.OK;
+		bool cancelled = result != MessageBoxResult.OK;
 
-		if (delete) return;
+		if (cancelled) return;
 
 		ProjectSO.RemoveRecipient();
 		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
@@ -157,17 +157,17 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		if (!TryGetLogUser(out LogUser logUser))
 			return;
 
-		string mess = "Delete transplant 1?";
+		string message = "Delete transplant 1?";
 		bool isProjectValid = ProjectHasMonitoringTimepoints;
 
 		if (isProjectValid)
-			mess += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
+			message += "\n" + $"The changes will be applied only to future timepoints, while the current ones will remain unchanged.";
 
-		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(mess);
+		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(message);
 
-		bool delete = result != MessageBoxResult.OK;
+		bool cancelled = result != MessageBoxResult.OK;
 
-		if (delete) return;
+		if (cancelled) return;
 
 		ProjectSO.RemoveTransplant1();
 		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
@@ -187,9 +187,9 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 
 		MessageBoxResult result = _dialogService.ShowDialog<OkCancelDialogViewModel>(message);
 
-		bool yes = result != MessageBoxResult.OK;
+		bool cancelled = result != MessageBoxResult.OK;
 
-		if (yes) return;
+		if (cancelled) return;
 
 		ProjectSO.RemoveTransplant2();
 
