@@ -118,7 +118,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
                 ProjectSO.AddEditComment(result);
                 // The log entry is written only after the comment is stored on the project.
-                TraceSampleRemovalsLog(new ProjectLog(LogAction.ProjectComment), user);
+                AddTraceLog(new ProjectLog(LogAction.ProjectComment), user);
                 ScreeningChange();
             }
 
@@ -198,7 +198,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 // Logging and save messages follow only when the project accepts the timepoint.
                 if (ProjectSO.AddTimepoint(infoTimepoint.Item1))
                 {
-                    TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointCreated, infoTimepoint.Item1.Name), user);
+                    AddTraceLog(new TimepointLog(LogAction.TimepointCreated, infoTimepoint.Item1.Name), user);
                     // Unlike ScreeningChange, this does not raise IsProjectValid.
                     MonitoringChange();
                 }

@@ -54,7 +54,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 {
                     foreach (var log in logs)
                     {
-                        TraceSampleRemovalsLog(log, logUser);
+                        AddTraceLog(log, logUser);
                     }
 
                     MonitoringChange();
@@ -143,7 +143,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             {
                 // Checks the user first, then the timepoint, so that no dialog opens for a null or
                 // locked timepoint.
-                if (timepoint == null || !RemoveTimepointPossibleFromTimepoint(timepoint))
+                if (timepoint == null || !EnsureTimepointIsEditable(timepoint))
                     return;
 
                 var samples = _dialogService.AddSamplesToTimepointInfoDialog();
@@ -157,7 +157,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                         {
                             foreach (var log in logs)
                             {
-                                TraceSampleRemovalsLog(log, logUser);
+                                AddTraceLog(log, logUser);
                             }
 
                             MonitoringChange();

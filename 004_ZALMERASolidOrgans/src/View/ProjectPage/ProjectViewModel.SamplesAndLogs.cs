@@ -46,7 +46,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
             // Checked before the confirmation, so the user is never asked about a removal that
             // would be refused.
-            if (!RemoveTimepointPossibleFromTimepoint(timepoint))
+            if (!EnsureTimepointIsEditable(timepoint))
             {
                 return;
             }
@@ -65,7 +65,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
             // The audit entry is written only after a confirmed removal, so cancelled deletions
             // leave no trace.
-            TraceSampleRemovalsLog(new SampleLog(LogAction.SampleDeleted, timepoint.Name, sample.Name), logUser);
+            AddTraceLog(new SampleLog(LogAction.SampleDeleted, timepoint.Name, sample.Name), logUser);
 
             MonitoringChange();
         }
@@ -156,7 +156,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             return logUser;
         }
 
-        private void TraceSampleRemovalsLog(IBaseLog log, LogUser logUser)
+        private void AddTraceLog(IBaseLog log, LogUser logUser)
         {
             _traceLogService.AddLog(log, ProjectSO, logUser);
         }

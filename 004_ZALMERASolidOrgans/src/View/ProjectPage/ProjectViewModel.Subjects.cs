@@ -69,7 +69,7 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		// A changed Screening ID after the update is logged as a creation, and an unchanged one as
 		// a modification, so the ID must be captured before AddEditRecipient runs.
 		LogAction action = ProjectSO.Screening.ID != oldRecipientId ? LogAction.ScreeningProfileUpdateIDChange : LogAction.ScreeningProfileUpdate;
-		TraceSampleRemovalsLog(new ProjectLog(action), logUser);
+		AddTraceLog(new ProjectLog(action), logUser);
 
 		// ScreeningChange runs last, only after the update and its log entry succeed.
 		ScreeningChange();
@@ -95,7 +95,7 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		// The ID was captured before AddEditTransplant1 so this comparison can tell a newly
 		// created screening from an edit of the existing one.
 		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.ScreeningProfileUpdateIDChange : LogAction.ScreeningProfileUpdate;
-		TraceSampleRemovalsLog(new ProjectLog(action), logUser);
+		AddTraceLog(new ProjectLog(action), logUser);
 
 		ScreeningChange();
 	}
@@ -118,7 +118,7 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		// The ID was read before the update, so this compares the screening before and after
 		// AddEditTransplant2.
 		LogAction action = ProjectSO.Screening.ID != oldScreeningId ? LogAction.ScreeningProfileUpdateIDChange : LogAction.ScreeningProfileUpdate;
-		TraceSampleRemovalsLog(new ProjectLog(action), logUser);
+		AddTraceLog(new ProjectLog(action), logUser);
 
 		// Transplant assignment is refreshed after the change is stored and logged, and before the
 		// change notification.
@@ -148,7 +148,7 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		if (cancelled) return;
 
 		ProjectSO.RemoveRecipient();
-		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
+		AddTraceLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
 		ScreeningChange();
 	}
 
@@ -170,7 +170,7 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 		if (cancelled) return;
 
 		ProjectSO.RemoveTransplant1();
-		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
+		AddTraceLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
 		ScreeningChange();
 	}
 
@@ -193,7 +193,7 @@ public partial class ProjectViewModel : ViewModelBase, IPageViewModel
 
 		ProjectSO.RemoveTransplant2();
 
-		TraceSampleRemovalsLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
+		AddTraceLog(new ProjectLog(LogAction.ScreeningProfileUpdateIDChange), logUser);
 
 		// The refresh follows the removal so the assignment reflects that transplant 2 is gone.
 		OwnOrganChange();

@@ -42,12 +42,12 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
                 // TimepointUnlocked.
                 if (testObject.IsOpenToEdit)
                 {
-                    TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointUnlocked, $"{testObject.Name}"),
+                    AddTraceLog(new TimepointLog(LogAction.TimepointUnlocked, $"{testObject.Name}"),
                         LogbookUserName);
                 }
                 else
                 {
-                    TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointLocked, $"{testObject.Name}"),
+                    AddTraceLog(new TimepointLog(LogAction.TimepointLocked, $"{testObject.Name}"),
                         LogbookUserName);
                 }
 
@@ -68,14 +68,14 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
             // Locked timepoints cannot be deleted; the check shows its own "Timepoint is locked."
             // notice, so nothing more is reported here.
-            if (!RemoveTimepointPossibleFromTimepoint(testObject))
+            if (!EnsureTimepointIsEditable(testObject))
                 return;
 
             if (_dialogService.ShowDialog<DeleteCancelDialogViewModel>($"Delete the timepoint?") ==
                 System.Windows.MessageBoxResult.OK && ProjectSO != null)
             {
                 ProjectSO.RemoveTimepoint(testObject);
-                TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointDeleted, testObject.Name), LogbookUsername);
+                AddTraceLog(new TimepointLog(LogAction.TimepointDeleted, testObject.Name), LogbookUsername);
                 MonitoringChange();
             }
         }
@@ -93,7 +93,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
 
             // The same locked-timepoint check guards editing, so a locked timepoint never reaches
             // the edit dialog.
-            if (!RemoveTimepointPossibleFromTimepoint(testObject))
+            if (!EnsureTimepointIsEditable(testObject))
                 return;
 
             if (!ProjectSO.InitializeProjectIfValid())
@@ -114,13 +114,13 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
             bool equals = oldValue.Equals(returnTuple.Item1.Name);
             if (!equals)
             {
-                TraceSampleRemovalsLog(
+                AddTraceLog(
                     new TimepointLog(LogAction.TimepointUpdatedIDChange, returnTuple.Item1.Name,
                         oldValue), LogbookUsername);
             }
             else
             {
-                TraceSampleRemovalsLog(new TimepointLog(LogAction.TimepointUpdated, returnTuple.Item1.Name),
+                AddTraceLog(new TimepointLog(LogAction.TimepointUpdated, returnTuple.Item1.Name),
                     LogbookUsername);
             }
 
@@ -197,7 +197,7 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
         /// <summary>
         /// Returns false only for a locked timepoint; every open timepoint passes.
         /// </summary>
-        private bool RemoveTimepointPossibleFromTimepoint(TimepointSO testObject)
+        private bool EnsureTimepointIsEditable(TimepointSO testObject)
         {
             if (!testObject.IsOpenToEdit)
             {
