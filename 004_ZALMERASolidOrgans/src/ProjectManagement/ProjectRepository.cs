@@ -30,7 +30,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
         /// </summary>
         public async Task<(bool Succeeded, string ProjectPath)> SaveAs(ProjectSO project, string projectPath)
         {
-            string xmlProject = string.Empty;
+            string projectJson = string.Empty;
             try
             {
                 string projectFilePath = _dialogService.SaveProjectFileDialog(project.ProjectDetails.ProjectId, projectPath);
@@ -42,8 +42,8 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                 {
                     return (success: false, null);
                 }
-                xmlProject = _projectFileSerializer.SerializeCurrentProject(project)!;
-                await FileService.WriteEncryptAtomic(xmlProject, projectFilePath, ZALMERA.SolidOrgans.ConfigurationProvider.GetApplicationConfguration());
+                projectJson = _projectFileSerializer.SerializeCurrentProject(project)!;
+                await FileService.WriteEncryptAtomic(projectJson, projectFilePath, ZALMERA.SolidOrgans.ConfigurationProvider.GetApplicationConfguration());
                 // Handles on the previous path are released only after the new file is written, so
                 // a failed write leaves the old file still held.
                 if (!string.IsNullOrWhiteSpace(projectPath))
@@ -51,8 +51,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                     await FileService.ReleaseCurrentOpenHandlesAsync(projectPath);
                 }
                 // The new file is reopened with a lease so it stays held like a loaded project.
-                var savedXml = await FileService.ReadDecryptWithLease(projectFilePath, FileShare.ReadWrite);
-                string? xml = savedXml;
+                string? xml = await FileService.ReadDecryptWithLease(projectFilePath, FileShare.ReadWrite);
                 if (string.IsNullOrWhiteSpace(xml))
                     throw new IOException("Failed to acquire file lease after save-as.");
                 return (success: true, savedPath: projectFilePath);
@@ -80,15 +79,14 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                 {
                     return (success: false, null);
                 }
-                string projectFilePath = _projectFileSerializer.SerializeCurrentProject(project);
+                string projectJson = _projectFileSerializer.SerializeCurrentProject(project);
                 // The lease held on this path is released before the atomic write replaces the
                 // file. It is then reacquired by the leased read below, so the project stays held
                 // after saving.
                 await FileService.ReleaseCurrentOpenHandlesAsync(projectPath);
-                await FileService.WriteEncryptAtomic(projectFilePath, projectPath, ZALMERA.SolidOrgans.ConfigurationProvider.GetApplicationConfguration());
+                await FileService.WriteEncryptAtomic(projectJson, projectPath, ZALMERA.SolidOrgans.ConfigurationProvider.GetApplicationConfguration());
 
-                var handleTask = FileService.ReadDecryptWithLease(projectPath, FileShare.ReadWrite);
-                string? xml = await handleTask;
+                string? xml = await FileService.ReadDecryptWithLease(projectPath, FileShare.ReadWrite);
 
                 // An empty read means the lease was not reacquired. This is treated as a failed
                 // save even though the write itself completed.
@@ -117,22 +115,22 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
             }
 
             Guid applicationID = _settingsRepository.GetApplicationID();
-            bool storedLease = false;
+            bool lockAcquired = false;
             try
             {
-                storedLease = await _projectLockService.LockProject(filePath, applicationID);
-                string? project;
+                lockAcquired = await _projectLockService.LockProject(filePath, applicationID);
+                string? projectContent;
                 // A leased read is used only when this instance holds the lock and can write.
                 // Otherwise the file is read without a lease, so another holder's lock is left
                 // alone.
-                if (storedLease && FileService.HasWritePermission(filePath))
-                    project = await FileService.ReadDecryptWithLease(filePath, FileShare.ReadWrite);
+                if (lockAcquired && FileService.HasWritePermission(filePath))
+                    projectContent = await FileService.ReadDecryptWithLease(filePath, FileShare.ReadWrite);
                 else
-                    project = await FileService.ReadDecrypt(filePath);
-                if (string.IsNullOrWhiteSpace(project))
+                    projectContent = await FileService.ReadDecrypt(filePath);
+                if (string.IsNullOrWhiteSpace(projectContent))
                     throw new IOException("Failed to read/decrypt project file.");
-                var (loadedProject, isProjectLegacy) = _projectFileSerializer.ParseProjectContent(project);
-                return (loadedProject, filePath, storedLease, true, isProjectLegacy);
+                var (loadedProject, isProjectLegacy) = _projectFileSerializer.ParseProjectContent(projectContent);
+                return (loadedProject, filePath, lockAcquired, true, isProjectLegacy);
             }
             catch (Exception ex)
             {
@@ -149,7 +147,7 @@ namespace ZALMERA.SolidOrgans.ProjectManagement
                 }
                 // Only a lock this call acquired is released, so a lock held by another instance
                 // is never removed.
-                if (storedLease)
+                if (lockAcquired)
                 {
                     try
                     {
