@@ -155,7 +155,7 @@ internal sealed class ProjectFileSerializer
             ?? throw new JsonException("Failed to deserialize the V2 project envelope.");
 
         bool hasWrongDocumentType = !string.Equals(envelope.DocumentType, ProjectDocumentType, StringComparison.Ordinal);
-        bool hasWrongSchemaVersion = envelope.SchemaVersion != 2;
+        bool hasWrongSchemaVersion = envelope.SchemaVersion != ProjectSOFileEnvelopeV2.CurrentSchemaVersion;
         bool hasNoProject = envelope.Project is null;
         bool hasNoProjectDetails = envelope.Project?.ProjectDetails is null;
         bool hasNoScreening = envelope.Project?.Screening is null;

@@ -346,7 +346,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
                 // Stops after 25 timepoints have been selected by the filter, so at most 25 are
                 // ever selected here; later matches in DefaultTimepoints are left unselected even
                 // if they pass every filter.
-                if (counter == 25) return;
+                if (counter == maximumNumberOfTimepoints) return;
 
                 // The name filter uses a case-sensitive substring match; an empty name matches
                 // every timepoint.
@@ -463,7 +463,7 @@ namespace ZALMERA.SolidOrgans.View.MonitoringDetails
             {
                 // Only the first 25 monitoring timepoints are considered, and those without
                 // monitoring samples are skipped, so "select all" can select fewer than 25.
-                foreach (TimepointSO t in projectViewModel.ProjectSO.Monitoring.MonitoringTimepoints.Take(25))
+                foreach (TimepointSO t in projectViewModel.ProjectSO.Monitoring.MonitoringTimepoints.Take(maximumNumberOfTimepoints))
                 {
                     if (t.MonitoringSamples.Count == 0)
                     {

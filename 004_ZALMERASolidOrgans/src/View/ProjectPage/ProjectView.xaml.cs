@@ -17,8 +17,8 @@ namespace ZALMERA.SolidOrgans.View.ProjectPage
     /// </summary>
     public partial class ProjectView : Page
     {
-        private const PackIconKind ProjectDetailsIconKind = (PackIconKind)565;
-        private const PackIconKind ScreeningProfileIconKind = (PackIconKind)507;
+        private const PackIconKind ProjectDetailsIconKind = PackIconKind.ArrowRightBoldBox;
+        private const PackIconKind ScreeningProfileIconKind = PackIconKind.ArrowDownBoldBox;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private ProjectViewModel _projectViewModel;
