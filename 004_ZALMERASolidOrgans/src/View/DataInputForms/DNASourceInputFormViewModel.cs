@@ -63,10 +63,10 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms
             // Guarded by the empty check so a null ID never reaches Length; "ABC1234" (7 chars)
             // fails, "ABC123" passes.
             bool isIDLengthGreaterThanSixChars = !isNullIDOrEmpty && DNASource.ID.Length > 6;
-            bool isIDMissingSpecialCharacters = !isNullIDOrEmpty && !IDRegex.IsMatch(DNASource.ID);
+            bool idHasSpecialCharacters = !isNullIDOrEmpty && !IDRegex.IsMatch(DNASource.ID);
             // An empty or null description is allowed; only a non-empty one must match the
             // provided pattern.
-            bool isDescriptionMissingSpecialCharacters = !string.IsNullOrEmpty(DNASource.description) && !descriptionRegex.IsMatch(DNASource.description);
+            bool descriptionHasSpecialCharacters = !string.IsNullOrEmpty(DNASource.description) && !descriptionRegex.IsMatch(DNASource.description);
 
             if (isNullIDOrEmpty)
             {
@@ -78,12 +78,12 @@ namespace ZALMERA.SolidOrgans.View.DataInputForms
                 ErrorMessage = "Id cannot be longer than 6 characters";
                 isValid = false;
             }
-            else if (isIDMissingSpecialCharacters)
+            else if (idHasSpecialCharacters)
             {
                 ErrorMessage = "Id cannot contain special characters";
                 isValid = false;
             }
-            else if (isDescriptionMissingSpecialCharacters)
+            else if (descriptionHasSpecialCharacters)
             {
                 ErrorMessage = "Description cannot contain special characters";
                 isValid = false;
