@@ -150,14 +150,14 @@ namespace ZALMERA.SolidOrgans.Export
     {
       return new GeneralProjectInfoSO()
       {
-        ProjectId = (string)(this._project.ProjectDetails.ProjectId),
-        Comments = (string)(this._project.ProjectDetails.Comment == null ? string.Empty : this._project.ProjectDetails.Comment),
-        ProjectMode = (string)(this._project.Screening.MultiTransplant ? "Multi transplant" : "Single transplant"),
-        ReportName = (string)(reportName),
-        InstituteName = (string)(this._settings.OrganizationSettings.InstituteName == null ? string.Empty : this._settings.OrganizationSettings.InstituteName),
-        DepartmentName = (string)(this._settings.OrganizationSettings.DepartmentName == null ? string.Empty : this._settings.OrganizationSettings.DepartmentName),
-        Address = (string)(this._settings.OrganizationSettings.Address == null ? string.Empty : this._settings.OrganizationSettings.Address),
-        ApplicationVersion = (string)(_appConfig.ApplicationVersion),
+        ProjectId = this._project.ProjectDetails.ProjectId,
+        Comments = this._project.ProjectDetails.Comment == null ? string.Empty : this._project.ProjectDetails.Comment,
+        ProjectMode = this._project.Screening.MultiTransplant ? "Multi transplant" : "Single transplant",
+        ReportName = reportName,
+        InstituteName = this._settings.OrganizationSettings.InstituteName == null ? string.Empty : this._settings.OrganizationSettings.InstituteName,
+        DepartmentName = this._settings.OrganizationSettings.DepartmentName == null ? string.Empty : this._settings.OrganizationSettings.DepartmentName,
+        Address = this._settings.OrganizationSettings.Address == null ? string.Empty : this._settings.OrganizationSettings.Address,
+        ApplicationVersion = _appConfig.ApplicationVersion,
         ApplicationName = _appConfig.ApplicationName,
         SelectedSubject = this._selectedIndividual.ToString(),
         ReportDate = DateTime.Now.Date.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat),
@@ -203,12 +203,12 @@ namespace ZALMERA.SolidOrgans.Export
           {
             new SubjectInformationSO()
             {
-              Id = (string)(screening.Recipient.ID),
-              Name = (string)(screening.Recipient.FullName == null ? string.Empty : screening.Recipient.FullName),
-              DNASource = (string)(screening.Recipient.DNASource.ID),
-              SampleName = (string)(screening.Recipient.ScreeningSample.SampleName),
-              DiseaseInfo = (string)(screening.Recipient.MoreInfo == null ? string.Empty : screening.Recipient.MoreInfo),
-              NumberOfInformativeMarkers = ((int)screening.Donor1InformativeCount).ToString(),
+              Id = screening.Recipient.ID,
+              Name = screening.Recipient.FullName == null ? string.Empty : screening.Recipient.FullName,
+              DNASource = screening.Recipient.DNASource.ID,
+              SampleName = screening.Recipient.ScreeningSample.SampleName,
+              DiseaseInfo = screening.Recipient.MoreInfo == null ? string.Empty : screening.Recipient.MoreInfo,
+              NumberOfInformativeMarkers = screening.Donor1InformativeCount.ToString(),
               TransplantationDate = null,
               TransplantationType = null
             },
@@ -226,7 +226,7 @@ namespace ZALMERA.SolidOrgans.Export
             }
           },
         NumberOfUninformativeMarkers = screening.UninformativeCount.ToString(),
-        TransplantationMode = (string)("Single transplant")
+        TransplantationMode = "Single transplant"
       };
     }
 
@@ -248,7 +248,7 @@ namespace ZALMERA.SolidOrgans.Export
               DNASource = screening.Recipient.DNASource.ID,
               SampleName = screening.Recipient.ScreeningSample.SampleName,
               DiseaseInfo = screening.Recipient.MoreInfo == null ? string.Empty : screening.Recipient.MoreInfo,
-              NumberOfInformativeMarkers = ((int)screening.RecipientInformativeCount).ToString(),
+              NumberOfInformativeMarkers = screening.RecipientInformativeCount.ToString(),
               TransplantationDate = null,
               TransplantationType = null
             },
@@ -262,7 +262,7 @@ namespace ZALMERA.SolidOrgans.Export
               Related = screening.Transplant1.Related ? "Yes" : "No",
               TransplantationDate = screening.Transplant1.TransplantationDate.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat),
               TransplantationType = screening.Transplant1.TransplantationType.ID,
-              NumberOfInformativeMarkers = ((int)screening.Donor1InformativeCount).ToString()
+              NumberOfInformativeMarkers = screening.Donor1InformativeCount.ToString()
             },
             new SubjectInformationSO()
             {
@@ -274,11 +274,11 @@ namespace ZALMERA.SolidOrgans.Export
               Related = screening.Transplant2.Related ? "Yes" : "No",
               TransplantationDate = screening.Transplant2.TransplantationDate.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat),
               TransplantationType = screening.Transplant2.TransplantationType.ID,
-              NumberOfInformativeMarkers = ((int)screening.Donor2InformativeCount).ToString()
+              NumberOfInformativeMarkers = screening.Donor2InformativeCount.ToString()
             }
           },
         NumberOfUninformativeMarkers = screening.UninformativeCount.ToString(),
-        TransplantationMode = (string)("Multi transplant")
+        TransplantationMode = "Multi transplant"
       };
     }
     
@@ -337,19 +337,19 @@ namespace ZALMERA.SolidOrgans.Export
           // The VAF is converted to a percentage double, then to text, then reformatted to the
           // configured number of decimals. For example, 12.3456 with 2 decimals becomes 12.35 in
           // the app's float format.
-          row["RecipientVAF"] = (object)((double)this._project.Screening.Recipient.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage).ToString().ToEvreraFloat(_numberOfDecimalPoints);
+          row["RecipientVAF"] = (object)this._project.Screening.Recipient.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage.ToString().ToEvreraFloat(_numberOfDecimalPoints);
           row["RecipientWarningLC"] = (object)this._project.Screening.Recipient.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasLowCoverage.HasLowCoverageToString();
           row["RecipientWarningBN"] = (object)this._project.Screening.Recipient.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasBackgroundNoise.HasBackgroundNoiseToString();
           row["RecipientWarningUV"] = (object)this._project.Screening.Recipient.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasUnexpectedVaf.HasUnexpectedVafToString();
           if (multiTransplantTimepoint)
           {
             row["Donor1Genotype"] = (object)(i.Donor1Stat);
-            row["Donor1VAF"] = (object)((double)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage).ToString().ToEvreraFloat(_numberOfDecimalPoints);
+            row["Donor1VAF"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage.ToString().ToEvreraFloat(_numberOfDecimalPoints);
             row["Donor1WarningLC"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasLowCoverage.HasLowCoverageToString();
             row["Donor1WarningBN"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasBackgroundNoise.HasBackgroundNoiseToString();
             row["Donor1WarningUV"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasUnexpectedVaf.HasUnexpectedVafToString();
             row["Donor2Genotype"] = (object)(i.Donor2Stat);
-            row["Donor2VAF"] = (object)((double)this._project.Screening.Transplant2.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage).ToString().ToEvreraFloat(_numberOfDecimalPoints);
+            row["Donor2VAF"] = (object)this._project.Screening.Transplant2.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage.ToString().ToEvreraFloat(_numberOfDecimalPoints);
             row["Donor2WarningLC"] = (object)this._project.Screening.Transplant2.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasLowCoverage.HasLowCoverageToString();
             row["Donor2WarningBN"] = (object)this._project.Screening.Transplant2.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasBackgroundNoise.HasBackgroundNoiseToString();
             row["Donor2WarningUV"] = (object)this._project.Screening.Transplant2.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasUnexpectedVaf.HasUnexpectedVafToString();
@@ -359,7 +359,7 @@ namespace ZALMERA.SolidOrgans.Export
             // In single-transplant mode the donor is Transplant1 and the genotype comes from
             // Donor1Stat. The column names drop the number.
             row["DonorGenotype"] = (object)(i.Donor1Stat);
-            row["DonorVAF"] = (object)((double)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage).ToString().ToEvreraFloat(_numberOfDecimalPoints);
+            row["DonorVAF"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).VAFInPercentage.ToString().ToEvreraFloat(_numberOfDecimalPoints);
             row["DonorWarningLC"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasLowCoverage.HasLowCoverageToString();
             row["DonorWarningBN"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasBackgroundNoise.HasBackgroundNoiseToString();
             row["DonorWarningUV"] = (object)this._project.Screening.Transplant1.ScreeningSample.Markers.Find((Predicate<ZALMERA.Model.ModelSolidOrgans.ScreeningSampleMarkerSO>)(marker => ((SampleMarkerSO)marker).SNPID == i.MarkerID)).HasUnexpectedVaf.HasUnexpectedVafToString();
@@ -380,24 +380,24 @@ namespace ZALMERA.SolidOrgans.Export
       var multiTransplantTimepoint = timepoint.MultiTransplantTimepoint;
       var generalTimepointInfo = new GeneralTimepointInfoSO()
       {
-        Id = (string)(timepoint.Name),
-        Guid = (string)(timepoint.ID.ToString()),
+        Id = timepoint.Name,
+        Guid = timepoint.ID.ToString(),
         Date = timepoint.Date.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat),
-        DNASourceId = (string)(timepoint.DNASource.ID),
-        Comment = (string)(timepoint.Comments)
+        DNASourceId = timepoint.DNASource.ID,
+        Comment = timepoint.Comments
       };
       if (!multiTransplantTimepoint)
       {
-        generalTimepointInfo.DaysAfterTransplantation = ((double)timepoint.DaysAfterTranplantation).ToString();
+        generalTimepointInfo.DaysAfterTransplantation = timepoint.DaysAfterTranplantation.ToString();
       }
       else
       {
-        generalTimepointInfo.DaysAfterTransplantation1 = ((double)timepoint.DaysAfterTranplantation).ToString();
+        generalTimepointInfo.DaysAfterTransplantation1 = timepoint.DaysAfterTranplantation.ToString();
         // The time of day is removed from both dates before subtracting, so only calendar days
         // count. For example, a sample on day 10 at any hour against a transplant on day 1 at any
         // hour gives 9. The field is left empty when the timepoint has no profile or no second
         // transplant.
-        generalTimepointInfo.DaysAfterTransplantation2 = (string)(timepoint.ScreeningProfile?.Transplant2 == null ? string.Empty : (timepoint.Date.Date - timepoint.ScreeningProfile.Transplant2.TransplantationDate.Date).Days.ToString());
+        generalTimepointInfo.DaysAfterTransplantation2 = timepoint.ScreeningProfile?.Transplant2 == null ? string.Empty : (timepoint.Date.Date - timepoint.ScreeningProfile.Transplant2.TransplantationDate.Date).Days.ToString();
       }
       return generalTimepointInfo;
     }
@@ -417,26 +417,26 @@ namespace ZALMERA.SolidOrgans.Export
           var i = enumerator.Current;
           var sampleSummarySo = new SampleSummarySO()
           {
-            Name = (string)(i.Name),
-            CategoryId = (string)(i.Category.ID),
+            Name = i.Name,
+            CategoryId = i.Category.ID,
             Date = timepoint.Date.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat),
-            Mode = (string)(timepoint.MultiTransplantTimepoint ? "Multi" : "Single"),
+            Mode = timepoint.MultiTransplantTimepoint ? "Multi" : "Single",
             HasPossibleMixup = BoolToHasMixup.ToHasMixup(i.HasPossibleMixup),
             AverageTotalReads = i.GetSampleAverageCleanReads(this._selectedIndividual).ToString("F0"),
             AverageNoisyReads = i.GetSampleAverageNoisyReads(this._selectedIndividual).ToString("F0"),
-            cfDNARecipient = ((float)i.AVGChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            StandardDeviationRecipient = ((float)i.SDChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            CoefficientOfVariationRecipient = ((float)i.CVChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            cfDNADonor1 = ((float)i.AVGChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            StandardDeviationDonor1 = ((float)i.SDChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            CoefficientOfVariationDonor1 = ((float)i.CVChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints)
+            cfDNARecipient = i.AVGChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            StandardDeviationRecipient = i.SDChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            CoefficientOfVariationRecipient = i.CVChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            cfDNADonor1 = i.AVGChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            StandardDeviationDonor1 = i.SDChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            CoefficientOfVariationDonor1 = i.CVChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints)
           };
           if (timepoint.MultiTransplantTimepoint)
           {
             // Donor2 values are nullable. A missing value is written as NA instead of a number.
-            sampleSummarySo.cfDNADonor2 = (string)(i.AVGChimerismForDonor2.HasValue ? i.AVGChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA");
-            sampleSummarySo.StandardDeviationDonor2 = (string)(i.SDChimerismForDonor2.HasValue ? i.SDChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA");
-            sampleSummarySo.CoefficientOfVariationDonor2 = (string)(i.CVChimerismForDonor2.HasValue ? i.CVChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA");
+            sampleSummarySo.cfDNADonor2 = i.AVGChimerismForDonor2.HasValue ? i.AVGChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA";
+            sampleSummarySo.StandardDeviationDonor2 = i.SDChimerismForDonor2.HasValue ? i.SDChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA";
+            sampleSummarySo.CoefficientOfVariationDonor2 = i.CVChimerismForDonor2.HasValue ? i.CVChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA";
           }
           sampleSummaryList.Add(sampleSummarySo);
         }
@@ -492,7 +492,7 @@ namespace ZALMERA.SolidOrgans.Export
           row["TimepointId"] = (object)(current.Name);
           row["DNASource"] = (object)(current.DNASource.ID);
           row["Date"] = (object)(current.Date.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat));
-          row["DaysAfterTransplantation"] = (object)((double)current.DaysAfterTranplantation).ToString();
+          row["DaysAfterTransplantation"] = (object)current.DaysAfterTranplantation.ToString();
           using (List<string>.Enumerator enumerator1 = stringList.GetEnumerator())
           {
             while (enumerator1.MoveNext())
@@ -511,11 +511,11 @@ namespace ZALMERA.SolidOrgans.Export
               // average.
               var str1 = this._selectedIndividual.ToString();
               row[i] = (object)(str1 == "Recipient" 
-                ? ((float)monitoringSample.AVGChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints) 
+                ? monitoringSample.AVGChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints) 
                 : str1 == "Donor1" 
-                  ? ((float)monitoringSample.AVGChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints) : str1 == "Donor" 
-                    ? ((float)monitoringSample.AVGChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints) : str1 == "Donor2" 
-                      ? (monitoringSample.AVGChimerismForDonor2.HasValue ? monitoringSample.AVGChimerismForDonor2.ToString().ToEvreraFloat(_numberOfDecimalPoints) : "-") : ((float)monitoringSample.AVGChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints));
+                  ? monitoringSample.AVGChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints) : str1 == "Donor" 
+                    ? monitoringSample.AVGChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints) : str1 == "Donor2" 
+                      ? (monitoringSample.AVGChimerismForDonor2.HasValue ? monitoringSample.AVGChimerismForDonor2.ToString().ToEvreraFloat(_numberOfDecimalPoints) : "-") : monitoringSample.AVGChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints));
             }
           }
           monitoringSummaryDataTable.Rows.Add(row);
@@ -540,19 +540,19 @@ namespace ZALMERA.SolidOrgans.Export
           var current = enumerator.Current;
           var timepointDetails = new MonitoringSummarySO()
           {
-            TimepointId = (string)(current.Name),
-            TimepointMode = (string)(current.MultiTransplantTimepoint ? "Multi" : "Single"),
-            DNASource = (string)(current.DNASource.ID),
+            TimepointId = current.Name,
+            TimepointMode = current.MultiTransplantTimepoint ? "Multi" : "Single",
+            DNASource = current.DNASource.ID,
             Date = current.Date.ToEvreraDate(_settings.CultureSettings.SelectedDateFormat),
             SampleOverview = GetSampleOverview(current)
           };
           if (!current.MultiTransplantTimepoint)
           {
-            timepointDetails.DaysAfterTransplantation = ((double)current.DaysAfterTranplantation).ToString();
+            timepointDetails.DaysAfterTransplantation = current.DaysAfterTranplantation.ToString();
           }
           else
           {
-            timepointDetails.DaysAfterTransplantation1 = ((double)current.DaysAfterTranplantation).ToString();
+            timepointDetails.DaysAfterTransplantation1 = current.DaysAfterTranplantation.ToString();
             // This uses the same whole-day difference against the second transplant as the single
             // timepoint info. The result is empty when no second transplant is known.
             timepointDetails.DaysAfterTransplantation2 = (string)(current.ScreeningProfile?.Transplant2 == null ? (object)string.Empty : (object)(current.Date.Date - current.ScreeningProfile.Transplant2.TransplantationDate.Date).Days.ToString());
@@ -580,19 +580,19 @@ namespace ZALMERA.SolidOrgans.Export
           {
             Name = current.Name,
             Category = current.Category.ID,
-            cfDNARecipient = ((float)current.AVGChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            StandardDeviationRecipient = ((float)current.SDChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            CoefficientOfVariationRecipient = ((float)current.CVChimerismForRecipient).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            cfDNADonor1 = ((float)current.AVGChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            StandardDeviationDonor1 = ((float)current.SDChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints),
-            CoefficientOfVariationDonor1 = ((float)current.CVChimerismForDonor1).ToString().ToEvreraFloat(_numberOfDecimalPoints)
+            cfDNARecipient = current.AVGChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            StandardDeviationRecipient = current.SDChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            CoefficientOfVariationRecipient = current.CVChimerismForRecipient.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            cfDNADonor1 = current.AVGChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            StandardDeviationDonor1 = current.SDChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints),
+            CoefficientOfVariationDonor1 = current.CVChimerismForDonor1.ToString().ToEvreraFloat(_numberOfDecimalPoints)
           };
           bool multiTransplantTimepoint = timepoint.MultiTransplantTimepoint;
           if (multiTransplantTimepoint)
           {
-            chimerismSo.cfDNADonor2 = (string)(current.AVGChimerismForDonor2.HasValue ? current.AVGChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA");
-            chimerismSo.StandardDeviationDonor2 = (string)(current.SDChimerismForDonor2.HasValue ? current.SDChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA");
-            chimerismSo.CoefficientOfVariationDonor2 = (string)(current.CVChimerismForDonor2.HasValue ? current.CVChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA");
+            chimerismSo.cfDNADonor2 = current.AVGChimerismForDonor2.HasValue ? current.AVGChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA";
+            chimerismSo.StandardDeviationDonor2 = current.SDChimerismForDonor2.HasValue ? current.SDChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA";
+            chimerismSo.CoefficientOfVariationDonor2 = current.CVChimerismForDonor2.HasValue ? current.CVChimerismForDonor2.Value.ToEvreraFloat(_numberOfDecimalPoints) : "NA";
           }
           monitoringSummarySampleList.Add(chimerismSo);
         }
