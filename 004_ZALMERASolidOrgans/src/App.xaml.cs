@@ -82,17 +82,17 @@ namespace ZALMERA.SolidOrgans
 
                 ConfigurationProvider.SetApplicationSettingsSO(
                     settingsRepository,
-                    (ApplicationConfiguration)applicationConfiguration);
+                    applicationConfiguration);
                 var kitRepository = ContainerHelper.GetIt<KitRepository>();
 
                 // .Result blocks the UI thread until the kit is loaded. A failure arrives wrapped
                 // in an AggregateException, so the message logged below is the wrapper's message.
-                var currentKit = kitRepository.GetKitById((ApplicationConfiguration)applicationConfiguration)
+                var currentKit = kitRepository.GetKitById(applicationConfiguration)
                                               .Result;
 
                 ConfigurationProvider.SetCurrentKit(currentKit);
 
-                SampleReaderSO.SetNumberOfMarkers(((ApplicationConfiguration)applicationConfiguration).NumberOfMarkers);
+                SampleReaderSO.SetNumberOfMarkers(applicationConfiguration.NumberOfMarkers);
             }
             catch (Exception ex)
             {
