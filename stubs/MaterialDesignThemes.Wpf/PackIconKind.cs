@@ -1,7 +1,6 @@
 // Stand-in for MaterialDesignThemes.Wpf's PackIconKind (not served here), with the kinds the
 // program names. Each kind has the number of the same icon in the served Material.Icons
-// MaterialIconKind, which draws it; so the numeric casts (PackIconKind)565 and (PackIconKind)507
-// are ArrowRightBoldBox and ArrowDownBoldBox.
+// MaterialIconKind, which draws it.
 using Material.Icons;
 
 namespace MaterialDesignThemes.Wpf
