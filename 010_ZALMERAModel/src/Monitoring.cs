@@ -76,12 +76,12 @@ namespace ZALMERA.Model
             }
         }
 
-        internal List<Timepoint> GetTimepointsExceptSelected()
+        internal List<Timepoint> GetSelectedTimepoints()
         {
             return this.MonitoringTimepoints.Where(mtp => mtp.IsSelected).ToList();
         }
 
-        internal bool IsOtherTimepointsSelected()
+        internal bool IsAnyTimepointSelected()
         {
             return this.MonitoringTimepoints.Where(mtp => mtp.IsSelected).Any();
         }

@@ -228,12 +228,12 @@ namespace ZALMERA.Model
 
         public ZALMERA.Model.ModelSolidOrgans.TimepointSO GetLatestTimepoint()
         {
-            return this.Monitoring.GetMonitoringLastSelectedTimePoint();
+            return this.Monitoring.GetLatestTimepointWithSamples();
         }
 
         public ZALMERA.Model.ModelSolidOrgans.TimepointSO GetFirstTimepoint()
         {
-            return this.Monitoring.GetMonitoringLatestSelectedTimePoint();
+            return this.Monitoring.GetEarliestTimepointWithSamples();
         }
 
         public void RemoveTransplant2()
@@ -276,7 +276,7 @@ namespace ZALMERA.Model
         }
         public void InitializeTimepointSelection()
         {
-            this.Monitoring.SelectLowestTimepoint(); 
+            this.Monitoring.SelectLatestTimepointWithSamples(); 
         }
         public void UpdateTimepoint( ZALMERA.Model.ModelSolidOrgans.TimepointSO timepoint)
         {

@@ -67,12 +67,12 @@ namespace ZALMERA.Model
 
         public bool HasSelectedMonitoringTimepoints()
         {
-            return Monitoring.IsOtherTimepointsSelected();
+            return Monitoring.IsAnyTimepointSelected();
         }
 
         public List<Timepoint> GetSelectedTimepoints()
         {
-            return Monitoring.GetTimepointsExceptSelected();
+            return Monitoring.GetSelectedTimepoints();
         }
 
         public void SetProjectId(string projectId)

@@ -61,7 +61,7 @@ namespace ZALMERA.Model.ModelChimPlus
             }
         }
 
-        internal List<TimepointChimPlus> GetAllUnselectedMonitoringTimepoints()
+        internal List<TimepointChimPlus> GetSelectedTimepoints()
         {
             return MonitoringTimepoints.Where(x => x.IsSelected).ToList();
         }
@@ -96,10 +96,10 @@ namespace ZALMERA.Model.ModelChimPlus
             MonitoringTimepoints.Remove(timepoint);
         }
 
-        internal void ReSelectFirstTP()
+        internal void SelectLatestTimepointWithSamples()
         {
             (MonitoringTimepoints?.ToList())?.ForEach(x => x.IsSelected = false);
-            TimepointChimPlus selected = GetSelectedTimepoint();
+            TimepointChimPlus selected = GetLatestTimepointWithSamples();
             if (selected != null) selected.IsSelected = true;
         }
 
@@ -111,7 +111,7 @@ namespace ZALMERA.Model.ModelChimPlus
                 .AddSample(timepointFileNameDetail.MonitoringSample);
         }
 
-        internal TimepointChimPlus GetSelectedTimepoint()
+        internal TimepointChimPlus GetLatestTimepointWithSamples()
         {
             if (MonitoringTimepoints.Count <= 0) return null;
             // Returns the newest checkpoint that has at least one sample. Empty checkpoints are
@@ -124,7 +124,7 @@ namespace ZALMERA.Model.ModelChimPlus
             return null;
         }
 
-        internal TimepointChimPlus GetLastTimepoint()
+        internal TimepointChimPlus GetEarliestTimepointWithSamples()
         {
             if (MonitoringTimepoints.Count <= 0) return null;
             // With descending order, the last match is the oldest checkpoint that has samples.

@@ -103,7 +103,7 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public List<TimepointChimPlus> GetSelectedTimepoints()
         {
-            return this.Monitoring.GetAllUnselectedMonitoringTimepoints();
+            return this.Monitoring.GetSelectedTimepoints();
         }
 
         public void SetProjectId(string projectId)
@@ -173,7 +173,7 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public TimepointChimPlus GetLatestTimepoint()
         {
-            return Monitoring.GetSelectedTimepoint();
+            return Monitoring.GetLatestTimepointWithSamples();
         }
 
         public TimepointChimPlus GetFirstTimepoint()
@@ -217,7 +217,7 @@ namespace ZALMERA.Model.ModelChimPlus
 
         public void InitializeTimepointSelection()
         {
-            this.Monitoring.ReSelectFirstTP();
+            this.Monitoring.SelectLatestTimepointWithSamples();
         }
 
         public void UpdateTimepoint(TimepointChimPlus timepoint)

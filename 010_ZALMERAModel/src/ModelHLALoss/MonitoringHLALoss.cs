@@ -47,16 +47,15 @@ namespace ZALMERA.Model.ModelHLALoss
         }
 
         /// <summary>
-        /// Despite the name, this removes the sample from the first timepoint that holds it and
-        /// adds nothing.
+        /// Removes the sample from the first timepoint that holds it.
         /// </summary>
-        internal void AddNewSample(MonitoringSampleHLALoss newsample)
+        internal void RemoveSample(MonitoringSampleHLALoss sampleToBeRemoved)
         {
             foreach (TimepointHLALoss tp in MonitoringTimepoints)
             {
-                if (tp.MonitoringSamples.Contains(newsample))
+                if (tp.MonitoringSamples.Contains(sampleToBeRemoved))
                 {
-                    tp.RemoveSample(newsample);
+                    tp.RemoveSample(sampleToBeRemoved);
                     break; //da Liste bei Erstellung neuer Probe angepasst werden muss
                 }
             }
@@ -243,7 +242,7 @@ namespace ZALMERA.Model.ModelHLALoss
             return types;
         }
 
-        internal void RemoveSelectionFromAllTimepoints()
+        internal void SelectLatestTimepointWithSamples()
         {
             MonitoringTimepoints?.ToList()
                 .ForEach(tp => tp.IsSelected = false);
@@ -255,13 +254,13 @@ namespace ZALMERA.Model.ModelHLALoss
             }
         }
 
-        internal TimepointHLALoss getTimepointByID(Guid tpID)
+        internal TimepointHLALoss GetTimepointBySampleId(Guid sampleId)
         {
             foreach (TimepointHLALoss tp in MonitoringTimepoints)
             {
                 // The Guid is compared against sample IDs, so this finds the timepoint holding
                 // that sample, or null.
-                if (tp.MonitoringSamples.Any(sp => sp.SampleID == tpID))
+                if (tp.MonitoringSamples.Any(sp => sp.SampleID == sampleId))
                 {
                     return tp;
                 }

@@ -110,7 +110,7 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public TimepointHLALoss FindTimepointBySampleID(Guid sampleID)
         {
-            return Monitoring.getTimepointByID(sampleID);
+            return Monitoring.GetTimepointBySampleId(sampleID);
         }
 
         public void AddEditDonor(DonorHLALoss donor,bool donor1SampleFileEdited)
@@ -162,12 +162,12 @@ namespace ZALMERA.Model.ModelHLALoss
 
         public void RemoveSample(MonitoringSampleHLALoss toBeRemovedSample)
         {
-            Monitoring.AddNewSample(toBeRemovedSample);
+            Monitoring.RemoveSample(toBeRemovedSample);
         }
 
         public void InitializeTimepointSelection()
         {
-            Monitoring.RemoveSelectionFromAllTimepoints();
+            Monitoring.SelectLatestTimepointWithSamples();
         }
 
         public void UpdateTimepoint(TimepointHLALoss timepoint)

@@ -71,7 +71,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
             MonitoringTimepoints.Remove(timepoint);
         }
 
-        internal TimepointSO GetMonitoringLastSelectedTimePoint()
+        internal TimepointSO GetLatestTimepointWithSamples()
         {
             if (MonitoringTimepoints.Count > 0)
             {
@@ -89,7 +89,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
             return null;
         }
 
-        internal TimepointSO GetMonitoringLatestSelectedTimePoint()
+        internal TimepointSO GetEarliestTimepointWithSamples()
         {
             if (MonitoringTimepoints.Count > 0)
             {
@@ -185,7 +185,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
             return false;
         }
 
-        internal void SelectLowestTimepoint()
+        internal void SelectLatestTimepointWithSamples()
         {
             if (MonitoringTimepoints != null)
             {
@@ -193,7 +193,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
             }
 
             // Nothing is selected when no timepoint has samples.
-            TimepointSO latest = GetMonitoringLastSelectedTimePoint();
+            TimepointSO latest = GetLatestTimepointWithSamples();
             if (latest != null)
             {
                 latest.IsSelected = true;
