@@ -139,33 +139,33 @@ namespace ZALMERA.Model
         {
             // ALT share of clean hits as a percentage; for example 300 ALT hits out of 1000 clean
             // hits gives 30.
-            float ALTPerc = 100 * float.Parse(ALT_HITS) / CLEAN_HITS;
+            float altPercent = 100 * float.Parse(ALT_HITS) / CLEAN_HITS;
             // Stays at -1 when the combined stat matches none of the four patterns below.
-            float Chimerism = -1;
+            float chimerism = -1;
             this.CombinedStat = ReferenceCombinedStat;
             if (CLEAN_HITS == 0) return float.NaN;
 
             switch (ReferenceCombinedStat)
             {
                 case "-/-%+/+":
-                    Chimerism = ALTPerc; break;
+                    chimerism = altPercent; break;
                 case "+/+%-/-":
-                    Chimerism = 100 - ALTPerc; break;
+                    chimerism = 100 - altPercent; break;
                 // Half the ALT percentage is doubled; for example 30% ALT gives 60 chimerism, and
                 // anything above 50% is capped at 100.
                 case "+/-%+/+":
-                    if (ALTPerc > 50) Chimerism = 100;
-                    else Chimerism = ALTPerc * 2;
+                    if (altPercent > 50) chimerism = 100;
+                    else chimerism = altPercent * 2;
                     break;
                 case "+/-%-/-":
                     // Mirror of the case above: 70% ALT gives (100 - 70) * 2 = 60, and 50% or less
                     // gives 100.
-                    if (ALTPerc > 50) Chimerism = (100 - ALTPerc) * 2;
-                    else Chimerism = 100;
+                    if (altPercent > 50) chimerism = (100 - altPercent) * 2;
+                    else chimerism = 100;
                     break;
                 default: break;
             }
-            return Chimerism;
+            return chimerism;
         }
 
         public bool CheckSampleMixup(Informativity marker)

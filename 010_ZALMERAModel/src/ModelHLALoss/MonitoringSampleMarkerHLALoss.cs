@@ -173,10 +173,10 @@ namespace ZALMERA.Model.ModelHLALoss
     /// </summary>
     private bool CheckLowCoverage()
     {
-      float A_0 = (float) (Convert.ToUInt32(ALT_HITS) + Convert.ToUInt32(REF_HITS));
-        if ((double) A_0 < 5000.0)
+      float totalReads = (float) (Convert.ToUInt32(ALT_HITS) + Convert.ToUInt32(REF_HITS));
+        if ((double) totalReads < 5000.0)
       {
-        if ((double) A_0 >= 1000.0)
+        if ((double) totalReads >= 1000.0)
         {
           this.LCType = WarningLevel.Warning;
           return true;
@@ -193,28 +193,28 @@ namespace ZALMERA.Model.ModelHLALoss
     /// </summary>
     public bool CheckSampleMixup(InformativityHLALoss marker)
     {
-        bool flag = false;
-        string str = string.Empty;
+        bool isPossibleMixup = false;
+        string combinedStat = string.Empty;
         // Differing genotypes give no fixed expected VAF, so no mixup is flagged.
         if (marker.RecipientStat != marker.DonorStat)
             return false;
-        str = MonitoringSampleMarkerHLALoss.CombineStats(marker.RecipientStat, marker.DonorStat);
-        if (str == "+/+%+/+")
+        combinedStat = MonitoringSampleMarkerHLALoss.CombineStats(marker.RecipientStat, marker.DonorStat);
+        if (combinedStat == "+/+%+/+")
         {
             if ((double) this.VAF > 2.0)
-                flag = true;
+                isPossibleMixup = true;
         }
-        else if (str == "-/-%-/-")
+        else if (combinedStat == "-/-%-/-")
         {
             if ((double) this.VAF < 98.0)
-                flag = true;
+                isPossibleMixup = true;
         }
-        else if (str == "+/-%+/-")
+        else if (combinedStat == "+/-%+/-")
         {
             if ((double) this.VAF < 30.0 || (double) this.VAF > 70.0)
-                flag = true;
+                isPossibleMixup = true;
         }
-        return flag;
+        return isPossibleMixup;
     }
 
     /// <summary>
@@ -308,33 +308,33 @@ namespace ZALMERA.Model.ModelHLALoss
     {
       // Returns -1 when the stat pair matches no case below, and NaN when CLEAN_HITS is zero;
       // callers can tell -1 apart from a real 0 because the sentinel is returned before clamping.
-      float num1 = 100f * float.Parse(this.ALT_HITS) / (float) this.CLEAN_HITS;
-      float num2 = float.Parse(this.ALT_HITS);
-      float num3 = float.Parse(this.REF_HITS);
-      float num4 = -1f;
+      float altPercent = 100f * float.Parse(this.ALT_HITS) / (float) this.CLEAN_HITS;
+      float altHits = float.Parse(this.ALT_HITS);
+      float refHits = float.Parse(this.REF_HITS);
+      float chimerism = -1f;
       this.CombinedStat = ReferenceCombinedStat;
       if (this.CLEAN_HITS == 0.0)
         return float.NaN;
       if (ReferenceCombinedStat == "-/-%+/+")
-        num4 = num1;
+        chimerism = altPercent;
       else if (ReferenceCombinedStat == "+/+%-/-")
-        num4 = 100f - num1;
+        chimerism = 100f - altPercent;
       else if (ReferenceCombinedStat == "+/-%+/+")
-        num4 = (num2 + num2 * ((1f - markerCorrectionValue) / markerCorrectionValue)) / this.CLEAN_HITS * 100f;
+        chimerism = (altHits + altHits * ((1f - markerCorrectionValue) / markerCorrectionValue)) / this.CLEAN_HITS * 100f;
       else if (ReferenceCombinedStat == "+/-%-/-")
-        num4 = (num3 + markerCorrectionValue * num3 / (1f - markerCorrectionValue)) / this.CLEAN_HITS * 100f;
+        chimerism = (refHits + markerCorrectionValue * refHits / (1f - markerCorrectionValue)) / this.CLEAN_HITS * 100f;
       else if (ReferenceCombinedStat == "+/+%+/-")
-        num4 = (1f - (num2 + num2 * ((1f - markerCorrectionValue) / markerCorrectionValue)) / this.CLEAN_HITS) * 100f;
+        chimerism = (1f - (altHits + altHits * ((1f - markerCorrectionValue) / markerCorrectionValue)) / this.CLEAN_HITS) * 100f;
       else if (ReferenceCombinedStat == "-/-%+/-")
-        num4 = (1f - (num3 + markerCorrectionValue * num3 / (1f - markerCorrectionValue)) / this.CLEAN_HITS) * 100f;
-      if ((double) num4 == -1.0)
-        return num4;
+        chimerism = (1f - (refHits + markerCorrectionValue * refHits / (1f - markerCorrectionValue)) / this.CLEAN_HITS) * 100f;
+      if ((double) chimerism == -1.0)
+        return chimerism;
       // Correction can push the estimate outside 0 to 100, so it is clamped to that range.
-      if ((double) num4 < 0.0)
+      if ((double) chimerism < 0.0)
         return 0f;
-      if ((double) num4 > 100.0)
+      if ((double) chimerism > 100.0)
         return 100f;
-      return num4;
+      return chimerism;
     }
   }
 }
