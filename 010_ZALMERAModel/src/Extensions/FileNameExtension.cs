@@ -106,7 +106,7 @@ namespace ZALMERA.Model.Extensions
         /// True only if every entry for the timepoint shares the DNA source ID and date and differs
         /// in cell type; no entries for the timepoint returns true.
         /// </summary>
-        public static bool IsFileNameConflicting(string timePointName, string dnaSourceId, DateTime parsableDate, string cellTypeId, ObservableCollection<SampleFileNameDetailChimPlus> currentFileNameList)
+        public static bool IsFileNameCompatible(string timePointName, string dnaSourceId, DateTime parsableDate, string cellTypeId, ObservableCollection<SampleFileNameDetailChimPlus> currentFileNameList)
         {
 
             bool result = true;

@@ -80,7 +80,7 @@ public static class SampleFileNameParser
 
         // A false result here means the time point already holds this cell type, or exists with a
         // different DNA source or date.
-        if (!IsDuplicateTimePointName(timePointName, dnaSourceId, timepointDate, cellTypeID, projectV3))
+        if (!IsTimepointNameAccepted(timePointName, dnaSourceId, timepointDate, cellTypeID, projectV3))
         {
             return CreateInvalidFileName(filePath, InvalidityReason.DuplicateTimepointName);
         }
@@ -100,7 +100,7 @@ public static class SampleFileNameParser
     }
 
 
-    private static bool IsDuplicateTimePointName(string tpName, string dnaSourceID, DateTime timepointDate,
+    private static bool IsTimepointNameAccepted(string tpName, string dnaSourceID, DateTime timepointDate,
         string cellTypeID, ProjectV3 v3)
     {
         Timepoint? timepoint = v3.Monitoring.MonitoringTimepoints.FirstOrDefault(x => x.Name == tpName);

@@ -81,9 +81,9 @@ public static class SampleFileNameParserChimPlus
         if (!IsTimepointDateRelevant(timepointDate, projectChimPlus))
             return CreateInvalidSampleFileNameDetailChimPlus(filePath, InvalidityReason.InvalidDate);
 
-        // IsFileNameConflicting returns true when the name is acceptable, hence the negation; a
+        // IsFileNameCompatible returns true when the name is acceptable, hence the negation; a
         // false result rejects the file.
-        if (!FileNameExtension.IsFileNameConflicting(timepointName, dnaSource, timepointDate, cellType, currentFileNameList))
+        if (!FileNameExtension.IsFileNameCompatible(timepointName, dnaSource, timepointDate, cellType, currentFileNameList))
             return CreateInvalidSampleFileNameDetailChimPlus(filePath, InvalidityReason.ConflictingFileName);
 
         // Runs last, so a file reaching it already has a valid project, name, date and no

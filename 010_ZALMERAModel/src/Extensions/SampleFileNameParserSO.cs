@@ -49,21 +49,21 @@ namespace ZALMERA.Model.Extensions
 			{
 				return InvalidFileName(fileName, InvalidityReason.InvalidProjectId);
 			}
-			// Despite its name, this check returns true when the name passes. A false result means
+			// This check returns true when the name passes. A false result means
 			// the name matches a known timepoint that has a different DNA source, a different
 			// date, or an existing sample of this category.
-			if (!IsTimepointConflicting(timePointName, dnaSourceId, parsedDate, categoryId, projectSO))
+			if (!IsTimepointCompatible(timePointName, dnaSourceId, parsedDate, categoryId, projectSO))
 			{
 				return InvalidFileName(fileName, InvalidityReason.DuplicateTimepointName);
 			}
 			// This returns true only when a transplantation date exists and differs from the file
 			// date by day, so a project without one rejects every file as InvalidDate.
-			if (!IsTransplantationDateConflicting(parsedDate, projectSO))
+			if (!IsDateApartFromTransplantation(parsedDate, projectSO))
 			{
 				return InvalidFileName(fileName, InvalidityReason.InvalidDate);
 			}
 			// This returns true when no listed file clashes. With an empty list it always passes.
-			if (!IsFileNameConflicting(timePointName, dnaSourceId, parsedDate, categoryId, currentFileNameList))
+			if (!IsFileNameCompatible(timePointName, dnaSourceId, parsedDate, categoryId, currentFileNameList))
 			{
 				return InvalidFileName(fileName, InvalidityReason.ConflictingFileName);
 			}
@@ -74,8 +74,7 @@ namespace ZALMERA.Model.Extensions
 			{
 				return InvalidFileName(fileName, InvalidityReason.DuplicateTimepointDateAndDnaSource);
 			}
-			// This overload of InvalidFileName builds the valid result holding all the parts.
-			return InvalidFileName(fileName, projectId, timePointName, dnaSourceId, categoryId, parsedDate);
+			return ValidFileName(fileName, projectId, timePointName, dnaSourceId, categoryId, parsedDate);
 		}
 		private static bool CheckProjecId(string fileName, ProjectSO projectSO)
 		{
@@ -84,7 +83,7 @@ namespace ZALMERA.Model.Extensions
 		/// <summary>
 		/// An unknown timepoint name counts as no conflict, so new timepoints pass.
 		/// </summary>
-		private static bool IsTimepointConflicting(string timePointName, string dnaSourceId, DateTime parsableDate, string categoryTypeId, ProjectSO projectSO)
+		private static bool IsTimepointCompatible(string timePointName, string dnaSourceId, DateTime parsableDate, string categoryTypeId, ProjectSO projectSO)
 		{
 			if (!projectSO.Monitoring.MonitoringTimepoints.Any((TimepointSO t) => t.Name == timePointName))
 			{
@@ -104,7 +103,7 @@ namespace ZALMERA.Model.Extensions
 			}
 			return !timepoint.MonitoringSamples.ToList().Any((MonitoringSampleSO s) => s.Category.ID == categoryTypeId);
 		}
-		private static bool IsTransplantationDateConflicting(DateTime parsableDate, ProjectSO projectSO)
+		private static bool IsDateApartFromTransplantation(DateTime parsableDate, ProjectSO projectSO)
 		{
 			DateTime? transplantationDate = projectSO.GetCurrentTransplantationDate();
 			if (!transplantationDate.HasValue)
@@ -133,7 +132,7 @@ namespace ZALMERA.Model.Extensions
 			// Only valid entries count, so rejected files never block a later one.
 			return currentFileNameList.Any((SampleFileNameDetailSO n) => n.IsValid && n.DNASourceID == dnaSourceId && n.TimepointDate.Date == parsableDate.Date && n.TimePointName != timePointName);
 		}
-		public static bool IsFileNameConflicting(string timePointName, string dnaSourceId, DateTime parsableDate, string categoryTypeId, ObservableCollection<SampleFileNameDetailSO> currentFileNameList)
+		public static bool IsFileNameCompatible(string timePointName, string dnaSourceId, DateTime parsableDate, string categoryTypeId, ObservableCollection<SampleFileNameDetailSO> currentFileNameList)
 		{
 			bool result = true;
 			// Only entries with the same timepoint name are compared. The first mismatch in source
@@ -169,7 +168,7 @@ namespace ZALMERA.Model.Extensions
 			};
 		}
 
-		private static SampleFileNameDetailSO InvalidFileName(string filePath, string projectId, string timepointName, string dnaSourceId, string categoryId, DateTime timepointDate)
+		private static SampleFileNameDetailSO ValidFileName(string filePath, string projectId, string timepointName, string dnaSourceId, string categoryId, DateTime timepointDate)
 		{
 			return new SampleFileNameDetailSO
 			{
