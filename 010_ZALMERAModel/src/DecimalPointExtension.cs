@@ -16,20 +16,20 @@ namespace ZALMERA.Model
         /// <returns></returns>
         public static string ToEvreraFloat(this string value, int _NumberOfDecimalPoints)
         {
-            string lfstrResult;
-            float lfstrInput;
+            string result;
+            float parsedValue;
             
             try
             {
                 // Acts as a single check: the throw leaves the loop on the first failed parse.
                 // Parsing uses the current culture.
-                while(!float.TryParse(value, out lfstrInput))
+                while(!float.TryParse(value, out parsedValue))
                 {
                     throw new ArgumentException();
                 }
                 // Rounds in float precision, then formats; e.g. "2.345" with 2 gives "2.35" or
                 // "2.34" depending on the float's binary value.
-                lfstrResult = RemoveZerosAfterDecimalPoint(RoundFloatValue(lfstrInput, _NumberOfDecimalPoints), _NumberOfDecimalPoints);
+                result = FormatWithFixedDecimals(RoundFloatValue(parsedValue, _NumberOfDecimalPoints), _NumberOfDecimalPoints);
                 
                     
             }
@@ -40,17 +40,17 @@ namespace ZALMERA.Model
                 
                  // Any failure, including a null input or a decimal count outside 0 to 15, yields
                  // the culture's NaN text instead of an exception.
-                 lfstrResult=invalidNumber.ToString();
+                 result=invalidNumber.ToString();
                 
             }
-            return lfstrResult;
+            return result;
         }
 
         /// <summary>
         /// Only 2 means two digits; any other count, including 0 or 3, shows one digit, so 3.456
         /// with 3 prints "3.5".
         /// </summary>
-        private static string RemoveZerosAfterDecimalPoint(double value, int numberOfDecimalPoints)
+        private static string FormatWithFixedDecimals(double value, int numberOfDecimalPoints)
         {
             if (numberOfDecimalPoints == 2)
             {
@@ -70,28 +70,28 @@ namespace ZALMERA.Model
     /// <returns></returns>
    public static string ToEvreraFloat(this float floatValue, int _NumberOfDecimalPoints)
     {
-            string lfstrResult;
+            string result;
             
             try
             {
                   // Math.Round has no float overload, so the value widens to double, rounds, and
                   // is cast back to float.
-                  lfstrResult=RemoveZerosAfterDecimalPoint(RoundFloatValue(floatValue,_NumberOfDecimalPoints), _NumberOfDecimalPoints);
+                  result=FormatWithFixedDecimals(RoundFloatValue(floatValue,_NumberOfDecimalPoints), _NumberOfDecimalPoints);
             }
             catch(Exception ne)
             {
                  var invalidNumber = float.NaN;
                  // Failed!!
-                 lfstrResult=invalidNumber.ToString();
+                 result=invalidNumber.ToString();
             }
-            return lfstrResult;
+            return result;
     }
     
     /// <summary>
     /// Formats the float directly, so rounding done earlier and the fixed pattern can disagree for
     /// counts other than 1 or 2.
     /// </summary>
-    private static string RemoveZerosAfterDecimalPoint(float value, int numberOfDecimalPoints)
+    private static string FormatWithFixedDecimals(float value, int numberOfDecimalPoints)
         {
             if (numberOfDecimalPoints == 2)
             {
@@ -127,21 +127,21 @@ namespace ZALMERA.Model
     /// <returns></returns>
     public static string ToEvreraFloat(this double doubleValue, int _NumberOfDecimalPoints)
     {
-            string lfstrResult;
+            string result;
                     
             try
             {
                 // Rounds in double, avoiding the float round trip used by the other overloads.
-                lfstrResult=RemoveZerosAfterDecimalPoint(Math.Round(doubleValue, _NumberOfDecimalPoints, MidpointRounding.AwayFromZero), _NumberOfDecimalPoints);
+                result=FormatWithFixedDecimals(Math.Round(doubleValue, _NumberOfDecimalPoints, MidpointRounding.AwayFromZero), _NumberOfDecimalPoints);
             }
             catch
             {
                 
                  var invalidNumber = double.NaN;
                // Failed
-                 lfstrResult=invalidNumber.ToString();
+                 result=invalidNumber.ToString();
             }
-            return lfstrResult;
+            return result;
     }
 
     }
