@@ -102,11 +102,11 @@ internal class ReportCellFactory
         DevExpress.XtraPrinting.TextAlignment textAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft,
         float height = 16f,
         BorderSides borders = BorderSides.Default,
-        int paddingLeft = 0)
+        int paddingRight = 0)
     {
-        // Only left padding is applied. The last argument gives padding in units at 100 dpi,
+        // Only right padding is applied. The last argument gives padding in units at 100 dpi,
         // matching the report's measurement scale.
-        var padding = new DevExpress.XtraPrinting.PaddingInfo(0f, (float)paddingLeft, 0f, 0f, 100f);
+        var padding = new DevExpress.XtraPrinting.PaddingInfo(0f, (float)paddingRight, 0f, 0f, 100f);
         var borderSide = ReportCellFactory.ToBorderSide(borders);
         // A new font is built for every call from the given family, size and style in points. The
         // family name is passed as is, and no check is made that the font exists.
@@ -242,7 +242,7 @@ internal class ReportCellFactory
         DevExpress.XtraPrinting.TextAlignment textAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft)
     {
         string text = string.IsNullOrEmpty(label) ? "-" : label;
-        int borderSide = (int)ReportCellFactory.ToBorderSide(borders);
+        var borderSide = ReportCellFactory.ToBorderSide(borders);
         return new XRLabel()
         {
             Font = font,
@@ -254,7 +254,7 @@ internal class ReportCellFactory
             Angle = angle,
             Text = text,
             CanGrow = false,
-            Borders = (DevExpress.XtraPrinting.BorderSide)borderSide,
+            Borders = borderSide,
             TextAlignment = textAlignment,
             StylePriority = {
                 UseFont = false,
@@ -334,10 +334,10 @@ internal class ReportCellFactory
             xrTableCell = ReportCellFactory.CreateTextCell(string.Empty, width, ReportTheme.SegoeUi9Regular.Name, 9f, FontStyle.Regular, DevExpress.XtraPrinting.TextAlignment.MiddleCenter, height, borders, 0);
         }
 
-        ((XRControl)xrTableCell).Controls.Add(
-            (XRControl)ReportCellFactory.CreateGridLine(0.0f, 0.0f, lineHeight));
-        ((XRControl)xrTableCell).Controls.Add(
-            (XRControl)ReportCellFactory.CreateGridLine(arg, 0.0f, lineHeight));
+        xrTableCell.Controls.Add(
+            ReportCellFactory.CreateGridLine(0.0f, 0.0f, lineHeight));
+        xrTableCell.Controls.Add(
+            ReportCellFactory.CreateGridLine(arg, 0.0f, lineHeight));
         return xrTableCell;
     }
 
