@@ -23,7 +23,7 @@ internal class MarkerIconFactory
 	    XRPictureBox pb = default;
 
 		// Any exception while reading the marker or creating the icon yields the red icon
-		// (CreatePictureBox3), so a failure shows as an alert rather than a blank cell.
+		// (CreateErrorIcon), so a failure shows as an alert rather than a blank cell.
 		try
 		{
 			if (monitoringSampleMarker.HasBackgroundNoise)
@@ -32,25 +32,25 @@ internal class MarkerIconFactory
                 switch (warningLevel)
                 {
                     case WarningLevel.Error:
-                        pb = Resources.CreatePictureBox3(16f, 16f);
+                        pb = Resources.CreateErrorIcon(16f, 16f);
                         break;
                     // Every flagged level other than Error, including a null level, falls through to
-                    // the CreatePictureBox2 icon.
+                    // the CreateWarningIcon icon.
                     default:
-                        pb = Resources.CreatePictureBox2(16f, 16f);
+                        pb = Resources.CreateWarningIcon(16f, 16f);
                         break;
                 }
 			}
 			else
 			{
-				// Unflagged markers always get the CreatePictureBox1 icon, whatever the value of
+				// Unflagged markers always get the CreatePassIcon icon, whatever the value of
 				// BNType.
-				pb = Resources.CreatePictureBox1(16f, 16f);
+				pb = Resources.CreatePassIcon(16f, 16f);
 			}
 		}
 		catch (Exception e)
 		{
-			pb = Resources.CreatePictureBox3(16f, 16f);
+			pb = Resources.CreateErrorIcon(16f, 16f);
 		}
 
 		return pb;
@@ -72,28 +72,28 @@ internal class MarkerIconFactory
 		        switch (warningLevel)
 		        {
 			        case WarningLevel.Error:
-				        pb = Resources.CreatePictureBox3(16f, 16f);
+				        pb = Resources.CreateErrorIcon(16f, 16f);
 				        break;
 			        default:
-				        pb = Resources.CreatePictureBox2(16f, 16f);
+				        pb = Resources.CreateWarningIcon(16f, 16f);
 				        break;
 		        }
 	        }
 	        else
 	        {
-		        pb = Resources.CreatePictureBox1(16f, 16f);
+		        pb = Resources.CreatePassIcon(16f, 16f);
 	        }
         }
         catch (Exception e)
         {
-	        pb = Resources.CreatePictureBox3(16f, 16f);
+	        pb = Resources.CreateErrorIcon(16f, 16f);
         }
 
         return pb;
     }
 
     /// <summary>
-    /// Mixup has no level: a flagged marker gets the red icon, otherwise CreatePictureBox1.
+    /// Mixup has no level: a flagged marker gets the red icon, otherwise CreatePassIcon.
     /// </summary>
     public static XRPictureBox MonitoringSampleMixupIcon(MonitoringSampleMarkerChimPlus monitoringSampleMarker)
     {
@@ -103,16 +103,16 @@ internal class MarkerIconFactory
 	    {
 		    if (monitoringSampleMarker.PossibleSampleMixup)
 		    {
-			    pb = Resources.CreatePictureBox3(16f, 16f);
+			    pb = Resources.CreateErrorIcon(16f, 16f);
 		    }
 		    else
 		    {
-			    pb = Resources.CreatePictureBox1(16f, 16f);
+			    pb = Resources.CreatePassIcon(16f, 16f);
 		    }
 	    }
 	    catch (Exception e)
 	    {
-		    pb = Resources.CreatePictureBox3(16f, 16f);
+		    pb = Resources.CreateErrorIcon(16f, 16f);
 	    }
 
 	    return pb;
@@ -133,7 +133,7 @@ internal class MarkerIconFactory
 
     /// <summary>
     /// Screening markers have no warning level. Any flagged condition maps straight to the red
-    /// icon, and the CreatePictureBox2 icon is never used here.
+    /// icon, and the CreateWarningIcon icon is never used here.
     /// </summary>
     public static XRPictureBox ScreeningBackgroundNoiseIcon(ScreeningSampleMarkerChimPlus screeningSampleMarker)
     {
@@ -143,16 +143,16 @@ internal class MarkerIconFactory
 	    {
 		    if (!screeningSampleMarker.HasBackgroundNoise)
 		    {
-			    pb = Resources.CreatePictureBox1(16f, 16f);
+			    pb = Resources.CreatePassIcon(16f, 16f);
 		    }
 		    else
 		    {
-			    pb = Resources.CreatePictureBox3(16f, 16f);
+			    pb = Resources.CreateErrorIcon(16f, 16f);
             }
 	    }
 	    catch (Exception e)
 	    {
-		    pb = Resources.CreatePictureBox3(16f, 16f);
+		    pb = Resources.CreateErrorIcon(16f, 16f);
 
 	    }
 
@@ -167,16 +167,16 @@ internal class MarkerIconFactory
 	    {
 		    if (!screeningSampleMarker.HasLowCoverage)
 		    {
-			    pb = Resources.CreatePictureBox1(16f, 16f);
+			    pb = Resources.CreatePassIcon(16f, 16f);
 		    }
 		    else
 		    {
-				pb = Resources.CreatePictureBox3(16f, 16f);
+				pb = Resources.CreateErrorIcon(16f, 16f);
             }
 	    }
 	    catch (Exception e)
 	    {
-		    pb = Resources.CreatePictureBox3(16f, 16f);
+		    pb = Resources.CreateErrorIcon(16f, 16f);
 	    }
 
 		return pb;
@@ -193,16 +193,16 @@ internal class MarkerIconFactory
 	    {
 		    if (!screeningSampleMarker.HasUnexpectedVaf)
 		    {
-			    pb = Resources.CreatePictureBox1(16f, 16f);
+			    pb = Resources.CreatePassIcon(16f, 16f);
 		    }
 		    else
 		    {
-				pb = Resources.CreatePictureBox3(16f, 16f);
+				pb = Resources.CreateErrorIcon(16f, 16f);
             }
 	    }
 	    catch (Exception e)
 	    {
-		    pb = Resources.CreatePictureBox3(16f, 16f);
+		    pb = Resources.CreateErrorIcon(16f, 16f);
 
 		}
 

@@ -55,7 +55,7 @@ class ReportFooterBuilder
     var xrLabel16 = ReportCellFactory.CreateLabel("≥ 1,000 X and < 5,000 X", ReportTheme.SegoeUi10Regular, new System.Drawing.SizeF(170f, 20f), new PointFloat(400f, 135f), 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
     var xrLabel14 = ReportCellFactory.CreateLabel("> 1 and ≤ 2%", ReportTheme.SegoeUi10Regular, new System.Drawing.SizeF(100f, 20f), new PointFloat(600f, 135f), 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
 
-    var warningIcon = Resources.CreatePictureBox2(24f, 24f);
+    var warningIcon = Resources.CreateWarningIcon(24f, 24f);
     // A 24-high icon at 135 ends at 159, just above the separator at 160. The error icon at 165
     // ends at 189, above 190.
     warningIcon.LocationF = new System.Drawing.PointF(0f, 135f);
@@ -66,7 +66,7 @@ class ReportFooterBuilder
     var xrLabel19 = ReportCellFactory.CreateLabel($"< 1,000 X", ReportTheme.SegoeUi10Regular, new System.Drawing.SizeF(150f, 20f), new PointFloat(400f, 165f), 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
     var xrLabel18 = ReportCellFactory.CreateLabel($"> 2%", ReportTheme.SegoeUi10Regular, new System.Drawing.SizeF(75f, 20f), new PointFloat(600f, 165f), 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
 
-    var errorIcon = Resources.CreatePictureBox3(24f, 24f);
+    var errorIcon = Resources.CreateErrorIcon(24f, 24f);
     errorIcon.LocationF = new System.Drawing.PointF(0f, 165f);
 
     var line4 = ReportCellFactory.CreateLine(190f, 0f, 720f, 2f);

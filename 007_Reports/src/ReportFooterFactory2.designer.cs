@@ -137,10 +137,10 @@ internal static class ReportFooterFactory2
     {
         var icon = status switch
         {
-            ThresholdStatus.Acceptable => Resources.CreatePictureBox1(IconSize, IconSize),
-            ThresholdStatus.Warning => Resources.CreatePictureBox2(IconSize, IconSize),
-            ThresholdStatus.Critical => Resources.CreatePictureBox3(IconSize, IconSize),
-            _ => Resources.CreatePictureBox1(IconSize, IconSize),
+            ThresholdStatus.Acceptable => Resources.CreatePassIcon(IconSize, IconSize),
+            ThresholdStatus.Warning => Resources.CreateWarningIcon(IconSize, IconSize),
+            ThresholdStatus.Critical => Resources.CreateErrorIcon(IconSize, IconSize),
+            _ => Resources.CreatePassIcon(IconSize, IconSize),
         };
         icon.LocationF = new PointF(0, y);
         return icon;

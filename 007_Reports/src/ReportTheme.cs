@@ -8,10 +8,9 @@ internal class ReportTheme
 {
     private const string AVENIR_NEXT_FONT = "AvenirNext LT Pro Regular";
     /// <summary>
-    /// The constant is named CALIBRI_FONT but holds "Segoe UI"; every SegoeUi* font below uses this
-    /// value.
+    /// Every SegoeUi* font below uses this value.
     /// </summary>
-    private const string CALIBRI_FONT = "Segoe UI";
+    private const string SEGOE_UI_FONT = "Segoe UI";
 
     /// <summary>
     /// Sizes are in points; each Font below passes GraphicsUnit.Point along with one of these
@@ -207,36 +206,36 @@ internal class ReportTheme
     /// Fonts are built once when the type is first used and shared by every report; disposing one
     /// would break later reports that still refer to it.
     /// </summary>
-    internal static System.Drawing.Font SegoeUi7Regular = new(CALIBRI_FONT, FontSizeXSmall, FontStyle.Regular,
+    internal static System.Drawing.Font SegoeUi7Regular = new(SEGOE_UI_FONT, FontSizeXSmall, FontStyle.Regular,
         GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi7Bold =
-        new(CALIBRI_FONT, FontSizeXSmall, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeXSmall, FontStyle.Bold, GraphicsUnit.Point, 0);
 
-    internal static System.Drawing.Font SegoeUi8Regular = new(CALIBRI_FONT, FontSizeSmall, FontStyle.Regular,
+    internal static System.Drawing.Font SegoeUi8Regular = new(SEGOE_UI_FONT, FontSizeSmall, FontStyle.Regular,
         GraphicsUnit.Point, 0);
 
-    internal static System.Drawing.Font SegoeUi8Bold = new(CALIBRI_FONT, FontSizeSmall, FontStyle.Bold,
+    internal static System.Drawing.Font SegoeUi8Bold = new(SEGOE_UI_FONT, FontSizeSmall, FontStyle.Bold,
         GraphicsUnit.Point, 0);
 
     /// <summary>
     /// Built from the same arguments as SegoeUi8Bold, but it is a separate Font instance.
     /// </summary>
     internal static System.Drawing.Font SegoeUi8BoldAlt =
-        new(CALIBRI_FONT, FontSizeSmall, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeSmall, FontStyle.Bold, GraphicsUnit.Point, 0);
 
-    internal static System.Drawing.Font SegoeUi9Regular = new(CALIBRI_FONT, FontSizeMedium, FontStyle.Regular,
+    internal static System.Drawing.Font SegoeUi9Regular = new(SEGOE_UI_FONT, FontSizeMedium, FontStyle.Regular,
         GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi9Bold =
-        new(CALIBRI_FONT, FontSizeMedium, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeMedium, FontStyle.Bold, GraphicsUnit.Point, 0);
 
     /// <summary>
     /// Built from the same arguments as SegoeUi9Bold; the same holds for SegoeUi9RegularAlt and
     /// SegoeUi9Regular, and for AvenirNext10RegularAlt and AvenirNext10Regular.
     /// </summary>
     internal static System.Drawing.Font SegoeUi9BoldAlt =
-        new(CALIBRI_FONT, FontSizeMedium, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeMedium, FontStyle.Bold, GraphicsUnit.Point, 0);
 
     /// <summary>
     /// If the Avenir Next face is not installed, System.Drawing substitutes another family, so
@@ -252,27 +251,27 @@ internal class ReportTheme
         new(AVENIR_NEXT_FONT, FontSizeXLarge, FontStyle.Bold, GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi10Regular =
-        new(CALIBRI_FONT, FontSizeLarge, FontStyle.Regular, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeLarge, FontStyle.Regular, GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi10Bold =
-        new(CALIBRI_FONT, FontSizeLarge, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeLarge, FontStyle.Bold, GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi12Regular =
-        new(CALIBRI_FONT, FontSizeXLarge, FontStyle.Regular, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeXLarge, FontStyle.Regular, GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi12Bold =
-        new(CALIBRI_FONT, FontSizeXLarge, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeXLarge, FontStyle.Bold, GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi9RegularAlt =
-        new(CALIBRI_FONT, FontSizeMedium, FontStyle.Regular, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeMedium, FontStyle.Regular, GraphicsUnit.Point, 0);
 
     internal static System.Drawing.Font SegoeUi24Bold =
-        new(CALIBRI_FONT, FontSizeHeading, FontStyle.Bold, GraphicsUnit.Point, 0);
+        new(SEGOE_UI_FONT, FontSizeHeading, FontStyle.Bold, GraphicsUnit.Point, 0);
     /// <summary>
     /// This is the only font given a size outside the constants and no explicit unit; the Font
     /// constructor defaults to points.
     /// </summary>
-    internal static System.Drawing.Font SegoeUi11Point25Bold = new(CALIBRI_FONT, 11.25f, FontStyle.Bold);
+    internal static System.Drawing.Font SegoeUi11Point25Bold = new(SEGOE_UI_FONT, 11.25f, FontStyle.Bold);
     internal static System.Drawing.Font AvenirNext12Regular = new(AVENIR_NEXT_FONT, FontSizeXLarge, FontStyle.Regular,
         GraphicsUnit.Point, 0);
 

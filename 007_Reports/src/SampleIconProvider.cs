@@ -7,8 +7,8 @@ internal class SampleIconProvider
 {
     /// <summary>
     /// Picks a 16x16 status icon from the sample's average noisy reads: above 2.0 gets
-    /// CreatePictureBox3, above 1.0 up to 2.0 gets CreatePictureBox2, 1.0 or below gets
-    /// CreatePictureBox1.
+    /// CreateErrorIcon, above 1.0 up to 2.0 gets CreateWarningIcon, 1.0 or below gets
+    /// CreatePassIcon.
     /// </summary>
     public static XRPictureBox NoiseIcon(MonitoringSampleV3 monitoringSample_)
     {
@@ -22,21 +22,21 @@ internal class SampleIconProvider
             switch (noisyReads > 2.0 ? 2 : noisyReads > 1.0 ? 1 : 0)
             {
                 case 2:
-                    icon = Resources.CreatePictureBox3(16f, 16f);
+                    icon = Resources.CreateErrorIcon(16f, 16f);
                     break;
                 case 1:
-                    icon = Resources.CreatePictureBox2(16f, 16f);
+                    icon = Resources.CreateWarningIcon(16f, 16f);
                     break;
                 default:
-                    icon = Resources.CreatePictureBox1(16f, 16f);
+                    icon = Resources.CreatePassIcon(16f, 16f);
                     break;
             }
         }
         catch (Exception)
         {
             // Any failure reading the sample, including a null sample, falls back to
-            // CreatePictureBox3, the same icon as the worst noise case.
-            icon = Resources.CreatePictureBox3(16f, 16f);
+            // CreateErrorIcon, the same icon as the worst noise case.
+            icon = Resources.CreateErrorIcon(16f, 16f);
         }
 
         return icon;
@@ -53,21 +53,21 @@ internal class SampleIconProvider
             switch (totalReads < 1000 ? 1 : totalReads > 1000 && totalReads < 10000 ? 2 : 0)
             {
                 case 1:
-                    icon = Resources.CreatePictureBox3(16f, 16f);
+                    icon = Resources.CreateErrorIcon(16f, 16f);
                     break;
                 case 2:
-                    icon = Resources.CreatePictureBox2(16f, 16f);
+                    icon = Resources.CreateWarningIcon(16f, 16f);
                     break;
                 default:
-                    icon = Resources.CreatePictureBox1(16f, 16f);
+                    icon = Resources.CreatePassIcon(16f, 16f);
                     break;
             }
         }
         catch (Exception)
         {
-            // A failure here also falls back to CreatePictureBox3, the same icon as coverage below
+            // A failure here also falls back to CreateErrorIcon, the same icon as coverage below
             // 1000.
-            icon = Resources.CreatePictureBox3(16f, 16f);
+            icon = Resources.CreateErrorIcon(16f, 16f);
         }
 
         return icon;
@@ -79,20 +79,20 @@ internal class SampleIconProvider
 
         try
         {
-            // Only a false flag gets CreatePictureBox1; true goes to case 2.
+            // Only a false flag gets CreatePassIcon; true goes to case 2.
             switch (monitoringSample_.HasPossibleMixup == false ? 0 : 2)
             {
                 case 2:
-                    icon = Resources.CreatePictureBox3(16f, 16f);
+                    icon = Resources.CreateErrorIcon(16f, 16f);
                     break;
                 default:
-                    icon = Resources.CreatePictureBox1(16f, 16f);
+                    icon = Resources.CreatePassIcon(16f, 16f);
                     break;
             }
         }
         catch (Exception)
         {
-            icon = Resources.CreatePictureBox3(16f, 16f);
+            icon = Resources.CreateErrorIcon(16f, 16f);
         }
 
         return icon;

@@ -41,7 +41,7 @@ internal class FooterReportBuilder
 		// Legend rows begin at 105, 135 and 165, 30 apart. Lines at 100, 130, 160 and 190 sit just
 		// above each row and below the last.
 		var line1 = ReportCellFactory.CreateLine(100f, 0f, lineMaxX, 2);
-		var pictureBox1 = Resources.CreatePictureBox1(24f, 24f);
+		var pictureBox1 = Resources.CreatePassIcon(24f, 24f);
 		pictureBox1.LocationF = new(0f, 105f);
 
 		var labelValueWithinRecommendedLimits = ReportCellFactory.CreateLabel("Value is within the recommended threshold", ReportTheme.SegoeUi10Regular, descriptionSizeF, new(100f, 105f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
@@ -53,14 +53,14 @@ internal class FooterReportBuilder
 		var valueWithinWarningLimits = ReportCellFactory.CreateLabel("Value is in the warning range", ReportTheme.SegoeUi10Regular, descriptionSizeF, new(100f, 135f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
 		var labelBetween1000And10000X = ReportCellFactory.CreateLabel("1,000-10,000 X", ReportTheme.SegoeUi10Regular, coverageSizeF, new(400f, 135f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
 		var labelBetween1and2 = ReportCellFactory.CreateLabel("1-2%", ReportTheme.SegoeUi10Regular, noiseSizeF, new(600f, 135f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
-		var pictureBox2 = Resources.CreatePictureBox2(24f, 24f);
+		var pictureBox2 = Resources.CreateWarningIcon(24f, 24f);
 		pictureBox2.LocationF = new(0f, 135f);
 
 		var line3 = ReportCellFactory.CreateLine(160f, 0f, lineMaxX, 2);
 		var labelValueOutOfLimits = ReportCellFactory.CreateLabel("Value is below recommended threshold", ReportTheme.SegoeUi10Regular, descriptionSizeF, new(100f, 165f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
 		var labelBelow1000x = ReportCellFactory.CreateLabel("Below 1,000 X", ReportTheme.SegoeUi10Regular, coverageSizeF, new(400f, 165f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
 		var labelAbove2 = ReportCellFactory.CreateLabel("Above 2%", ReportTheme.SegoeUi10Regular, noiseSizeF, new(600f, 165f), 0f, BorderSides.None, TextAlignment.MiddleLeft);
-		var pictureBox3 = Resources.CreatePictureBox3(24f, 24f);
+		var pictureBox3 = Resources.CreateErrorIcon(24f, 24f);
 		pictureBox3.LocationF = new(0f, 165f);
 		var line4 = ReportCellFactory.CreateLine(190f, 0f, lineMaxX, 2);
 		// Expands the abbreviations used in the report tables.

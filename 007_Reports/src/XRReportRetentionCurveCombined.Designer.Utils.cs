@@ -16,13 +16,13 @@ internal class SampleMarkerIconFactory
         try
         {
             if (sample.HasBackgroundNoise)
-                return Resources.CreatePictureBox3(16, 16);
+                return Resources.CreateErrorIcon(16, 16);
 
-            return Resources.CreatePictureBox1(16, 16);
+            return Resources.CreatePassIcon(16, 16);
         } catch (Exception) {
             // Any exception, including a null sample, shows icon 3 so a failure never looks like a
             // clean result.
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
     }
 
@@ -31,13 +31,13 @@ internal class SampleMarkerIconFactory
         try
         {
             if (sample.HasLowCoverage)
-                return Resources.CreatePictureBox3(16, 16);
+                return Resources.CreateErrorIcon(16, 16);
 
-            return Resources.CreatePictureBox1(16, 16);
+            return Resources.CreatePassIcon(16, 16);
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
     }
 
@@ -46,13 +46,13 @@ internal class SampleMarkerIconFactory
         try
         {
             if (sample.HasUnexpectedVaf)
-                return Resources.CreatePictureBox3(16, 16);
+                return Resources.CreateErrorIcon(16, 16);
 
-            return Resources.CreatePictureBox1(16, 16);
+            return Resources.CreatePassIcon(16, 16);
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
     }
 	
@@ -68,16 +68,16 @@ internal class SampleMarkerIconFactory
                     // BNType is only read when HasBackgroundNoise is set, so its value is ignored
                     // for clear samples.
                     if (sample.BNType == WarningLevel.Error)
-                        return Resources.CreatePictureBox3(16, 16);
+                        return Resources.CreateErrorIcon(16, 16);
                     else
-                        return Resources.CreatePictureBox2(16, 16);
+                        return Resources.CreateWarningIcon(16, 16);
             }    
             else
                 return null;
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
     }
 
@@ -88,16 +88,16 @@ internal class SampleMarkerIconFactory
             if (sample.HasLowCoverage)
             {
                 if (sample.LCType == WarningLevel.Error)
-                    return Resources.CreatePictureBox3(16, 16);
+                    return Resources.CreateErrorIcon(16, 16);
                 else
-                    return Resources.CreatePictureBox2(16, 16);
+                    return Resources.CreateWarningIcon(16, 16);
             }
             else
                 return null;
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
     }
 
@@ -107,13 +107,13 @@ internal class SampleMarkerIconFactory
         {
             // Mix-up has no severity level: a flag always shows 3.
             if (sample.PossibleSampleMixup)
-                return Resources.CreatePictureBox3(16, 16);
+                return Resources.CreateErrorIcon(16, 16);
             else
                 return null;
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
     }
 	

@@ -349,11 +349,11 @@ namespace ZALMERA.Reports
         {
             if (!string.IsNullOrEmpty(value))
             {
-                return Resources.CreatePictureBox1(16f, 16f);
+                return Resources.CreatePassIcon(16f, 16f);
             }
             else
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
         }
 

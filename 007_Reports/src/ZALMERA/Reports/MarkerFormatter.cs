@@ -34,16 +34,16 @@ internal class MarkerFormatter
             // icon methods follow this same pattern.
             if (!marker.HasUnexpectedVaf)
             {
-                pictureIcon = Resources.CreatePictureBox1(iconSize, iconSize);
+                pictureIcon = Resources.CreatePassIcon(iconSize, iconSize);
             }
             else
             {
-                pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+                pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
             }
         }
         catch (Exception)
         {
-            pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+            pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
         }
 
         return pictureIcon;
@@ -59,16 +59,16 @@ internal class MarkerFormatter
             // Screening markers ignore the warning level, so any low coverage shows picture box 3.
             if (!marker.HasLowCoverage)
             {
-                pictureIcon = Resources.CreatePictureBox1(iconSize, iconSize);
+                pictureIcon = Resources.CreatePassIcon(iconSize, iconSize);
             }
             else
             {
-                pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+                pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
             }
         }
         catch (Exception)
         {
-            pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+            pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
         }
 
         return pictureIcon;
@@ -85,16 +85,16 @@ internal class MarkerFormatter
             // 3.
             if (!marker.HasBackgroundNoise)
             {
-                pictureIcon = Resources.CreatePictureBox1(iconSize, iconSize);
+                pictureIcon = Resources.CreatePassIcon(iconSize, iconSize);
             }
             else
             {
-                pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+                pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
             }
         }
         catch (Exception)
         {
-            pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+            pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
         }
 
         return pictureIcon;
@@ -127,16 +127,16 @@ internal class MarkerFormatter
         {
             if (!marker.PossibleSampleMixup)
             {
-                pictureIcon = Resources.CreatePictureBox1(iconSize, iconSize);
+                pictureIcon = Resources.CreatePassIcon(iconSize, iconSize);
             }
             else
             {
-                pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+                pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
             }
         }
         catch (Exception)
         {
-            pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+            pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
         }
 
         return pictureIcon;
@@ -151,18 +151,18 @@ internal class MarkerFormatter
         {
             if (!marker.HasLowCoverage)
             {
-                pictureIcon = Resources.CreatePictureBox1(iconSize, iconSize);
+                pictureIcon = Resources.CreatePassIcon(iconSize, iconSize);
             }
             else
             {
                 // Only WarningLevel.Warning maps to picture box 3. Every other level, including
                 // any added later, maps to picture box 2.
-                pictureIcon = marker.LCType == WarningLevel.Warning ? Resources.CreatePictureBox3(iconSize, iconSize) : Resources.CreatePictureBox2(iconSize, iconSize);
+                pictureIcon = marker.LCType == WarningLevel.Warning ? Resources.CreateErrorIcon(iconSize, iconSize) : Resources.CreateWarningIcon(iconSize, iconSize);
             }
         }
         catch (Exception)
         {
-            pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+            pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
         }
 
         return pictureIcon;
@@ -177,17 +177,17 @@ internal class MarkerFormatter
         {
             if (!marker.HasBackgroundNoise)
             {
-                pictureIcon = Resources.CreatePictureBox1(iconSize, iconSize);
+                pictureIcon = Resources.CreatePassIcon(iconSize, iconSize);
             }
             else
             {
                 // Same level mapping as low coverage, but driven by BNType.
-                pictureIcon = marker.BNType == WarningLevel.Warning ? Resources.CreatePictureBox3(iconSize, iconSize) : Resources.CreatePictureBox2(iconSize, iconSize);
+                pictureIcon = marker.BNType == WarningLevel.Warning ? Resources.CreateErrorIcon(iconSize, iconSize) : Resources.CreateWarningIcon(iconSize, iconSize);
             }
         }
         catch (Exception)
         {
-            pictureIcon = Resources.CreatePictureBox3(iconSize, iconSize);
+            pictureIcon = Resources.CreateErrorIcon(iconSize, iconSize);
         }
 
         return pictureIcon;

@@ -12,7 +12,7 @@ internal class Resources
     /// <summary>
     /// Each call builds a new picture box, so one instance is never shared between report bands.
     /// </summary>
-    internal static XRPictureBox CreatePictureBox1(float width = 16f, float height = 16f)
+    internal static XRPictureBox CreatePassIcon(float width = 16f, float height = 16f)
     {
         // All three images are read from the resource file of Timepoint_DualDonor, so these
         // resource keys must stay in that file.
@@ -26,7 +26,7 @@ internal class Resources
         };
     }
 
-    internal static XRPictureBox CreatePictureBox2(float width = 16f, float height = 16f)
+    internal static XRPictureBox CreateWarningIcon(float width = 16f, float height = 16f)
     {
         var componentResourceManager = new ComponentResourceManager(typeof(Timepoint_DualDonor));
         return new XRPictureBox
@@ -38,7 +38,7 @@ internal class Resources
         };
     }
 
-    internal static XRPictureBox CreatePictureBox3(float width = 16f, float height = 16f)
+    internal static XRPictureBox CreateErrorIcon(float width = 16f, float height = 16f)
     {
         var componentResourceManager = new ComponentResourceManager(typeof(Timepoint_DualDonor));
         return new XRPictureBox

@@ -27,23 +27,23 @@ public class SampleIconConverters
                 switch (avg)
                 {
                     // NaN has to be checked first, because it would fail both threshold
-                    // comparisons and land on the default CreatePictureBox1 icon.
+                    // comparisons and land on the default CreatePassIcon icon.
                     case var _ when double.IsNaN(avg):
-                        return Resources.CreatePictureBox3(16f, 16f);
+                        return Resources.CreateErrorIcon(16f, 16f);
                     // The error test must come before the warning test; a value above the error
                     // threshold is presumably above the warning one too and would otherwise get
-                    // CreatePictureBox2.
+                    // CreateWarningIcon.
                     case var _ when ThresholdCheckHelper.IsNoiseAverageAboveErrorThreshold(avg):
-                        return Resources.CreatePictureBox3(16f, 16f);
+                        return Resources.CreateErrorIcon(16f, 16f);
                     case var _ when ThresholdCheckHelper.IsNoiseAverageAboveWarningThreshold(avg):
-                        return Resources.CreatePictureBox2(16f, 16f);
+                        return Resources.CreateWarningIcon(16f, 16f);
                     default:      
-                        return Resources.CreatePictureBox1(16f, 16f);
+                        return Resources.CreatePassIcon(16f, 16f);
                 }
             }
             catch (Exception)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
         } 
         
@@ -57,20 +57,20 @@ public class SampleIconConverters
                 switch (avg)
                 {
                     // NaN must be checked first, because threshold comparisons on NaN are false
-                    // and would fall through to CreatePictureBox1.
+                    // and would fall through to CreatePassIcon.
                     case var _ when double.IsNaN(avg):
-                        return Resources.CreatePictureBox3(16f, 16f);
+                        return Resources.CreateErrorIcon(16f, 16f);
                     case var _ when ThresholdCheckHelper.IsCoverageAverageBelowErrorThreshold(avg):
-                        return Resources.CreatePictureBox3(16f, 16f);
+                        return Resources.CreateErrorIcon(16f, 16f);
                     case var _ when ThresholdCheckHelper.IsCoverageAverageWithinWarningThreshold(avg):
-                        return Resources.CreatePictureBox2(16f, 16f);
+                        return Resources.CreateWarningIcon(16f, 16f);
                     default:      
-                        return Resources.CreatePictureBox1(16f, 16f);
+                        return Resources.CreatePassIcon(16f, 16f);
                 }
             }
             catch (Exception)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
         }
         
@@ -78,11 +78,11 @@ public class SampleIconConverters
         {
             try
             {
-                return !sample.HasPossibleMixup ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox3(16f, 16f);
+                return !sample.HasPossibleMixup ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateErrorIcon(16f, 16f);
             }
             catch (Exception)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
         }
     }

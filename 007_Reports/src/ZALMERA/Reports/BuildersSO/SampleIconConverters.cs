@@ -27,28 +27,28 @@ namespace ZALMERA.Reports.BuildersSO
                     // NaN must be tested first: comparisons against NaN are false, so without this
                     // case a missing average would fall through to the default image.
                     case var _ when double.IsNaN(sampleAverageNoisyReads):
-                        averageNoisyReadsIcon = Resources.CreatePictureBox3(16, 16);
+                        averageNoisyReadsIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     // The error test precedes the warning test because a value above the error
                     // threshold is presumably also above the warning one; swapping them would
                     // downgrade errors.
                     case var _ when ThresholdCheckHelperSO.IsNoiseAverageAboveErrorThreshold(sampleAverageNoisyReads):
-                        averageNoisyReadsIcon = Resources.CreatePictureBox3(16, 16);
+                        averageNoisyReadsIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(sampleAverageNoisyReads):
-                        averageNoisyReadsIcon = Resources.CreatePictureBox2(16, 16);
+                        averageNoisyReadsIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     default:
-                        averageNoisyReadsIcon = Resources.CreatePictureBox1(16, 16);
+                        averageNoisyReadsIcon = Resources.CreatePassIcon(16, 16);
                         break;
                 }
             }
             catch (Exception)
             {
-                averageNoisyReadsIcon = Resources.CreatePictureBox3(16, 16);
+                averageNoisyReadsIcon = Resources.CreateErrorIcon(16, 16);
             }
 
             return averageNoisyReadsIcon;
@@ -67,28 +67,28 @@ namespace ZALMERA.Reports.BuildersSO
                 switch (true)
                 {
                     case var _ when possibleMixup == null:
-                        ConversionBasedOnExistingMixupExists = Resources.CreatePictureBox3(16, 16);
+                        ConversionBasedOnExistingMixupExists = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when possibleMixup == true:
-                        ConversionBasedOnExistingMixupExists = Resources.CreatePictureBox3(16, 16);
+                        ConversionBasedOnExistingMixupExists = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when possibleMixup == false: // explicit false
-                        ConversionBasedOnExistingMixupExists = Resources.CreatePictureBox1(16, 16);
+                        ConversionBasedOnExistingMixupExists = Resources.CreatePassIcon(16, 16);
                         break;
 
                     // Every bool? value is covered by the cases above, so this default cannot be
                     // reached.
                     default:
-                        ConversionBasedOnExistingMixupExists = Resources.CreatePictureBox3(16, 16);
+                        ConversionBasedOnExistingMixupExists = Resources.CreateErrorIcon(16, 16);
                         break;
                 }
 
             }
             catch (Exception)
             {
-                ConversionBasedOnExistingMixupExists = Resources.CreatePictureBox3(16, 16);
+                ConversionBasedOnExistingMixupExists = Resources.CreateErrorIcon(16, 16);
             }
 
             return ConversionBasedOnExistingMixupExists;
@@ -115,25 +115,25 @@ namespace ZALMERA.Reports.BuildersSO
                 switch (true)
                 {
                     case var _ when double.IsNaN(sampleAverageCleanReads):
-                        averageReadsIcon = Resources.CreatePictureBox3(16, 16);
+                        averageReadsIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsCoverageAverageBelowErrorThreshold(sampleAverageCleanReads):
-                        averageReadsIcon = Resources.CreatePictureBox3(16, 16);
+                        averageReadsIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsCoverageAverageWithinWarningThreshold(sampleAverageCleanReads):
-                        averageReadsIcon = Resources.CreatePictureBox2(16, 16);
+                        averageReadsIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     default:
-                        averageReadsIcon = Resources.CreatePictureBox1(16, 16);
+                        averageReadsIcon = Resources.CreatePassIcon(16, 16);
                         break;
                 }
             }
             catch (Exception)
             {
-                averageReadsIcon = Resources.CreatePictureBox3(16, 16);
+                averageReadsIcon = Resources.CreateErrorIcon(16, 16);
             }
 
             return averageReadsIcon;
@@ -158,39 +158,39 @@ namespace ZALMERA.Reports.BuildersSO
                 switch (true)
                 {
                     case var _ when double.IsNaN(sampleAverageCleanReads):
-                        averageReadsIcon = Resources.CreatePictureBox2(16, 16);
+                        averageReadsIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     case var _ when double.IsNaN(sampleAverageNoisyReads):
-                        averageReadsIcon = Resources.CreatePictureBox2(16, 16);
+                        averageReadsIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     // The assignment inside the guard records HasPossibleMixup; only true selects
                     // this case, while null or false falls through to the threshold checks.
                     case var _ when (convertedQCList = sample.HasPossibleMixup) == true:
-                        averageReadsIcon = Resources.CreatePictureBox2(16, 16);        // one metric doesn't fit with sample
+                        averageReadsIcon = Resources.CreateWarningIcon(16, 16);        // one metric doesn't fit with sample
                         break;
 
                     // Poor clean reads alone give the warning icon here only when noise is not
                     // above its warning threshold; a noisy sample is caught by the next case
                     // anyway, so both paths give the same icon.
                     case var _ when ThresholdCheckHelperSO.IsCoverageAverageBelowAcceptable(sampleAverageCleanReads) && !ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(sampleAverageNoisyReads):
-                        averageReadsIcon = Resources.CreatePictureBox2(16, 16);      //  poor clean reads and a little noise 
+                        averageReadsIcon = Resources.CreateWarningIcon(16, 16);      //  poor clean reads and a little noise 
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(sampleAverageNoisyReads):
-                        averageReadsIcon = Resources.CreatePictureBox2(16, 16);
+                        averageReadsIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     default:
-                        averageReadsIcon = Resources.CreatePictureBox1(16, 16);
+                        averageReadsIcon = Resources.CreatePassIcon(16, 16);
                         break;
                 }
 
             }
             catch (Exception)
             {
-                averageReadsIcon = Resources.CreatePictureBox2(16, 16);
+                averageReadsIcon = Resources.CreateWarningIcon(16, 16);
             }
 
             return averageReadsIcon;
@@ -212,15 +212,15 @@ namespace ZALMERA.Reports.BuildersSO
 
                 {
                     case var _ when double.IsNaN(sampleAverageCleanReads):
-                        averageCleanReadsIcon = Resources.CreatePictureBox3(16, 16);
+                        averageCleanReadsIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsCoverageAverageBelowErrorThreshold(sampleAverageCleanReads):
-                        averageCleanReadsIcon = Resources.CreatePictureBox3(16, 16);
+                        averageCleanReadsIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsCoverageAverageWithinWarningThreshold(sampleAverageCleanReads):
-                        averageCleanReadsIcon = Resources.CreatePictureBox2(16, 16);
+                        averageCleanReadsIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     default:
@@ -231,7 +231,7 @@ namespace ZALMERA.Reports.BuildersSO
             }
             catch (Exception)
             {
-                averageCleanReadsIcon = Resources.CreatePictureBox3(16, 16);
+                averageCleanReadsIcon = Resources.CreateErrorIcon(16, 16);
             }
 
             return averageCleanReadsIcon;
@@ -250,15 +250,15 @@ namespace ZALMERA.Reports.BuildersSO
                 switch (true)
                 {
                     case var _ when double.IsNaN(sampleAverageNoisyReads):
-                        averageNoiseIcon = Resources.CreatePictureBox3(16, 16);
+                        averageNoiseIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsNoiseAverageAboveErrorThreshold(sampleAverageNoisyReads):
-                        averageNoiseIcon = Resources.CreatePictureBox3(16, 16);
+                        averageNoiseIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case var _ when ThresholdCheckHelperSO.IsNoiseAverageAboveWarningThreshold(sampleAverageNoisyReads):
-                        averageNoiseIcon = Resources.CreatePictureBox2(16, 16);
+                        averageNoiseIcon = Resources.CreateWarningIcon(16, 16);
                         break;
 
                     default:
@@ -268,7 +268,7 @@ namespace ZALMERA.Reports.BuildersSO
             }
             catch (Exception)
             {
-                averageNoiseIcon = Resources.CreatePictureBox3(16, 16);
+                averageNoiseIcon = Resources.CreateErrorIcon(16, 16);
             }
 
             return averageNoiseIcon;
@@ -289,11 +289,11 @@ namespace ZALMERA.Reports.BuildersSO
                 switch (possibleMixup)
                 {
                     case null:
-                        PossibleMixupIcon = Resources.CreatePictureBox3(16, 16);
+                        PossibleMixupIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case true:
-                        PossibleMixupIcon = Resources.CreatePictureBox3(16, 16);
+                        PossibleMixupIcon = Resources.CreateErrorIcon(16, 16);
                         break;
 
                     case false: // explicit false
@@ -301,14 +301,14 @@ namespace ZALMERA.Reports.BuildersSO
                         break;
 
                     default:
-                        PossibleMixupIcon = Resources.CreatePictureBox3(16, 16);
+                        PossibleMixupIcon = Resources.CreateErrorIcon(16, 16);
                         break;
                 }
 
             }
             catch (Exception)
             {
-                PossibleMixupIcon = Resources.CreatePictureBox3(16, 16);
+                PossibleMixupIcon = Resources.CreateErrorIcon(16, 16);
             }
 
             return PossibleMixupIcon;

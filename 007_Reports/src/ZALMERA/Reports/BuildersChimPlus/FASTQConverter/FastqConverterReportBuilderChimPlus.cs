@@ -337,9 +337,9 @@ namespace ZALMERA.Reports.BuildersChimPlus.FASTQConverter
             // если название файла не пустое
             if (!string.IsNullOrEmpty(qualityFile))
                 // возвращаем иконку наличия файла
-                return Resources.CreatePictureBox1(16, 16);
+                return Resources.CreatePassIcon(16, 16);
             // если названия файла нет, возвращаем иконку отсутствия файла
-            return Resources.CreatePictureBox3(16, 16);
+            return Resources.CreateErrorIcon(16, 16);
         }
 
         // вспомогательный метод сбора шапки с наименованиями образцов в таблице

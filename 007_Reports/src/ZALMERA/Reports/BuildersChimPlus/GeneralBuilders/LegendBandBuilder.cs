@@ -30,13 +30,13 @@ public class LegendBandBuilder
 
         // The three status icons sit in column x = 0 and share their y with the description label
         // of their row. Row tops are 105, 135 and 165.
-        var withinRangeIcon = Resources.CreatePictureBox1(24, 24);
+        var withinRangeIcon = Resources.CreatePassIcon(24, 24);
         // A 24-high icon at y = 105 ends at 129. That is just above the separator line at 130, and
         // the same 30-unit spacing holds for the rows below.
         withinRangeIcon.LocationF = new PointF(0, 105);
-        var warningRangeIcon = Resources.CreatePictureBox2(24, 24);
+        var warningRangeIcon = Resources.CreateWarningIcon(24, 24);
         warningRangeIcon.LocationF = new PointF(0, 135);
-        var outsideRangeIcon = Resources.CreatePictureBox3(24, 24);
+        var outsideRangeIcon = Resources.CreateErrorIcon(24, 24);
         outsideRangeIcon.LocationF = new PointF(0, 165);
 
         // The page number is centred horizontally between the user info on the left and the logo
@@ -114,11 +114,11 @@ public class LegendBandBuilder
 
         // Icon rows use the same y positions as the general legend: 105, 135 and 165, each above a
         // separator at 130, 160 or 190.
-        var withinRangeIcon = Resources.CreatePictureBox1(24, 24);
+        var withinRangeIcon = Resources.CreatePassIcon(24, 24);
         withinRangeIcon.LocationF = new PointF(0, 105);
-        var warningRangeIcon = Resources.CreatePictureBox2(24, 24);
+        var warningRangeIcon = Resources.CreateWarningIcon(24, 24);
         warningRangeIcon.LocationF = new PointF(0, 135);
-        var outsideRangeIcon = Resources.CreatePictureBox3(24, 24);
+        var outsideRangeIcon = Resources.CreateErrorIcon(24, 24);
         outsideRangeIcon.LocationF = new PointF(0, 165);
 
         // The page number is 15 units lower than in the general legend (275.4 instead of 260.4)

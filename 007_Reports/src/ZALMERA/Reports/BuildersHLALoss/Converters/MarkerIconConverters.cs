@@ -11,7 +11,7 @@ namespace ZALMERA.Reports.BuildersHLALoss.Converters;
 
 /// <summary>
 /// Maps marker quality flags to 16x16 report icons. Every converter falls back to the
-/// CreatePictureBox3 icon when reading the marker throws, so one bad row still prints an icon.
+/// CreateErrorIcon icon when reading the marker throws, so one bad row still prints an icon.
 /// </summary>
 public class MarkerIconConverters
 {
@@ -19,18 +19,18 @@ public class MarkerIconConverters
     {
         try
         {
-            // A flagged marker whose level is Warning gets the CreatePictureBox3 icon; a flagged
-            // marker at any other level gets CreatePictureBox2 below.
+            // A flagged marker whose level is Warning gets the CreateErrorIcon icon; a flagged
+            // marker at any other level gets CreateWarningIcon below.
             if (marker.HasBackgroundNoise && marker.BNType == WarningLevel.Warning)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
 
-            return !marker.HasBackgroundNoise ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox2(16f, 16f);   
+            return !marker.HasBackgroundNoise ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateWarningIcon(16f, 16f);   
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16f, 16f);
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }
     
@@ -39,33 +39,33 @@ public class MarkerIconConverters
         try
         {
             // Same rule as background noise: only a low-coverage flag at Warning level gets the
-            // CreatePictureBox3 icon.
+            // CreateErrorIcon icon.
             if (marker.HasLowCoverage && marker.LCType == WarningLevel.Warning)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
             
-            return !marker.HasLowCoverage ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox2(16f, 16f);  
+            return !marker.HasLowCoverage ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateWarningIcon(16f, 16f);  
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16f, 16f);
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }
     
     /// <summary>
-    /// Two states only: no mixup gives CreatePictureBox1, a possible mixup gives CreatePictureBox3
+    /// Two states only: no mixup gives CreatePassIcon, a possible mixup gives CreateErrorIcon
     /// with no middle level.
     /// </summary>
     public static XRPictureBox HasSampleMixupToPackIconConverter(MonitoringSampleMarkerHLALoss marker)
     {
         try
         {
-            return !marker.PossibleSampleMixup ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox3(16f, 16f);
+            return !marker.PossibleSampleMixup ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateErrorIcon(16f, 16f);
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16f, 16f);
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }
     
@@ -76,17 +76,17 @@ public class MarkerIconConverters
     
     /// <summary>
     /// The screening converters ignore any warning level and map each flag straight to
-    /// CreatePictureBox1 or CreatePictureBox3.
+    /// CreatePassIcon or CreateErrorIcon.
     /// </summary>
     public static XRPictureBox ConvertToHasUVToIcon(ScreeningSampleMarkerHLALoss marker)
     {
         try
         {
-            return !marker.HasUnexpectedVaf ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox3(16f, 16f);  
+            return !marker.HasUnexpectedVaf ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateErrorIcon(16f, 16f);  
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16f, 16f);
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }
         
@@ -94,11 +94,11 @@ public class MarkerIconConverters
     {
         try
         {
-            return !marker.HasBackgroundNoise ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox3(16f, 16f);  
+            return !marker.HasBackgroundNoise ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateErrorIcon(16f, 16f);  
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16f, 16f);
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }
         
@@ -106,11 +106,11 @@ public class MarkerIconConverters
     {
         try
         {
-            return !marker.HasLowCoverage ? Resources.CreatePictureBox1(16f, 16f) : Resources.CreatePictureBox3(16f, 16f);  
+            return !marker.HasLowCoverage ? Resources.CreatePassIcon(16f, 16f) : Resources.CreateErrorIcon(16f, 16f);  
         }
         catch (Exception)
         {
-            return Resources.CreatePictureBox3(16f, 16f);
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }
 }

@@ -19,18 +19,18 @@ public class SampleIconConverters
             {
                 var avg = sample.SampleAVGNoisyReads;
 
-                // Bands: above 2 gives CreatePictureBox3, above 1 up to 2 gives CreatePictureBox2,
-                // otherwise CreatePictureBox1. For example, 2 itself still gets CreatePictureBox2.
+                // Bands: above 2 gives CreateErrorIcon, above 1 up to 2 gives CreateWarningIcon,
+                // otherwise CreatePassIcon. For example, 2 itself still gets CreateWarningIcon.
                 if (avg > 2)
                 {
-                    return Resources.CreatePictureBox3(16f, 16f);
+                    return Resources.CreateErrorIcon(16f, 16f);
                 }
 
-                return avg > 1 ? Resources.CreatePictureBox2(16f, 16f) : Resources.CreatePictureBox1(16f, 16f);
+                return avg > 1 ? Resources.CreateWarningIcon(16f, 16f) : Resources.CreatePassIcon(16f, 16f);
             }
             catch (Exception)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
         }
         
@@ -43,25 +43,25 @@ public class SampleIconConverters
                 switch (avg)
                 {
                     // Bands are contiguous: below 1000, 1000 to 4999, and 5000 or more. For
-                    // example, 4999 gets CreatePictureBox2.
+                    // example, 4999 gets CreateWarningIcon.
                     case < 1000:
-                        return Resources.CreatePictureBox3(16f, 16f);
+                        return Resources.CreateErrorIcon(16f, 16f);
                     
                     case >= 1000 and < 5000:
-                        return Resources.CreatePictureBox2(16f, 16f);
+                        return Resources.CreateWarningIcon(16f, 16f);
                     
                     case >= 5000:
-                        return Resources.CreatePictureBox1(16f, 16f);
+                        return Resources.CreatePassIcon(16f, 16f);
                 }
             }
             catch (Exception)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
             
             // Reached only if no case matched, for example a NaN average, which then shows
-            // CreatePictureBox3.
-            return Resources.CreatePictureBox3(16f, 16f);
+            // CreateErrorIcon.
+            return Resources.CreateErrorIcon(16f, 16f);
         }
         
         public static XRPictureBox ConvertSampleHasMixupToIcon(MonitoringSampleHLALoss sample)
@@ -73,19 +73,19 @@ public class SampleIconConverters
                 switch (hasMixup)
                 {
                     case true:
-                        return Resources.CreatePictureBox3(16f, 16f);
+                        return Resources.CreateErrorIcon(16f, 16f);
                     
                     case false:
-                        return Resources.CreatePictureBox1(16f, 16f);
+                        return Resources.CreatePassIcon(16f, 16f);
                 }
             }
             catch (Exception)
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
 
             // Unreachable for a plain bool, but needed so every path returns; it keeps the
-            // CreatePictureBox3 fallback.
-            return Resources.CreatePictureBox3(16f, 16f);
+            // CreateErrorIcon fallback.
+            return Resources.CreateErrorIcon(16f, 16f);
         }
     }

@@ -400,18 +400,18 @@ namespace ZALMERA.Reports.BuildersHLALoss.FASTQConverter
         }
 
         /// <summary>
-        /// A null or empty file value selects the picture from CreatePictureBox3; any other text
-        /// selects the one from CreatePictureBox1. Only emptiness is tested, not the file's
+        /// A null or empty file value selects the picture from CreateErrorIcon; any other text
+        /// selects the one from CreatePassIcon. Only emptiness is tested, not the file's
         /// content, and every icon is 16 by 16.
         /// </summary>
         private XRControl Icon(string col)
         {
             if (string.IsNullOrEmpty(col))
             {
-                return Resources.CreatePictureBox3(16f, 16f);
+                return Resources.CreateErrorIcon(16f, 16f);
             }
 
-            return Resources.CreatePictureBox1(16f, 16f);
+            return Resources.CreatePassIcon(16f, 16f);
         }
 
         private XRTable GenerateTableHeader(List<SampleInFastq> samples, float printableWidth)

@@ -56,7 +56,7 @@ public class LegendBandBuilder
 
         // The icon in each legend row sits at x = 0 while its text starts at x = 100, leaving the
         // gap for the 24 by 24 image.
-        var pb1 = Resources.CreatePictureBox1(24f, 24f);
+        var pb1 = Resources.CreatePassIcon(24f, 24f);
         pb1.LocationF = new PointF(0, 0 * gutter + 105f);
 
         var labelw1 = ReportCellFactory.CreateLabel("Value is within the recommended threshold", ReportTheme.SegoeUi10Regular,
@@ -74,7 +74,7 @@ public class LegendBandBuilder
         var labeln3 = ReportCellFactory.CreateLabel("1-2%", ReportTheme.SegoeUi10Regular,
             new SizeF(sizeWidht2, gutter), new PointFloat(600, 0 * gutter + 135));
 
-        var pb2 = Resources.CreatePictureBox2(24f, 24f);
+        var pb2 = Resources.CreateWarningIcon(24f, 24f);
         pb2.LocationF = new PointF(0, 0 * gutter + 135f);
 
         var l3 = ReportCellFactory.CreateLine(160, 0, 720, 2);
@@ -86,7 +86,7 @@ public class LegendBandBuilder
         var labeler3 = ReportCellFactory.CreateLabel("Above 2%", ReportTheme.SegoeUi10Regular,
             new SizeF(sizeWidht2, gutter), new PointFloat(600, 0 * gutter + 165));
 
-        var pb3 = Resources.CreatePictureBox3(24f, 24f);
+        var pb3 = Resources.CreateErrorIcon(24f, 24f);
         pb3.LocationF = new PointF(0, 0 * gutter + 165f);
 
         var l4 = ReportCellFactory.CreateLine(190, 0, 720, 2);
@@ -167,7 +167,7 @@ public class LegendBandBuilder
             new SizeF(sizeWidht2, gutter), new PointFloat(600, 0 * gutter + 80));
         var l1 = ReportCellFactory.CreateLine(100, 0, 720, 2);
 
-        var pb1 = Resources.CreatePictureBox1(24f, 24f);
+        var pb1 = Resources.CreatePassIcon(24f, 24f);
         pb1.LocationF = new PointF(0, 0 * gutter + 105f);
 
         var labelw1 = ReportCellFactory.CreateLabel("Value is within the recommended threshold", ReportTheme.SegoeUi10Regular,
@@ -185,7 +185,7 @@ public class LegendBandBuilder
         var labeln3 = ReportCellFactory.CreateLabel("1-2%", ReportTheme.SegoeUi10Regular,
             new SizeF(sizeWidht2, gutter), new PointFloat(600, 0 * gutter + 135));
 
-        var pb2 = Resources.CreatePictureBox2(24f, 24f);
+        var pb2 = Resources.CreateWarningIcon(24f, 24f);
         pb2.LocationF = new PointF(0, 0 * gutter + 135f);
 
         var l3 = ReportCellFactory.CreateLine(160, 0, 720, 2);
@@ -197,7 +197,7 @@ public class LegendBandBuilder
         var labeler3 = ReportCellFactory.CreateLabel("Above 2%", ReportTheme.SegoeUi10Regular,
             new SizeF(sizeWidht2, gutter), new PointFloat(600, 0 * gutter + 165));
 
-        var pb3 = Resources.CreatePictureBox3(24f, 24f);
+        var pb3 = Resources.CreateErrorIcon(24f, 24f);
         pb3.LocationF = new PointF(0, 0 * gutter + 165f);
 
         var l4 = ReportCellFactory.CreateLine(190, 0, 720, 2);

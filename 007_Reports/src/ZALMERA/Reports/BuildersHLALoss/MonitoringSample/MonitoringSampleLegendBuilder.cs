@@ -38,7 +38,7 @@ namespace ZALMERA.Reports.BuildersHLALoss.MonitoringSample
                 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
 
             var hline1 = ReportCellFactory.CreateLine(100, 0, 720, 2);
-            var imgGoodSample = Resources.CreatePictureBox1(24, 24);
+            var imgGoodSample = Resources.CreatePassIcon(24, 24);
             imgGoodSample.LocationF = new System.Drawing.PointF(0, 105);
 
             XRLabel lblWarnings1 = ReportCellFactory.CreateLabel("Value is within the recommended threshold", ReportTheme.SegoeUi10Regular, new SizeF(300, 20), new DevExpress.Utils.PointFloat(100, 105),
@@ -53,7 +53,7 @@ namespace ZALMERA.Reports.BuildersHLALoss.MonitoringSample
                 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
 
             var hline2 = ReportCellFactory.CreateLine(130, 0, 720, 2);
-            var imgWarning = Resources.CreatePictureBox2(24, 24);
+            var imgWarning = Resources.CreateWarningIcon(24, 24);
             imgWarning.LocationF = new System.Drawing.PointF(0, 135);
             XRLabel lblWarnings2 = ReportCellFactory.CreateLabel("Value is in the warning range", ReportTheme.SegoeUi10Regular, new SizeF(300, 20), new DevExpress.Utils.PointFloat(100, 135),
                 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
@@ -63,7 +63,7 @@ namespace ZALMERA.Reports.BuildersHLALoss.MonitoringSample
                 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
 
             var hline3 = ReportCellFactory.CreateLine(160, 0, 720, 2);
-            var imgBadSample = Resources.CreatePictureBox3(24, 24);
+            var imgBadSample = Resources.CreateErrorIcon(24, 24);
             imgBadSample.LocationF = new System.Drawing.PointF(0, 165);
             XRLabel lblWarnings3 = ReportCellFactory.CreateLabel("Value is below recommended threshold", ReportTheme.SegoeUi10Regular, new SizeF(300, 20), new DevExpress.Utils.PointFloat(100, 165),
                 0, BorderSides.None, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);

@@ -247,15 +247,15 @@ public class FastqConverterReportBuilderSO : ReportBuilderBase, IReportHelper
     }
 
     /// <summary>
-    /// A null or empty path picks CreatePictureBox3, and any other value picks CreatePictureBox1,
+    /// A null or empty path picks CreateErrorIcon, and any other value picks CreatePassIcon,
     /// so each icon shows only whether that file is present.
     /// </summary>
     private XRControl CreateControlFirstColumn(string userText)
     {
         // A whitespace-only string still counts as present.
         return string.IsNullOrEmpty(userText) 
-            ? Resources.CreatePictureBox3(16, 16) 
-            : Resources.CreatePictureBox1(16, 16);
+            ? Resources.CreateErrorIcon(16, 16) 
+            : Resources.CreatePassIcon(16, 16);
     }
 
     private XRTable CreateColumn1(List<SampleInFastq> sampleList, float usableWidth)
