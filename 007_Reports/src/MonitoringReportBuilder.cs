@@ -219,22 +219,22 @@ internal class MonitoringReportBuilder
         switch (timepointSO.MultiTransplantTimepoint)
         {
             case true:
-                var porMulti = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
+                var chimerism = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
                 // The value is rounded to the decimal count chosen in the application settings.
-                return porMulti.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
+                return chimerism.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
             case false:
                 switch (individual)
                 {
                     case SelectedIndividual.Recipient:
-                        var por = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).ChimerismRecipient;
-                        return por.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
+                        var recipientChimerism = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).ChimerismRecipient;
+                        return recipientChimerism.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
                     case SelectedIndividual.Donor:
                     case SelectedIndividual.Donor1:
-                        var porM = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
-                        return porM.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
+                        var donorChimerism = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
+                        return donorChimerism.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
                     case SelectedIndividual.Donor2:
-                        var pore = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
-                        return pore.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
+                        var donor2Chimerism = monitoringSampleSO.Markers.Find(x => x.SNPID == informativitySO.MarkerID).Chimerism;
+                        return donor2Chimerism.ToString().ToEvreraFloat(applicationSettingsSO.SelectedNumberOfDecimalPoints);
                 }
                 // An individual value outside these cases falls through to the NaN text below.
                 break;

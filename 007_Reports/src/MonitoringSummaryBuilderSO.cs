@@ -17,15 +17,15 @@ internal class
 {
     /// <summary>
     /// Returns a DetailReportBand whose group header is marked RepeatEveryPage, so the "Timepoint
-    /// summary" heading is printed again on each page the table spills onto. A_BandWidth is passed
+    /// summary" heading is printed again on each page the table spills onto. bandWidth is passed
     /// through unchanged and becomes both the table width and the basis for the column widths. The
-    /// table is built once here, so the band reflects A_Timepoint as it is at call time.
+    /// table is built once here, so the band reflects timepoint as it is at call time.
     /// </summary>
     public static DetailReportBand
-        CreateMonitoringSummaryReport ( TimepointSO           A_Timepoint
-                                      , ApplicationSettingsSO A_Settings
-                                      , SelectedIndividual    A_SelectedIndividual
-                                      , float                 A_BandWidth ) { var groupHeader           = new GroupHeaderBand { Name      = "GroupHeaderMonitoringSummary",
+        CreateMonitoringSummaryReport ( TimepointSO           timepoint
+                                      , ApplicationSettingsSO settings
+                                      , SelectedIndividual    selectedIndividual
+                                      , float                 bandWidth   ) { var groupHeader           = new GroupHeaderBand { Name      = "GroupHeaderMonitoringSummary",
                                                                                                                                 HeightF    = 40f };
                                                                                        //
                                                                                        groupHeader.Controls.Add ( ReportCellFactory.CreateLabel ( "Timepoint summary",
@@ -40,22 +40,22 @@ internal class
                                                                                        //
                                                                                        var detailMonitoringTimepointSummaryTable = new DetailBand { Name = "DetailMonitoringSummaryTable" };
                                                                                        //
-                                                                                       detailMonitoringTimepointSummaryTable.Controls.Add ( BuildMonitoringTimepointSummaryTableBySO ( A_Timepoint,
-                                                                                                                                                                                       A_Settings,
-                                                                                                                                                                                       A_SelectedIndividual,
-                                                                                                                                                                                       A_BandWidth ));
+                                                                                       detailMonitoringTimepointSummaryTable.Controls.Add ( BuildMonitoringTimepointSummaryTableBySO ( timepoint,
+                                                                                                                                                                                       settings,
+                                                                                                                                                                                       selectedIndividual,
+                                                                                                                                                                                       bandWidth ));
                                                                                        //
                                                                                        var reportMonitoringSummary = new DetailReportBand { Name = "DetailReportMonitoringSummary" };
                                                                                        //
                                                                                        reportMonitoringSummary.Bands.AddRange ( new Band[] { groupHeader, detailMonitoringTimepointSummaryTable } );
                                                                                        //
                                                                                        return reportMonitoringSummary; }  static XRTable
-        BuildMonitoringTimepointSummaryTableBySO ( TimepointSO           A_Timepoint
-                                                 , ApplicationSettingsSO A_Settings
-                                                 , SelectedIndividual    A_SelectedIndividual
-                                                 , float                 A_BandWidth ) { var headers = ReportStrings.GetTimepointSummaryTableHeadersSO ( A_SelectedIndividual );
+        BuildMonitoringTimepointSummaryTableBySO ( TimepointSO           timepoint
+                                                 , ApplicationSettingsSO settings
+                                                 , SelectedIndividual    selectedIndividual
+                                                 , float                 bandWidth   ) { var headers = ReportStrings.GetTimepointSummaryTableHeadersSO ( selectedIndividual );
                                                                                          //
-                                                                                         var cellWidth = A_BandWidth / 5;
+                                                                                         var cellWidth = bandWidth / 5;
                                                                                          //
                                                                                          var timepointSummaryTable = new XRTable ();
                                                                                          //
@@ -110,16 +110,16 @@ internal class
                                                                                          //
                                                                                          timepointSummaryTable.Rows.Add ( tableHeaderRow );
                                                                                          //
-                                                                                         foreach ( var monitoringSample in A_Timepoint.MonitoringSamples )
+                                                                                         foreach ( var monitoringSample in timepoint.MonitoringSamples )
                                                                                          {
                                                                                              // Cells are added in a fixed order: category,
                                                                                              // average chimerism, mix-up icon, noise icon,
                                                                                              // clean-reads icon. This order has to match the
-                                                                                             // header order returned for A_SelectedIndividual, or
+                                                                                             // header order returned for selectedIndividual, or
                                                                                              // values end up under the wrong heading. Each cell
-                                                                                             // is cellWidth wide, which is A_BandWidth / 5. For
+                                                                                             // is cellWidth wide, which is bandWidth / 5. For
                                                                                              // example, a band width of 650 gives five columns of
-                                                                                             // 130. If A_Timepoint has no monitoring samples, the
+                                                                                             // 130. If timepoint has no monitoring samples, the
                                                                                              // table holds only the header row.
                                                                                              var tableSampleRow = new XRTableRow ();
                                                                                              //
@@ -137,8 +137,8 @@ internal class
                                                                                              //
                                                                                              tableSampleRow.Cells.Add ( categoryIDCell );
                                                                                              //
-                                                                                             var averageChimerism = MonitoringSummaryAverageChimerismCalculationSO ( A_Settings,
-                                                                                                                                                                     A_SelectedIndividual,
+                                                                                             var averageChimerism = MonitoringSummaryAverageChimerismCalculationSO ( settings,
+                                                                                                                                                                     selectedIndividual,
                                                                                                                                                                      monitoringSample );
                                                                                              //
                                                                                              var averageChimerismCell = ReportCellFactory.CreateTextCell ( averageChimerism,
@@ -166,7 +166,7 @@ internal class
                                                                                              tableSampleRow.Cells.Add ( tableSampleCellMixup );
                                                                                              //
                                                                                              var monitorIconTimePointNoise = SampleIconConverters.ConvertAverageNoiseToIcon ( monitoringSample,
-                                                                                                                                                                              A_SelectedIndividual ); 
+                                                                                                                                                                              selectedIndividual ); 
                                                                                              //
                                                                                              if ( monitorIconTimePointNoise.ImageSource == null )
                                                                                                  monitorIconTimePointNoise = null;
@@ -179,7 +179,7 @@ internal class
                                                                                              tableSampleRow.Cells.Add ( monitorIconTimePointNoiseCell );
                                                                                              //
                                                                                              var monitorIconTimePointCleanReads = SampleIconConverters.ConvertAverageCleanReadsToIcon ( monitoringSample,
-                                                                                                                                                                                        A_SelectedIndividual ); 
+                                                                                                                                                                                        selectedIndividual ); 
                                                                                              //
                                                                                              if ( monitorIconTimePointCleanReads.ImageSource == null )
                                                                                                  monitorIconTimePointCleanReads = null;
@@ -194,7 +194,7 @@ internal class
                                                                                              timepointSummaryTable.Rows.Add ( tableSampleRow );
                                                                                          }
                                                                                          //
-                                                                                         timepointSummaryTable.WidthF = A_BandWidth;
+                                                                                         timepointSummaryTable.WidthF = bandWidth;
                                                                                          //
                                                                                          timepointSummaryTable.EndInit();
                                                                                          //
@@ -202,15 +202,15 @@ internal class
                                                                                      }
     /// <summary>
     /// Returns the average chimerism for the selected individual as display text, formatted to the
-    /// number of decimals set in A_Settings. Every branch yields a string, so the table cell never
+    /// number of decimals set in settings. Every branch yields a string, so the table cell never
     /// receives null from here.
     /// </summary>
     static string
-        MonitoringSummaryAverageChimerismCalculationSO ( ApplicationSettingsSO A_Settings
-                                                       , SelectedIndividual    A_Individual
-                                                       , MonitoringSampleSO    A_Sample )  { float average;
+        MonitoringSummaryAverageChimerismCalculationSO ( ApplicationSettingsSO settings
+                                                       , SelectedIndividual    individual
+                                                       , MonitoringSampleSO    sample   )  { float average;
                                                                                              //
-                                                                                             switch ( A_Individual )
+                                                                                             switch ( individual )
                                                                                              {
                                                                                                  // The first two donor cases fall through to the same
                                                                                                  // branch and return early. They share one formatted
@@ -220,7 +220,7 @@ internal class
                                                                                                      // This returns directly, without using the local
                                                                                                      // average, so the shared formatting call at the end
                                                                                                      // only runs for the Donor2 case.
-                                                                                                     return A_Sample.AVGChimerismForDonor1.ToEvreraFloat ( A_Settings.SelectedNumberOfDecimalPoints );
+                                                                                                     return sample.AVGChimerismForDonor1.ToEvreraFloat ( settings.SelectedNumberOfDecimalPoints );
             
                                                                                                  // This is the only case that assigns average and
                                                                                                  // breaks out of the switch to reach the final
@@ -230,14 +230,14 @@ internal class
                                                                                                      // is turned into a plain float before the shared
                                                                                                      // ToEvreraFloat call, instead of being passed on
                                                                                                      // as null.
-                                                                                                     average = A_Sample.AVGChimerismForDonor2 ?? float.NaN;
+                                                                                                     average = sample.AVGChimerismForDonor2 ?? float.NaN;
                                                                                                      break;
             
                                                                                                  // Like the donor branches above, the recipient value
                                                                                                  // is formatted and returned directly, skipping the
                                                                                                  // code after the switch.
                                                                                                  case SelectedIndividual.Recipient:
-                                                                                                     return A_Sample.AVGChimerismForRecipient.ToEvreraFloat ( A_Settings.SelectedNumberOfDecimalPoints );
+                                                                                                     return sample.AVGChimerismForRecipient.ToEvreraFloat ( settings.SelectedNumberOfDecimalPoints );
             
                                                                                                  // Any SelectedIndividual value not listed above
                                                                                                  // lands here, including values added to the enum
@@ -250,5 +250,5 @@ internal class
                                                                                                      return float.NaN.ToString ();
                                                                                              }
                                                                                              //
-                                                                                             return average.ToEvreraFloat ( A_Settings.SelectedNumberOfDecimalPoints ); }
+                                                                                             return average.ToEvreraFloat ( settings.SelectedNumberOfDecimalPoints ); }
 }

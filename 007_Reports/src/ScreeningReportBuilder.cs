@@ -24,15 +24,15 @@ internal class ScreeningReportBuilder
         var detailBand = new DetailBand();
         var detailReportBand = new DetailReportBand();
 
-        var pdi = ReportCellFactory.CreateLabel("Screening information", ReportTheme.SegoeUi12Bold, sz, new PointFloat(0, 0), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var iddesc = ReportCellFactory.CreateLabel("Screening Id", ReportTheme.SegoeUi10Regular, sz, new PointFloat(0 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var id = ReportCellFactory.CreateLabel(analysis.ScreeningProfileDisplayID, ReportTheme.SegoeUi10Bold, sz, new PointFloat(0 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var titleLabel = ReportCellFactory.CreateLabel("Screening information", ReportTheme.SegoeUi12Bold, sz, new PointFloat(0, 0), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var screeningIdCaption = ReportCellFactory.CreateLabel("Screening Id", ReportTheme.SegoeUi10Regular, sz, new PointFloat(0 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var screeningIdValue = ReportCellFactory.CreateLabel(analysis.ScreeningProfileDisplayID, ReportTheme.SegoeUi10Bold, sz, new PointFloat(0 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
 
-        var informativデスクリプション = ReportCellFactory.CreateLabel("Informative markers", ReportTheme.SegoeUi10Regular, sz2, new PointFloat(1 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var informativ1 =  ReportCellFactory.CreateLabel(GetInformative(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var informativeMarkersCaption = ReportCellFactory.CreateLabel("Informative markers", ReportTheme.SegoeUi10Regular, sz2, new PointFloat(1 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var informativeCountValue =  ReportCellFactory.CreateLabel(GetInformative(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
         
-        var nonInforDesc = ReportCellFactory.CreateLabel("Uninformative markers", ReportTheme.SegoeUi10Regular, sz2, new PointFloat(1 * width + width2, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var nonInfor1 = ReportCellFactory.CreateLabel(GetNonInformative(analysis.InformativityTable),  ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width + width2, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var uninformativeMarkersCaption = ReportCellFactory.CreateLabel("Uninformative markers", ReportTheme.SegoeUi10Regular, sz2, new PointFloat(1 * width + width2, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var uninformativeCountValue = ReportCellFactory.CreateLabel(GetNonInformative(analysis.InformativityTable),  ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width + width2, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
         // The kit line takes the fourth row (y = 105) in the left column, below the screening ID.
         var usedKit = ReportCellFactory.CreateLabel($"Used kit: {appConfiguration.UsedKitForReport}", ReportTheme.SegoeUi10Regular, sz, new PointFloat(0, 3 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
 
@@ -41,7 +41,7 @@ internal class ScreeningReportBuilder
         // returned. Otherwise its controls are never rendered.
         detailReportBand.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {detailBand});
         detailReportBand.Name = "DetailReport";
-        detailBand.Controls.AddRange(new XRControl[] {pdi, iddesc, id, informativデスクリプション, informativ1, nonInforDesc, nonInfor1, usedKit });
+        detailBand.Controls.AddRange(new XRControl[] {titleLabel, screeningIdCaption, screeningIdValue, informativeMarkersCaption, informativeCountValue, uninformativeMarkersCaption, uninformativeCountValue, usedKit });
         detailBand.HeightF = 140;
         // This name overrides the "Detail" set above, so the band ends up named "Detail1".
         detailBand.Name = "Detail1";
@@ -104,27 +104,27 @@ internal class ScreeningReportBuilder
         var detailBand = new DetailBand();
         var detailReportBand = new DetailReportBand();
 
-        var pdi = ReportCellFactory.CreateLabel("Screening information", ReportTheme.SegoeUi12Bold, sz, new PointFloat(0, 0), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var iddesc = ReportCellFactory.CreateLabel("Screening Id", ReportTheme.SegoeUi10Regular, sz, new PointFloat(0 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var id = ReportCellFactory.CreateLabel(analysis.ScreeningProfileDisplayID, ReportTheme.SegoeUi10Bold, sz, new PointFloat(0 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var titleLabel = ReportCellFactory.CreateLabel("Screening information", ReportTheme.SegoeUi12Bold, sz, new PointFloat(0, 0), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var screeningIdCaption = ReportCellFactory.CreateLabel("Screening Id", ReportTheme.SegoeUi10Regular, sz, new PointFloat(0 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var screeningIdValue = ReportCellFactory.CreateLabel(analysis.ScreeningProfileDisplayID, ReportTheme.SegoeUi10Bold, sz, new PointFloat(0 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
 
         
-        var informativデスクリプション = ReportCellFactory.CreateLabel("Informative markers", ReportTheme.SegoeUi10Regular, szAll, new PointFloat(1 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var informativeMarkersCaption = ReportCellFactory.CreateLabel("Informative markers", ReportTheme.SegoeUi10Regular, szAll, new PointFloat(1 * width, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
         
-        var desc1 = ReportCellFactory.CreateLabel("Recipient", ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var recipientCaption = ReportCellFactory.CreateLabel("Recipient", ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
         // The count cell starts where the name cell ends (x = 390 + 100 = 490), so the two read as
         // one row.
-        var informativ1 = ReportCellFactory.CreateLabel(GetInformative1(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz3, new PointFloat(1 * width + width2, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var recipientInformativeCount = ReportCellFactory.CreateLabel(GetInformative1(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz3, new PointFloat(1 * width + width2, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
 
-        var desc2 = ReportCellFactory.CreateLabel("Donor1", ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 3 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var informativ2 = ReportCellFactory.CreateLabel(GetInformative2(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz3, new PointFloat(1 * width + width2, 3 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var donor1Caption = ReportCellFactory.CreateLabel("Donor1", ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 3 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var donor1InformativeCount = ReportCellFactory.CreateLabel(GetInformative2(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz3, new PointFloat(1 * width + width2, 3 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
 
         // This row sits at y = 4 * 35 = 140 and ends at 165.
-        var desc3 = ReportCellFactory.CreateLabel("Donor2", ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 4 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var informativ3 = ReportCellFactory.CreateLabel(GetInformative3(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz3, new PointFloat(1 * width + width2, 4 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var donor2Caption = ReportCellFactory.CreateLabel("Donor2", ReportTheme.SegoeUi10Bold, sz2, new PointFloat(1 * width, 4 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var donor2InformativeCount = ReportCellFactory.CreateLabel(GetInformative3(analysis.InformativityTable), ReportTheme.SegoeUi10Bold, sz3, new PointFloat(1 * width + width2, 4 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
 
-        var nonInforDesc = ReportCellFactory.CreateLabel("Uninformative markers", ReportTheme.SegoeUi10Regular, szAll, new PointFloat(1 * width + widthAll, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
-        var nonInfor1 = ReportCellFactory.CreateLabel(GetNonInformative(analysis.InformativityTable),  ReportTheme.SegoeUi10Bold, szAll, new PointFloat(1 * width + widthAll, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var uninformativeMarkersCaption = ReportCellFactory.CreateLabel("Uninformative markers", ReportTheme.SegoeUi10Regular, szAll, new PointFloat(1 * width + widthAll, 1 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
+        var uninformativeCountValue = ReportCellFactory.CreateLabel(GetNonInformative(analysis.InformativityTable),  ReportTheme.SegoeUi10Bold, szAll, new PointFloat(1 * width + widthAll, 2 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
         // The kit line shares y = 105 with the Donor1 row but sits in the left column, so the two
         // do not overlap.
         var usedKit = ReportCellFactory.CreateLabel($"Used kit: {appConfiguration.UsedKitForReport}", ReportTheme.SegoeUi10Regular, sz, new PointFloat(0, 3 * dist), 0, ZALMERA.Model.Enums.BorderSides.None, TextAlignment.MiddleLeft);
@@ -132,7 +132,7 @@ internal class ScreeningReportBuilder
         detailBand.Name = "Detail";
         detailReportBand.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {detailBand});
         detailReportBand.Name = "DetailReport";
-        detailBand.Controls.AddRange(new XRControl[] {pdi, iddesc, id, informativデスクリプション, desc1, informativ1, desc2, informativ2, desc3, informativ3, nonInforDesc, nonInfor1, usedKit });
+        detailBand.Controls.AddRange(new XRControl[] {titleLabel, screeningIdCaption, screeningIdValue, informativeMarkersCaption, recipientCaption, recipientInformativeCount, donor1Caption, donor1InformativeCount, donor2Caption, donor2InformativeCount, uninformativeMarkersCaption, uninformativeCountValue, usedKit });
         detailBand.HeightF = 4 * dist + sz2.Height;
         detailBand.Name = "Detail1";
 
