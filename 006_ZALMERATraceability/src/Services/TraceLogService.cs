@@ -14,21 +14,21 @@ namespace ZALMERA.Traceability.Services
         public LogEntry LogEntry { get; set; }
         public void AddLog(IBaseLog log, ILoggableProject project, LogUser logUser)
         {
-            bool tempProjectLogValidationStateBeforeAddedLog;
+            bool isLogEmpty;
             LogEntry lastLog;
             LogEntry newLog;
 
             switch (project.Logging.ProjectLogs != null)
             {
                 case true:
-                    tempProjectLogValidationStateBeforeAddedLog = project.Logging.ProjectLogs.Count == 0 ? true : false;
+                    isLogEmpty = project.Logging.ProjectLogs.Count == 0;
                     break;
                 case false:
-                    tempProjectLogValidationStateBeforeAddedLog = true;
+                    isLogEmpty = true;
                     break;
             }
 
-            switch (tempProjectLogValidationStateBeforeAddedLog)
+            switch (isLogEmpty)
             {
                 case false:
                     switch (project.Logging.ValidationState.IsValid)

@@ -91,8 +91,8 @@ public static class VerificationTesting
             while (i >= 0)
             {
                 // Only index zero has no predecessor to hash, so it gets the separate check below.
-                var nextLog = i > 0;
-                if (!nextLog)
+                var hasPreviousLog = i > 0;
+                if (!hasPreviousLog)
                 {
                     var currentSignature = projectLogs[i].previousHash;
 
@@ -106,9 +106,9 @@ public static class VerificationTesting
                     continue;
                 }
 
-                var prevLog = ComputeLogHash(projectLogs[i - 1]);
+                var previousLogHash = ComputeLogHash(projectLogs[i - 1]);
 
-                if (!signatureCheck!.Equals(prevLog))
+                if (!signatureCheck!.Equals(previousLogHash))
                 {
                     result = false;
                     break;

@@ -28,19 +28,16 @@ public class MarkerLog : IBaseLog
 
   public LogItem InitializeLogItem(LogUser logUser)
   {
-    var item = default(LogItem);
     // An action missing from the dictionary leaves actionDetails as a pair of nulls rather than
     // throwing.
     Constants.ActionDetailTypes.LogActionDetailsDict.TryGetValue(Action, out var actionDetails);
 
-    item = new LogItem()
+    return new LogItem()
     {
       User = logUser,
       Action = actionDetails.Item1,
       Details = string.Format(actionDetails.Item2, currentMarker, markerStatus, currentSample, currentTimepoint),
       LogDate = DateTime.Now
     };
-
-    return item;
   }
 }

@@ -33,20 +33,16 @@ public class ProjectLog : IBaseLog
 
   public LogItem InitializeLogItem(LogUser logUser)
   {
-    var item = default(LogItem);
-    
     // An action missing from the dictionary gives a null Action and Details rather than an
     // exception.
     Constants.ActionDetailTypes.LogActionDetailsDict.TryGetValue(Action, out var actionDetails);
 
-    item = new LogItem()
+    return new LogItem()
     {
       User = logUser,
       Action = actionDetails.Item1,
       Details = actionDetails.Item2,
       LogDate = DateTime.Now
     };
-
-    return item;
   }
 }

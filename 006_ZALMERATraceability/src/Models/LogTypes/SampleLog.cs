@@ -24,17 +24,14 @@ public class SampleLog : IBaseLog
 
   public LogItem InitializeLogItem(LogUser logUser)
   {
-    var item = default(LogItem);
     Constants.ActionDetailTypes.LogActionDetailsDict.TryGetValue(Action, out var actionDetails);
 
-    item = new LogItem()
+    return new LogItem()
     {
       User = logUser,
       Action = actionDetails.Item1,
       Details = string.Format(actionDetails.Item2, currentSample, currentTimepoint),
       LogDate = DateTime.Now
     };
-
-    return item;
   }
 }

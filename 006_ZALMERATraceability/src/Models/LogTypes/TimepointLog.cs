@@ -28,17 +28,14 @@ public class TimepointLog : IBaseLog
 
   public LogItem InitializeLogItem(LogUser logUser)
   {
-    var item = default(LogItem);
     Constants.ActionDetailTypes.LogActionDetailsDict.TryGetValue(Action, out var actionDetails);
 
-    item = new LogItem()
+    return new LogItem()
     {
       User = logUser,
       Action = actionDetails.Item1,
       Details = string.Format(actionDetails.Item2, currentTimepoint, oldTimepoint),
       LogDate = DateTime.Now
     };
-
-    return item;
   }
 }
