@@ -43,7 +43,7 @@ public partial class ForgotPasswordView : UserControl
     {
         // The attempt context is checked before the lock state, so a missing context stops here
         // and the later null-forgiving uses of it cannot fault.
-        var (attemptMessage, attemptOk) = LoginAttemptService.IsCurrentLoginAttemptContextNullOrInvalid(CurrentLoginAttemptContext);
+        var (attemptMessage, attemptOk) = LoginAttemptService.ValidateLoginAttemptContext(CurrentLoginAttemptContext);
         ErrorMessage = attemptMessage;
         if (!attemptOk) return;
 

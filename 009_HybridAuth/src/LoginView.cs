@@ -105,7 +105,7 @@ public partial class LoginView : UserControl
 
     private async void LoginButton_Click(object sender, RoutedEventArgs e)
     {
-        var (attemptMessage, attemptOk) = LoginAttemptService.IsCurrentLoginAttemptContextNullOrInvalid(CurrentLoginAttemptContext);
+        var (attemptMessage, attemptOk) = LoginAttemptService.ValidateLoginAttemptContext(CurrentLoginAttemptContext);
         ErrorMessage = attemptMessage;
         if (!attemptOk)
         {

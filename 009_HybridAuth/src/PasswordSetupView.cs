@@ -48,12 +48,12 @@ public partial class PasswordSetupView : UserControl
         }
 
         // SetPassword returns the recovery key generated for the new password.
-        var rrecoveryKey = AuthenticationServiceV1.SetPassword(_sid!, password);
+        var recoveryKey = AuthenticationServiceV1.SetPassword(_sid!, password);
 
         // A fresh attempt count starts with the new password, so earlier failures do not carry
         // over.
         await LoginAttemptService.SetNoAttemptsFile(_sid!);
 
-        _showRecoveryKeyView(rrecoveryKey);
+        _showRecoveryKeyView(recoveryKey);
     }
 }

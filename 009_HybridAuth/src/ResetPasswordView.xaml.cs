@@ -49,7 +49,7 @@ namespace HybridAuth
             // The context and lockout checks run before the field checks, so a locked user never
             // reaches VerifyPassword and adds no failed attempts.
             var (nullOrInvalidErrorMessage, isValid) = LoginAttemptService
-                .IsCurrentLoginAttemptContextNullOrInvalid(CurrentLoginAttemptContext);
+                .ValidateLoginAttemptContext(CurrentLoginAttemptContext);
             ErrorMessage = nullOrInvalidErrorMessage;
             if (!isValid) { return; }
 

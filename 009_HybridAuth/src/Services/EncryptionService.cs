@@ -84,8 +84,8 @@ namespace HybridAuth.Services
             aes.Key = key; aes.GenerateIV();
             using var enc = aes.CreateEncryptor();
             var bytes = Encoding.UTF8.GetBytes(plainText);
-            var enc2 = enc.TransformFinalBlock(bytes, 0, bytes.Length);
-            return Convert.ToBase64String(aes.IV) + ":" + Convert.ToBase64String(enc2);
+            var cipherBytes = enc.TransformFinalBlock(bytes, 0, bytes.Length);
+            return Convert.ToBase64String(aes.IV) + ":" + Convert.ToBase64String(cipherBytes);
         }
 
         public static string Decrypt(string encryptedText)
@@ -98,8 +98,8 @@ namespace HybridAuth.Services
             using var aes = Aes.Create();
             aes.Key = key; aes.IV = iv;
             using var dec = aes.CreateDecryptor();
-            var p = dec.TransformFinalBlock(data, 0, data.Length);
-            return Encoding.UTF8.GetString(p);
+            var plainBytes = dec.TransformFinalBlock(data, 0, data.Length);
+            return Encoding.UTF8.GetString(plainBytes);
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace HybridAuth.Services
             // encrypted with it unreadable.
             if (File.Exists(SettingsProvider.KeyFileFullPath))
             {
-                var protecteddBytes = File.ReadAllBytes(SettingsProvider.KeyFileFullPath);
-                return ProtectedData.Unprotect(protecteddBytes, null, DataProtectionScope.CurrentUser);
+                var protectedBytes = File.ReadAllBytes(SettingsProvider.KeyFileFullPath);
+                return ProtectedData.Unprotect(protectedBytes, null, DataProtectionScope.CurrentUser);
             }
 
             // No key file: create one

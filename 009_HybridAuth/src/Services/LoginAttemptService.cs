@@ -150,7 +150,7 @@ internal static class LoginAttemptService
     /// <summary>
     /// The bool means valid: false only when the context is null.
     /// </summary>
-    public static (string,bool) IsCurrentLoginAttemptContextNullOrInvalid(LoginAttemptContext CurrentLoginAttemptContext)
+    public static (string,bool) ValidateLoginAttemptContext(LoginAttemptContext CurrentLoginAttemptContext)
     {
         if (CurrentLoginAttemptContext == null)
         {
