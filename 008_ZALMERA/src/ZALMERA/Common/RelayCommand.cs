@@ -90,7 +90,7 @@ namespace ZALMERA.Common
         /// This overload ignores the command parameter. A command built this way has no predicate,
         /// so it always reports that it can run.
         /// </summary>
-        public RelayCommand(Action onGoToSamplesheetPage) => this._executeAction = onGoToSamplesheetPage;
+        public RelayCommand(Action executeAction) => this._executeAction = executeAction;
 
         public void RaiseCanExecuteChanged()
         {
