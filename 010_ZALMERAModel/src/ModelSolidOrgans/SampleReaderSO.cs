@@ -39,7 +39,6 @@ namespace ZALMERA.Model.ModelSolidOrgans
             {
                 List<ScreeningSampleMarkerSO> list;
                 int numberOfMarkers;
-                List<ScreeningSampleMarkerSO> androids;
                 int removedSNPs;
 
                 list = GetMarkersList(pathToReport);
@@ -53,12 +52,10 @@ namespace ZALMERA.Model.ModelSolidOrgans
                     throw new FileLoadException();
                 }
 
-                androids = list;
-
                 // Rows that fail the format check come back as null. One bad row rejects the whole
                 // file. A null row already throws inside the GAPDH filter, which also ends in a
                 // null result.
-                if (androids.Contains(null))
+                if (list.Contains(null))
                 {
                     throw new FileLoadException();
                 }
@@ -114,7 +111,6 @@ namespace ZALMERA.Model.ModelSolidOrgans
             {
                 List<MonitoringSampleMarkerSO> list;
                 int numberOfMarkers;
-                List<MonitoringSampleMarkerSO> androids;
                 int removedSNPs;
 
                 list = GetMonitoringMarkersList(pathToReport);
@@ -127,9 +123,7 @@ namespace ZALMERA.Model.ModelSolidOrgans
                     throw new FileLoadException();
                 }
 
-                androids = list;
-
-                if (androids.Contains(null))
+                if (list.Contains(null))
                 {
                     throw new FileLoadException();
                 }
