@@ -92,6 +92,10 @@ public class PageJobsTests : IDisposable
         Assert.Equal(["S1.txt", "S1_stats.txt", "S2.txt", "S2_stats.txt"], Directory.GetFiles(destination).Select(Path.GetFileName).Order(StringComparer.Ordinal));
         Assert.Contains("Marker1\t1\t1\t0\t0\t0", File.ReadAllLines(Path.Combine(destination, "S2.txt")));
         Assert.Equal(100f, samples[0].QC_passed);
+
+        List<SampleInFastq> unreported = SampleInFastq.GetSamplesFromFASQFolder(files);
+        await new ConverterRepository().ConvertFastq(unreported, Path.Combine(workFolder, "Removed"), CancellationToken.None, configuration, settings, kit);
+        Assert.All(unreported, sample => Assert.Equal(ConversionStatus.Failed, sample.ConversionStatus));
     }
 
     [Fact]

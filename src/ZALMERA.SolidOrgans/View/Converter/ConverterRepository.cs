@@ -74,11 +74,11 @@ namespace ZALMERA.SolidOrgans.View.Converter
                     // catch below still marks the sample as Failed, but the logged message is the
                     // wrapper's, not the inner one.
                     ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
-                    // The returned task is discarded, so the status is set to Converted before the
-                    // report is written, and report failures are not caught here.
-                    _ = conversionReportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine);
+                    // The report is waited for, so a sample whose report was not written ends as
+                    // Failed, not Converted.
+                    bool reportWritten = conversionReportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine).Result;
                     sampleInFastq.SetQCResults(conversionResultsType);
-                    sampleInFastq.ConversionStatus = ConversionStatus.Converted;
+                    sampleInFastq.ConversionStatus = reportWritten ? ConversionStatus.Converted : ConversionStatus.Failed;
                 }
                 catch (Exception ex)
                 {
@@ -127,9 +127,9 @@ namespace ZALMERA.SolidOrgans.View.Converter
                     {
                         IPipelineRepository pipeline = GetPipeline(configuration, kittype);
                         ConversionResultsType1 conversionResultsType = pipeline.StartConversion<ConversionResultsType1>(sampleInFastq).Result;
-                        _ = reportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine);
+                        bool reportWritten = reportRepository.ReportResults(conversionResultsType, sampleInFastq, sampleInFastq.pathToDestination, OutputFormats.txt, versionLine).Result;
                         sampleInFastq.SetQCResults(conversionResultsType);
-                        sampleInFastq.ConversionStatus = ConversionStatus.Converted;
+                        sampleInFastq.ConversionStatus = reportWritten ? ConversionStatus.Converted : ConversionStatus.Failed;
                     }
                     catch (Exception ex)
                     {
