@@ -12,6 +12,7 @@ using ZALMERA.Reports.BuildersSO.FullProject;
 using ZALMERA.Reports.BuildersSO.MonitoringSample;
 using ZALMERA.Reports.BuildersSO.ScreeningDetails;
 using ZALMERA.Reports.BuildersSO.Timepoint;
+using ZALMERA.Reports.Sample;
 using ZALMERA.SolidOrgans.View.ProjectPage;
 
 namespace ZALMERA.Tests.Reports;
@@ -137,6 +138,20 @@ public class ReportsTests
 
         Assert.Equal(BorderSide.Left | BorderSide.Top | BorderSide.Right | BorderSide.Bottom, labels.First(label => label.Text == "UV").Borders);
         Assert.Equal(BorderSide.Right, labels.First(label => label.Text == "Marker Id").Borders);
+    }
+
+    [Fact]
+    public void SampleReportShowsTheDonorIdAndTheMarkerMixupFlag()
+    {
+        var project = new ProjectV3();
+        project.Screening.Recipient = new ZALMERA.Model.ModelV3.Recipient { ID = "R1" };
+        project.Screening.Donor1 = new ZALMERA.Model.ModelV3.Donor { ID = "D1" };
+        var sample = new MonitoringSampleV3 { Markers = [new MonitoringSampleMarkerV3 { SNPID = "M1", TOT_HITS = "1000", REF_HITS = "900", ALT_HITS = "100", UNK_HITS = "0", CONFL_HITS = "0", IsInformative = true, PossibleSampleMixup = true }] };
+
+        var controls = Controls(new MSampleReport1(project).GetMonitoringSampleReport2(sample)).ToList();
+
+        Assert.Equal("D1", controls.Single(control => control.Name == "xrLabel20").Text);
+        Assert.Equal("True", controls.OfType<XRTableRow>().Single(row => row.Cells[0].Text == "M1").Cells[7].Text);
     }
 
     [Fact]

@@ -34,7 +34,7 @@ namespace ZALMERA.Reports.Sample
 
         /// <summary>
         /// The project is stored without a null check. A null project only fails later, when the
-        /// report reads the recipient ID.
+        /// report reads the donor ID.
         /// </summary>
         public MSampleReport1(ProjectV3 projectV3)
         {
@@ -44,8 +44,8 @@ namespace ZALMERA.Reports.Sample
 
         /// <summary>
         /// Builds a new report object on every call. The marker tables come from the sample passed
-        /// in. Recipient IDs come from the project held by this instance, and the remaining summary
-        /// text is fixed in the labels.
+        /// in. The recipient and donor IDs come from the project held by this instance, and the
+        /// remaining summary text is fixed in the labels.
         /// </summary>
         public XtraReport GetMonitoringSampleReport2(MonitoringSampleV3 sample)
         {
@@ -210,10 +210,10 @@ namespace ZALMERA.Reports.Sample
             // label win over any style applied to it. The other labels follow the same pattern.
             xrLabel20.StylePriority.UseFont = false;
             xrLabel20.StylePriority.UseTextAlignment = false;
-            // The project, its Screening and its Recipient are dereferenced while the report is
+            // The project, its Screening and its Donor1 are dereferenced while the report is
             // built. A null at any step throws a NullReferenceException here. The value is copied
             // into the label now, so later changes to the project do not show in this report.
-            xrLabel20.Text = _projectV3.Screening.Recipient.ID;
+            xrLabel20.Text = _projectV3.Screening.Donor1.ID;
             xrLabel20.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // With wrapping off, an ID wider than the 284.56-unit box is clipped on one line
             // instead of growing the label onto more lines.
@@ -242,8 +242,7 @@ namespace ZALMERA.Reports.Sample
             xrLabel8.SizeF = new System.Drawing.SizeF(168.9394F, 19.87515F);
             xrLabel8.StylePriority.UseFont = false;
             xrLabel8.StylePriority.UseTextAlignment = false;
-            // This is the same recipient ID as xrLabel20, read at build time with the same null
-            // requirements.
+            // The recipient ID, read at build time with the same null requirements as xrLabel20.
             xrLabel8.Text = _projectV3.Screening.Recipient.ID;
             xrLabel8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
@@ -1127,8 +1126,8 @@ namespace ZALMERA.Reports.Sample
                 // flags as their ToString text, not as values or icons.
                 XRTableCell coverageCell = new XRTableCell { Text = marker.HasLowCoverage.ToString(), WidthF = cellWidth, Borders = DevExpress.XtraPrinting.BorderSide.Bottom };
                 XRTableCell noiseCell = new XRTableCell { Text = marker.HasUnexpectedVaf.ToString(), WidthF = cellWidth, Borders = DevExpress.XtraPrinting.BorderSide.Bottom };
-                // The SMU cell takes its text from REF_HITS.
-                XRTableCell smuCell = new XRTableCell { Text = marker.REF_HITS, WidthF = cellWidth, Borders = DevExpress.XtraPrinting.BorderSide.Bottom };
+                // The SMU cell prints PossibleSampleMixup through ToString, like the other flags.
+                XRTableCell smuCell = new XRTableCell { Text = marker.PossibleSampleMixup.ToString(), WidthF = cellWidth, Borders = DevExpress.XtraPrinting.BorderSide.Bottom };
                 // The Used column prints IsUsed through ToString in the same way as the other
                 // flags.
                 XRTableCell usedCell = new XRTableCell { Text = marker.IsUsed.ToString(), WidthF = cellWidth, Borders = DevExpress.XtraPrinting.BorderSide.Bottom };
